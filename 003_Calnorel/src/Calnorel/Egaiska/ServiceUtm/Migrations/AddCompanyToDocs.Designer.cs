@@ -1,0 +1,28 @@
+namespace Calnorel.Egaiska.ServiceUtm.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class AddCompanyToDocs : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new global::System.Resources.ResourceManager(typeof(AddCompanyToDocs));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201604042046599_AddCompanyToDocs"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

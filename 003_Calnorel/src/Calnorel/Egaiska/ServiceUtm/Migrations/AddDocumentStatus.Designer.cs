@@ -1,0 +1,27 @@
+using System.CodeDom.Compiler;
+using System.Data.Entity.Migrations.Infrastructure;
+using System.Resources;
+
+namespace Calnorel.Egaiska.ServiceUtm.Migrations
+{
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class AddDocumentStatus : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(AddDocumentStatus));
+
+        string IMigrationMetadata.Id
+        {
+            get { return "201612091011202_AddDocumentStatus"; }
+        }
+
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace Calnorel.Egaiska.ServiceUtm.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class ProductSnaptoStore : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(ProductSnaptoStore));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201702090743501_ProductSnaptoStore"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,26 @@
+namespace Calnorel.Egaiska.ServiceUtm.Migrations {
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class UpdateCashRegister : IMigrationMetadata {
+        string IMigrationMetadata.Id
+        {
+            get { return "201702281015155_UpdateCashRegister"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+        
+        private readonly ResourceManager Resources = new ResourceManager(typeof(UpdateCashRegister));
+    }
+}

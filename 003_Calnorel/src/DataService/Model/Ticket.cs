@@ -1,0 +1,9 @@
+namespace DataService.Model
+{
+    /// <summary>
+    /// Document subtype with no extra columns.
+    /// </summary>
+    public class Ticket : Document
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace DataService.Model
+{
+    /// <summary>
+    /// Document subtype with no extra columns.
+    /// </summary>
+    public class TransferToShop : Document { }
+}

@@ -1,0 +1,4 @@
+namespace Equipment {
+	public partial class Atol_FR : iRegister, System.IDisposable {
+	}
+}

@@ -1,0 +1,11 @@
+namespace Calnorel.Egaiska.Client.Forms
+{
+    // типы выполнения копирования базы
+    public enum BackUpType
+    {
+        // при запуске программы
+        StartApp,
+        //при обработке события по таймеру
+        Timer
+    }
+}

@@ -1,0 +1,6 @@
+namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
+{
+    internal static partial class RestsService
+    {
+    }
+}
