@@ -42,6 +42,7 @@ namespace Calnorel.UtmRouter.Common
         Unknown,
         Running,
         Stopped,
-        Error
+        Error,
+        NotSupported
     }
 }

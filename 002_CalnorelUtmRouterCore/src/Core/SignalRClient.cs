@@ -350,11 +350,11 @@ namespace Calnorel.UtmRouter.Core.Core
             if (string.IsNullOrWhiteSpace(serverUrl))
                 return;
 
-            // UtmServiceName.None means "all services": the command runs on the in, out and router
-            // services one after another.
-            var services = serviceName != UtmServiceName.None ? new List<UtmServiceName> { serviceName } : new List<UtmServiceName>
+            // UtmServiceName.All means "all services": the command runs on the transport, updater
+            // and monitoring services one after another.
+            var services = serviceName != UtmServiceName.All ? new List<UtmServiceName> { serviceName } : new List<UtmServiceName>
             {
-                UtmServiceName.InUtm, UtmServiceName.OutUtm, UtmServiceName.RouterUtm
+                UtmServiceName.Transport, UtmServiceName.Updater, UtmServiceName.Monitoring
             };
 
             foreach (var srv in services)

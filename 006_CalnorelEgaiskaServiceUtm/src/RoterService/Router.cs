@@ -128,10 +128,10 @@ namespace Calnorel.Egaiska.ServiceUtm.RoterService
                 {
                     try
                     {
-                        // Any name other than Transport and TransportUpdater maps to the
+                        // Any name other than Transport and Updater maps to the
                         // monitoring service.
                         controller.ServiceName = serviceName == UtmServiceName.Transport ? "Transport" : 
-                            (serviceName == UtmServiceName.TransportUpdater ? "Transport-Updater" : 
+                            (serviceName == UtmServiceName.Updater ? "Transport-Updater" : 
                                 "Transport-Monitoring");
                         ExecCommand(controller, command);
                         return MapStatus(controller.Status);
@@ -198,7 +198,7 @@ namespace Calnorel.Egaiska.ServiceUtm.RoterService
             switch (status)
             {
                 case ServiceControllerStatus.Running:
-                    return ServiceState.Started;
+                    return ServiceState.Running;
                 case ServiceControllerStatus.Stopped:
                 // Paused counts as stopped; pending states map to Unknown.
                 case ServiceControllerStatus.Paused:
