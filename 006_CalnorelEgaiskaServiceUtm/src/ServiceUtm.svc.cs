@@ -141,7 +141,7 @@ namespace Calnorel.Egaiska.ServiceUtm
             int mark_count = 0;
             switch (wb.DocumentType)
             {
-                case DocumentType.WayBill_v3:
+                case DocumentType.WayBillType_v3:
                 {
                     mark_count = DocumentService
                         .FromBody<WayBillType_v3>(wb.Body)
@@ -150,7 +150,7 @@ namespace Calnorel.Egaiska.ServiceUtm
                         .Sum();
                     break;
                 }
-                case DocumentType.WayBill_v4:
+                case DocumentType.WayBillType_v4:
                 {
                     mark_count = DocumentService
                         .FromBody<WayBillType_v4>(wb.Body)
@@ -1124,28 +1124,28 @@ namespace Calnorel.Egaiska.ServiceUtm
             {
                 using (var repo = new Repository())
                 {
-                    var list = repo.Documents.Where(x => x.DocumentType == DocumentType.WayBill_v3)
+                    var list = repo.Documents.Where(x => x.DocumentType == DocumentType.WayBillType_v3)
                         .OfType<WayBill>()
                         .AsQueryable()
                         .Where(x => Company_Id != 0 ? x.Company.Id == Company_Id : x.Company == null)
                         .Where(x => x.ReceivedOn >= new DateTime(2019, 11, 1))
-                        .Where(x => x.DocumentType == DocumentType.WayBill_v3)
+                        .Where(x => x.DocumentType == DocumentType.WayBillType_v3)
                         .OrderByDescending(x => x.Id).ToList();
 
-                    foreach (var item in list.Where(x => x.DocumentType == DocumentType.WayBill_v3)
+                    foreach (var item in list.Where(x => x.DocumentType == DocumentType.WayBillType_v3)
                             .Where(x => x.Direction == Direction.Incoming).Where(
                                 x => x.Status != DocumentStatus.New 
-                                && x.Status != DocumentStatus.Confirmed && x.Status != DocumentStatus.NeedConfirm 
+                                && x.Status != DocumentStatus.Accepted && x.Status != DocumentStatus.NeedConfirm 
                                 && x.Status != DocumentStatus.ConfirmationPending && x.Status != DocumentStatus.Rejected)
                             .Where(x => x.ReceivedOn <= DateTime.Today.AddDays(-3))
                             .ToList().Take(10))
                     {
-                        if (list.Where(l => l.DocumentType == DocumentType.WayBill_v3 
+                        if (list.Where(l => l.DocumentType == DocumentType.WayBillType_v3 
                                           && l.Company_Id == item.Company_Id 
                                          && l.UtmDocId == item.UtmDocId
                                          && l.Status == DocumentStatus.New && l.Id != item.Id 
                                          && l.Direction == Direction.Incoming).Count() == 0
-                         && item.DocumentType == DocumentType.WayBill_v3)
+                         && item.DocumentType == DocumentType.WayBillType_v3)
                         {
                             var wayBill = DocumentService.FromBody<WayBillType_v3>(item.Body);
                             var ser = JsonConvert.SerializeObject(wayBill);

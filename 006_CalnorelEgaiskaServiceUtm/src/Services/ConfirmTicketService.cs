@@ -127,7 +127,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
             // Only waybills still Unchecked are cancelled, so a rejection never overrides a
             // waybill that already has a decision.
-            if (waybill.Status == DocumentStatus.Unchecked)
+            if (waybill.Status == DocumentStatus.New)
                 WayBillService.MarkWayBillAsCancelled(waybill, ctt.Header.Note);
 
             return true;
@@ -144,7 +144,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             using (var repo = new Repository())
             {
                 var waybill = repo.Documents.OfType<WayBill>().Include(x => x.Company)
-                              .FirstOrDefault(x => x.WbRegId == wbRegId && x.Direction == Direction.Outcoming);
+                              .FirstOrDefault(x => x.WbRegId == wbRegId && x.Direction == Direction.Outgoing);
 
                 if (waybill == null) return;
 
@@ -180,8 +180,8 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
                 record.CreatedOn = record.SentOn = DateTime.Now;
                 record.Company = waybill.Company;
-                record.Direction = Direction.Outcoming;
-                record.DocumentType = DocumentType.ConfirmTicket;
+                record.Direction = Direction.Outgoing;
+                record.DocumentType = DocumentType.ConfirmTicketType;
                 record.OwnerFsrarId = waybill.Company.FsrarId;
                 record.WbRegId = waybill.WbRegId;
                 record.Body = Map(ctt).Serialize();
@@ -189,7 +189,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
                 // The waybill status and the completed ticket record are committed together in one
                 // SaveChanges.
-                waybill.Status = isConfirm ? DocumentStatus.Confirmed : DocumentStatus.Rejected;
+                waybill.Status = isConfirm ? DocumentStatus.Accepted : DocumentStatus.Rejected;
 
                 repo.SaveChanges();
             }

@@ -39,7 +39,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
                 // A row created by RequestContractor keeps the Undefined type until a reply is
                 // imported, so it counts as not loaded.
-                if (contractor == null || contractor.Type == ContractorType.Undefined)
+                if (contractor == null || contractor.Type == ContractorType.Unknown)
                 {
                     return false;
                 }
@@ -362,7 +362,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                 return ContractorType.TS;
             if (item is FOType)
                 return ContractorType.FO;
-            return ContractorType.Undefined;
+            return ContractorType.Unknown;
         }
 
         private static void ImportClients(ReplyClient_v2 rc2)
@@ -418,7 +418,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                     ReceivedOn = DateTime.Now,
                     Company = CompanyInfos.CompanyInfoService.EnsureCompanyExists(CompanyInfos.CompanyInfoService.Create(App.UtmRegInfo), repo),
                     Direction = global::DataService.Model.Direction.Incoming,
-                    DocumentType = DocumentType.F2RegReply,
+                    DocumentType = DocumentType.ReplyClient_v2,
                     OwnerFsrarId = rc2.ParentDoc.Owner.FSRAR_ID,
                 };
                 repo.Documents.Add(reply);

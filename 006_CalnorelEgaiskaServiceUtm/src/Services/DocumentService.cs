@@ -25,7 +25,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             // compare against this value.
             document.ReceivedOn     = DateTime.Now;
             document.UtmDocId       = doc.UtmDocId;
-            document.Direction      = Direction.Input;
+            document.Direction      = Direction.Incoming;
             document.DocumentType   = MatchDocTypeName(doc.Document.Item);
             document.TransportId    = doc.ReplyId;
             try
@@ -62,7 +62,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             DocumentType result;
             return Enum.TryParse(item.GetType().Name, out result)
                 ? result
-                : DocumentType.UNKNOWN;
+                : DocumentType.Unknown;
         }
 
         internal static int GetDocumentListCount()
@@ -203,7 +203,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                 IWayBillType wb;
                 switch (res.x.DocumentType)
                 {
-                    case DocumentType.WayBill:
+                    case DocumentType.WayBillType:
                     {
                         var singleWb = FromBody<WayBillType>(res.x.Body);
                         // The positions are rebuilt from the stored XML on every call, and each
@@ -213,21 +213,21 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                         wb = singleWb;
                         break;
                     }
-                    case DocumentType.WayBill_v2:
+                    case DocumentType.WayBillType_v2:
                     {
                         var singleWb = FromBody<WayBillType_v2>(res.x.Body);
                         res.x.Positions = WayBillService.Map(singleWb.Content, res.x).ToList();
                         wb = singleWb;
                         break;
                     }
-                    case DocumentType.WayBill_v3:
+                    case DocumentType.WayBillType_v3:
                     {
                         var singleWb = FromBody<WayBillType_v3>(res.x.Body);
                         res.x.Positions = WayBillService.Map(singleWb.Content, res.x).ToList();
                         wb = singleWb;
                         break;
                     }
-                    case DocumentType.WayBill_v4:
+                    case DocumentType.WayBillType_v4:
                     {
                         var singleWb = FromBody<WayBillType_v4>(res.x.Body);
                         res.x.Positions = WayBillService.Map(singleWb.Content, res.x).ToList();
@@ -333,7 +333,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                 var l = list.Select(x => x.UtmDocId).ToList();
                 var dbIds = repo.Documents
                     .Where(x => x.Company_Id == company.Id)
-                    .Where(x => x.Direction == Direction.Input)
+                    .Where(x => x.Direction == Direction.Incoming)
                     .Select(x => x.UtmDocId)
                     .Distinct()
                     .ToList();
@@ -366,22 +366,22 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             switch (utmDocType.ToUpperInvariant())
             {
                 case "WAYBILL":
-                    return DocumentType.WayBill;
+                    return DocumentType.WayBillType;
 
                 case "WAYBILL_V2":
-                    return DocumentType.WayBill_v2;
+                    return DocumentType.WayBillType_v2;
 
                 case "WAYBILL_V3":
-                    return DocumentType.WayBill_v3;
+                    return DocumentType.WayBillType_v3;
 
                 case "WAYBILL_V4":
-                    return DocumentType.WayBill_v4;
+                    return DocumentType.WayBillType_v4;
 
                 case "FORMBREGINFO":
-                    return DocumentType.FormBRegInfo;
+                    return DocumentType.WayBillInformBRegType;
 
                 case "FORM2REGINFO":
-                    return DocumentType.Form2RegInfo;
+                    return DocumentType.WayBillInformF2RegType;
 
                 case "TICKET":
                     return DocumentType.Ticket;
@@ -390,19 +390,19 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                     return DocumentType.CryptoTicket;
 
                 case "WAYBILLTICKET":
-                    return DocumentType.WayBillTicket;
+                    return DocumentType.ConfirmTicketType;
 
                 case "WAYBILLACT":
-                    return DocumentType.WayBillAct;
+                    return DocumentType.WayBillActType;
 
                 case "WAYBILLACT_V2":
-                    return DocumentType.WayBillAct_v2;
+                    return DocumentType.WayBillActType_v2;
 
                 case "WAYBILLACT_V3":
-                    return DocumentType.WayBillAct_v3;
+                    return DocumentType.WayBillActType_v3;
 
                 case "WAYBILLACT_V4":
-                    return DocumentType.WayBillAct_v4;
+                    return DocumentType.WayBillActType_v4;
 
                 case "REPLYAP":
                     return DocumentType.ReplyAP;
@@ -414,7 +414,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                     return DocumentType.ReplyClient_v2;
 
                 case "REPLYNATTN":
-                    return DocumentType.ReplyNATTN;
+                    return DocumentType.ReplyNoAnswerTTN;
 
                 case "REPLYRESTS_V2":
                     return DocumentType.ReplyRests_v2;
@@ -428,7 +428,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                 case "REPLYRESTBCODE":
                     return DocumentType.ReplyRestBCode;
                 default:
-                    return DocumentType.UNKNOWN;
+                    return DocumentType.Unknown;
             }
         }
 

@@ -327,19 +327,19 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             // ФизическоеЛицо, FO is Иное, and TS is ТранспортноеСредство.
             if (item is FLReplyType)
             {
-                return CompanyType.ФизическоеЛицо;
+                return CompanyType.FL;
             }
             if (item is ULReplyType)
             {
-                return CompanyType.ЮридическоеЛицо;
+                return CompanyType.UL;
             }
             if (item is FOType)
             {
-                return CompanyType.Иное;
+                return CompanyType.FO;
             }
             if (item is TSReplyType)
             {
-                return CompanyType.ТранспортноеСредство;
+                return CompanyType.TS;
             }
 
             throw new ArgumentOutOfRangeException(nameof(item));
@@ -388,7 +388,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
         /// <returns>Данные производителя.</returns>
         private static object MapProducer(Product p)
         {
-            if (p.ProducerType == CompanyType.ЮридическоеЛицо)
+            if (p.ProducerType == CompanyType.UL)
             {
                 // KPP is set only for legal entities, which matches GetProducerKpp returning null
                 // for the other types.
@@ -408,7 +408,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                 };
             }
 
-            if (p.ProducerType == CompanyType.ФизическоеЛицо)
+            if (p.ProducerType == CompanyType.FL)
             {
                 return new FLReplyType
                 {
@@ -425,7 +425,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                 };
             }
 
-            if (p.ProducerType == CompanyType.Иное)
+            if (p.ProducerType == CompanyType.FO)
             {
                 // FOType and TSReplyType use OrgAddressTypeFOTS, which has no RegionCode, so
                 // ProducerRegionCode is dropped for these types. INN and KPP are not mapped
@@ -443,7 +443,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                 };
             }
 
-            if (p.ProducerType == CompanyType.ТранспортноеСредство)
+            if (p.ProducerType == CompanyType.TS)
             {
                 return new TSReplyType
                 {

@@ -79,7 +79,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                     {
                         x.UtmDocId,
                         DocumentType = DocumentService.ParseUtmDocumentType(x.UtmDocTypeName)
-                    }).Where(x => x.DocumentType != DocumentType.None)
+                    }).Where(x => x.DocumentType != DocumentType.Unknown)
                     .Any(x => dbList.Any(a => a.UtmDocId == x.UtmDocId && 
                                               x.DocumentType != a.DocumentType));
             }

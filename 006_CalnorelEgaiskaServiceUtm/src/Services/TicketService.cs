@@ -280,7 +280,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 					}
 					else if( tt.OperationResult?.OperationResult == ConclusionType.Accepted || tt.Result?.Conclusion == ConclusionType.Accepted )
 					{
-						tts.Status = DocumentStatus.Sent;
+						tts.Status = DocumentStatus.Accepted;
 						tts.Error = tt.OperationResult.OperationComment != null ? tt.OperationResult.OperationComment : tt.Result.Comments;
 					}
 
@@ -311,12 +311,12 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			}
 			else if( tt.OperationResult?.OperationName.IgnoreCaseEquals( "Confirm" ) == true && tt.OperationResult?.OperationResult == ConclusionType.Accepted )
 			{
-				tts.Status = DocumentStatus.Sent;
+				tts.Status = DocumentStatus.Accepted;
 				tts.Error = tt.OperationResult.OperationComment;
 			}
 			else if( tt.OperationResult?.OperationResult == ConclusionType.Accepted || tt.Result?.Conclusion == ConclusionType.Accepted )
 			{
-				tts.Status = DocumentStatus.Sent;
+				tts.Status = DocumentStatus.Accepted;
 				tts.Error = tt.OperationResult.OperationComment != null ? tt.OperationResult.OperationComment : tt.Result.Comments;
 			}
 			else
@@ -376,7 +376,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 					}
 					else if( tt.OperationResult?.OperationResult == ConclusionType.Accepted || tt.Result?.Conclusion == ConclusionType.Accepted )
 					{
-						tts.Status = DocumentStatus.Sent;
+						tts.Status = DocumentStatus.Accepted;
 						tts.Error = tt.OperationResult.OperationComment != null ? tt.OperationResult.OperationComment : tt.Result.Comments;
 					}
 
@@ -425,12 +425,12 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			}
 			else if( tt.OperationResult?.OperationName.IgnoreCaseEquals( "Confirm" ) == true && tt.OperationResult?.OperationResult == ConclusionType.Accepted )
 			{
-				awo.Status = DocumentStatus.Sent;
+				awo.Status = DocumentStatus.Accepted;
 				awo.Error = tt.OperationResult.OperationComment;
 			}
 			else if( tt.OperationResult?.OperationResult == ConclusionType.Accepted || tt.Result?.Conclusion == ConclusionType.Accepted )
 			{
-				awo.Status = DocumentStatus.Sent;
+				awo.Status = DocumentStatus.Accepted;
 				awo.Error = tt.OperationResult.OperationComment != null ? tt.OperationResult.OperationComment : tt.Result.Comments;
 			}
 			else
@@ -444,7 +444,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			RestsService.RestsDocImportOrUpdate( awo.Company_Id.GetValueOrDefault(), awo.Id );
 
 			// IsAccepted and Error are passed on to the write-off service through NotifyServices.
-			return new ProcessTicketResult { IsAccepted = awo.Status == DocumentStatus.Sent, Error = awo.Error };
+			return new ProcessTicketResult { IsAccepted = awo.Status == DocumentStatus.Accepted, Error = awo.Error };
 		}
 
 		private static ProcessTicketResult ProcessActWriteOffV3Ticket( TicketType tt, Repository repo )
@@ -483,12 +483,12 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			}
 			else if( tt.OperationResult?.OperationName.IgnoreCaseEquals( "Confirm" ) == true && tt.OperationResult?.OperationResult == ConclusionType.Accepted )
 			{
-				awo.Status = DocumentStatus.Sent;
+				awo.Status = DocumentStatus.Accepted;
 				awo.Error = tt.OperationResult.OperationComment;
 			}
 			else if( tt.OperationResult?.OperationResult == ConclusionType.Accepted || tt.Result?.Conclusion == ConclusionType.Accepted )
 			{
-				awo.Status = DocumentStatus.Sent;
+				awo.Status = DocumentStatus.Accepted;
 				awo.Error = tt.OperationResult.OperationComment != null ? tt.OperationResult.OperationComment : tt.Result.Comments;
 			}
 			else
@@ -501,7 +501,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
 			RestsService.RestsDocImportOrUpdate( awo.Company_Id.GetValueOrDefault(), awo.Id );
 
-			return new ProcessTicketResult { IsAccepted = awo.Status == DocumentStatus.Sent, Error = awo.Error };
+			return new ProcessTicketResult { IsAccepted = awo.Status == DocumentStatus.Accepted, Error = awo.Error };
 		}
 
 		private static ProcessTicketResult ProcessActWriteOffShopV2Ticket( TicketType tt, Repository repo )
@@ -539,12 +539,12 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			}
 			else if( tt.OperationResult?.OperationName.IgnoreCaseEquals( "Confirm" ) == true && tt.OperationResult?.OperationResult == ConclusionType.Accepted )
 			{
-				awos.Status = DocumentStatus.Sent;
+				awos.Status = DocumentStatus.Accepted;
 				awos.Error = tt.OperationResult.OperationComment;
 			}
 			else if( tt.OperationResult?.OperationResult == ConclusionType.Accepted || tt.Result?.Conclusion == ConclusionType.Accepted )
 			{
-				awos.Status = DocumentStatus.Sent;
+				awos.Status = DocumentStatus.Accepted;
 				awos.Error = tt.OperationResult.OperationComment != null ? tt.OperationResult.OperationComment : tt.Result.Comments;
 			}
 			else
@@ -557,7 +557,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
 			RestsService.RestsDocImportOrUpdate( awos.Company_Id.GetValueOrDefault(), awos.Id );
 
-			return new ProcessTicketResult { IsAccepted = awos.Status == DocumentStatus.Sent, Error = awos.Error };
+			return new ProcessTicketResult { IsAccepted = awos.Status == DocumentStatus.Accepted, Error = awos.Error };
 		}
 
 		private static ProcessTicketResult ProcessActChargeOnShopV2Ticket( TicketType tt, Repository repo )
@@ -580,12 +580,12 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			}
 			else if( tt.OperationResult?.OperationName.IgnoreCaseEquals( "Confirm" ) == true && tt.OperationResult?.OperationResult == ConclusionType.Accepted )
 			{
-				acos.Status = DocumentStatus.Sent;
+				acos.Status = DocumentStatus.Accepted;
 				acos.Error = tt.OperationResult.OperationComment;
 			}
 			else if( tt.OperationResult?.OperationResult == ConclusionType.Accepted || tt.Result?.Conclusion == ConclusionType.Accepted )
 			{
-				acos.Status = DocumentStatus.Sent;
+				acos.Status = DocumentStatus.Accepted;
 				acos.Error = tt.OperationResult.OperationComment != null ? tt.OperationResult.OperationComment : tt.Result.Comments;
 			}
 			else
@@ -612,7 +612,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
 			WayBill wb = repo.Documents
 							 .OfType<WayBill>()
-							 .FirstOrDefault( x => x.WbRegId == ct.WbRegId && x.Direction == Direction.In );
+							 .FirstOrDefault( x => x.WbRegId == ct.WbRegId && x.Direction == Direction.Incoming );
 
 			if( wb == null )
 				return null;
@@ -656,7 +656,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 					WayBillService.MarkWayBillAsFaulty( wb, tt.OperationResult.OperationComment );
 				}
 				else if( tt.OperationResult.OperationResult == ConclusionType.Accepted &&
-						 ( wb.Status == DocumentStatus.Sent || wb.Status == DocumentStatus.New ) )
+						 ( wb.Status == DocumentStatus.Accepted || wb.Status == DocumentStatus.New ) )
 				{
 					WayBillService.MarkWayBillAsConfirmed( wb );
 				}
@@ -667,7 +667,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 				// for an outgoing one.
 				if( tt.OperationResult.OperationResult == ConclusionType.Accepted )
 				{
-					if( wb.Direction == Direction.In )
+					if( wb.Direction == Direction.Incoming )
 					{
 						WayBillService.MarkWayBillAsRejected( wb );
 					}

@@ -103,7 +103,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
         private static void MatchWayBill(WayBillAct wba, Repository repo)
         {
             var waybill = repo.Documents
-                .OfType<WayBill>().FirstOrDefault(x => x.Direction == Direction.Outer && x.WbRegId == wba.WbRegId);
+                .OfType<WayBill>().FirstOrDefault(x => x.Direction == Direction.Outgoing && x.WbRegId == wba.WbRegId);
             if (waybill == null)
                 return;
 
@@ -142,7 +142,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             using (var db = new Repository())
             {
                 var original = db.Documents.OfType<WayBill>()
-                    .FirstOrDefault(x => x.WbRegId == wbat.Header.WBRegId && x.Direction == Direction.Outer);
+                    .FirstOrDefault(x => x.WbRegId == wbat.Header.WBRegId && x.Direction == Direction.Outgoing);
                 if (original == null)
                     return false;
 
@@ -153,7 +153,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                 // CreateWayBillAct accepts null.
                 if (wbat.Content.Count > 0)
                 {
-                    original.Status = DocumentStatus.ETTNCanCreateWB;
+                    original.Status = DocumentStatus.Diff;
                     db.SaveChanges();
                 }
                 else
@@ -173,7 +173,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             using (var db = new Repository())
             {
                 var original = db.Documents.OfType<WayBill>()
-                    .FirstOrDefault(x => x.WbRegId == wbat.Header.WBRegId && x.Direction == Direction.Outer);
+                    .FirstOrDefault(x => x.WbRegId == wbat.Header.WBRegId && x.Direction == Direction.Outgoing);
                 if (original == null)
                     return false;
 
@@ -182,7 +182,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
                 if (wbat.Content.Count > 0)
                 {
-                    original.Status = DocumentStatus.ETTNCanCreateWB;
+                    original.Status = DocumentStatus.Diff;
                     db.SaveChanges();
                 }
                 else
@@ -200,7 +200,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             using (var db = new Repository())
             {
                 var original = db.Documents.OfType<WayBill>()
-                    .FirstOrDefault(x => x.WbRegId == wbat.Header.WBRegId && x.Direction == Direction.Outer);
+                    .FirstOrDefault(x => x.WbRegId == wbat.Header.WBRegId && x.Direction == Direction.Outgoing);
 
                 if (original == null)
                     return false;
@@ -210,7 +210,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
                 if (wbat.Content.Count > 0)
                 {
-                    original.Status = DocumentStatus.ETTNCanCreateWB;
+                    original.Status = DocumentStatus.Diff;
                     db.SaveChanges();
                 }
                 else
@@ -235,7 +235,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             using (var db = new Repository())
             {
                 original = db.Documents.OfType<WayBill>()
-                    .FirstOrDefault(wayBill => wayBill.WbRegId == wbat.Header.WBRegId && wayBill.Direction == Direction.Outer);
+                    .FirstOrDefault(wayBill => wayBill.WbRegId == wbat.Header.WBRegId && wayBill.Direction == Direction.Outgoing);
 
                 if (original == null)
                     return false;
@@ -247,7 +247,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                 {
                     // Returning inside the using block keeps the status change from falling
                     // through to the accept path below.
-                    original.Status = DocumentStatus.ETTNCanCreateWB;
+                    original.Status = DocumentStatus.Diff;
                     db.SaveChanges();
                     return true;
                 }
@@ -423,7 +423,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
         public static WayBillAct CreateRejected(WayBill wb)
         {
             var wba = Create(wb);
-            wba.IsAccepted = WayBillActAcceptType.Declined;
+            wba.IsAccepted = WayBillActAcceptType.Rejected;
             wba.Note = "Не принимаем продукцию";
             Store(wba);
             return wba;
@@ -436,7 +436,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
         public static WayBillAct CreateDiff(WayBill wb, WayBillActVm wayBillActVm)
         {
             var wba = Create(wb);
-            wba.IsAccepted = WayBillActAcceptType.NeedsCorrection;
+            wba.IsAccepted = WayBillActAcceptType.Differences;
             wba.Note = wayBillActVm.Note;
             // The act date comes from the view model instead of the DateTime.Now set by Create.
             // The mappers read SentOn.Value, so a null ActDate makes mapping throw.
@@ -448,7 +448,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             // A registration document of type WayBillTo is read as the B-reg schema; any other
             // type is read as the F2-reg schema. Each position's registration id is then looked up
             // by its Identity.
-            IWayBillInformBRegType iWayBillInformBReg = wayBillInformBReg.DocumentType != DocumentType.WayBillTo
+            IWayBillInformBRegType iWayBillInformBReg = wayBillInformBReg.DocumentType != DocumentType.WayBillInformBRegType
                 ? (IWayBillInformBRegType)DocumentService.FromBody<WayBillInformF2RegType>(wayBillInformBReg.Body)
                 : DocumentService.FromBody<WayBillInformBRegType>(wayBillInformBReg.Body);
 
@@ -478,17 +478,17 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             DocumentType docType;
             switch (wb.DocumentType)
             {
-                case DocumentType.PurchaseTTN:
-                    docType = DocumentType.WayBillAct;
+                case DocumentType.WayBillType:
+                    docType = DocumentType.WayBillActType;
                     break;
-                case DocumentType.WayBillFromReserves:
-                    docType = DocumentType.WayBillActFromReserves;
+                case DocumentType.WayBillType_v2:
+                    docType = DocumentType.WayBillActType_v2;
                     break;
-                case DocumentType.WayBillFromTransporterToRecipient:
-                    docType = DocumentType.WayBillActFromTransporterToRecipient;
+                case DocumentType.WayBillType_v3:
+                    docType = DocumentType.WayBillActType_v3;
                     break;
-                case DocumentType.WayBillFromTransporterToWarehouse:
-                    docType = DocumentType.WayBillActFromTransporterToWarehouse;
+                case DocumentType.WayBillType_v4:
+                    docType = DocumentType.WayBillActType_v4;
                     break;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(DocumentType), "Unsupported WayBillType");
@@ -499,7 +499,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                 WbRegId = wb.WbRegId,
                 SentOn = DateTime.Now,
                 Number = DocumentService.GetNextDocNumber().ToString(),
-                Direction = Direction.Outer,
+                Direction = Direction.Outgoing,
                 DocumentType = docType,
                 WayBill = wb,
                 Company = wb.Company
@@ -534,16 +534,16 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
                 switch (act.DocumentType)
                 {
-                    case DocumentType.WayBillAct:
+                    case DocumentType.WayBillActType:
                         act.Body = MapWayBillAct(act).Serialize();
                         break;
-                    case DocumentType.WayBillActFromReserves:
+                    case DocumentType.WayBillActType_v2:
                         act.Body = MapWayBillActV2(act).Serialize();
                         break;
-                    case DocumentType.WayBillActFromTransporterToRecipient:
+                    case DocumentType.WayBillActType_v3:
                         act.Body = MapWayBillActV3(act).Serialize();
                         break;
-                    case DocumentType.WayBillActFromTransporterToWarehouse:
+                    case DocumentType.WayBillActType_v4:
                         act.Body = MapWayBillActV4(act).Serialize();
                         break;
                     default:
@@ -564,16 +564,16 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             UtmReplyTicket ticket;
             switch (act.DocumentType)
             {
-                case DocumentType.WayBillAct:
+                case DocumentType.WayBillActType:
                     ticket = App.UtmClient.SendWayBillActAsync(MapWayBillAct(act)).GetAwaiter().GetResult();
                     break;
-                case DocumentType.WayBillActFromReserves:
+                case DocumentType.WayBillActType_v2:
                     ticket = App.UtmClient.SendWayBillActV2Async(MapWayBillActV2(act)).GetAwaiter().GetResult();
                     break;
-                case DocumentType.WayBillActFromTransporterToRecipient:
+                case DocumentType.WayBillActType_v3:
                     ticket = App.UtmClient.SendWayBillActV3Async(MapWayBillActV3(act)).GetAwaiter().GetResult();
                     break;
-                case DocumentType.WayBillActFromTransporterToWarehouse:
+                case DocumentType.WayBillActType_v4:
                     ticket = App.UtmClient.SendWayBillActV4Async(MapWayBillActV4(act)).GetAwaiter().GetResult();
                     break;
                 default:
@@ -728,7 +728,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                             ACTNUMBER = act.Number,
                             ActDate = act.SentOn.Value,
                             WBRegId = act.WbRegId,
-                            IsAccept = act.IsAccepted == WayBillActAcceptType.Accepted || act.IsAccepted == WayBillActAcceptType.NeedsCorrection
+                            IsAccept = act.IsAccepted == WayBillActAcceptType.Accepted || act.IsAccepted == WayBillActAcceptType.Differences
                                 ? AcceptType.Accepted
                                 : AcceptType.Declined,
                             Note = act.Note
@@ -858,7 +858,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
         {
             if (SendWayBillAct(wba))
             {
-                if (wba.IsAccepted == WayBillActAcceptType.Accepted || wba.IsAccepted == WayBillActAcceptType.NeedsCorrection)
+                if (wba.IsAccepted == WayBillActAcceptType.Accepted || wba.IsAccepted == WayBillActAcceptType.Differences)
                     WayBillService.MarkWayBillAsAccepted(wb);
                 else
                     WayBillService.MarkWayBillAsRejected(wb);
@@ -901,15 +901,15 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
         {
             switch (act.DocumentType)
             {
-                case DocumentType.WayBillAct:
+                case DocumentType.WayBillActType:
                     // A v1 body saved with no positions holds a null entry, and mapping that entry
                     // throws a NullReferenceException when enumerated.
                     return Map(DocumentService.FromBody<WayBillActType>(act.Body).Content);
-                case DocumentType.WayBillActFromReserves:
+                case DocumentType.WayBillActType_v2:
                     return Map(DocumentService.FromBody<WayBillActType_v2>(act.Body).Content);
-                case DocumentType.WayBillActFromTransporterToRecipient:
+                case DocumentType.WayBillActType_v3:
                     return Map(DocumentService.FromBody<WayBillActType_v3>(act.Body).Content);
-                case DocumentType.WayBillActFromTransporterToWarehouse:
+                case DocumentType.WayBillActType_v4:
                     return Map(DocumentService.FromBody<WayBillActType_v4>(act.Body).Content);
             }
             throw new ArgumentOutOfRangeException(nameof(act.DocumentType));

@@ -55,7 +55,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			wayBill.OwnerFsrarId = company.FsrarId;
 			wayBill.SentOn = DateTime.Now;
 			wayBill.Direction = Direction.Outgoing;
-			wayBill.DocumentType = DocumentType.FormB;
+			wayBill.DocumentType = DocumentType.WayBillType_v2;
 			wayBill.Body = Map(wbt).Serialize();
 			wayBill.Company = company;
 			wayBill.Company_Id = company.Id;
@@ -71,7 +71,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			wayBill.OwnerFsrarId = company.FsrarId;
 			wayBill.SentOn = DateTime.Now;
 			wayBill.Direction = Direction.Outgoing;
-			wayBill.DocumentType = DocumentType.FormC;
+			wayBill.DocumentType = DocumentType.WayBillType_v3;
 			wayBill.Body = Map(wbt).Serialize();
 			wayBill.Company = company;
 			wayBill.Company_Id = company.Id;
@@ -86,7 +86,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			wayBill.OwnerFsrarId = company.FsrarId;
 			wayBill.SentOn = DateTime.Now;
 			wayBill.Direction = Direction.Outgoing;
-			wayBill.DocumentType = DocumentType.FormH;
+			wayBill.DocumentType = DocumentType.WayBillType_v4;
 			wayBill.Body = Map(wbt).Serialize();
 			wayBill.Company = company;
 			wayBill.Company_Id = company.Id;
@@ -704,7 +704,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 										  CompanyInfoService.EnsureCompanyExists(
 											  CompanyInfoService.Create(App.UtmRegInfo), context),
 									  Direction = Direction.Incoming,
-									  DocumentType = DocumentType.FormF,
+									  DocumentType = DocumentType.ReplyNoAnswerTTN,
 									  OwnerFsrarId = nat.ParentDoc.Owner.FSRAR_ID
 								  };
 
@@ -729,7 +729,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 										  OwnerFsrarId = baseWayBill.Company.FsrarId,
 										  SentOn = DateTime.Now,
 										  Direction = Direction.Outgoing,
-										  DocumentType = DocumentType.FormE,
+										  DocumentType = DocumentType.RequestRepealWB,
 										  Company_Id = baseWayBill.Company.Id,
 										  ReplyId = replyId,
 										  UtmDocId = App.UtmClient.GetOutgoingUtmDocIdAsync(replyId).GetAwaiter().GetResult(),
@@ -754,7 +754,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 						                      CompanyInfoService.EnsureCompanyExists(
 							                      CompanyInfoService.Create(App.UtmRegInfo), context),
 					                      Direction = Direction.Incoming,
-					                      DocumentType = DocumentType.FormG,
+					                      DocumentType = DocumentType.ConfirmRepealWB,
 					                      OwnerFsrarId = crwb.ParentDoc.Owner.FSRAR_ID,
 					                      Body = crwb.ParentDoc.Serialize()
 				                      });
@@ -772,7 +772,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
 		internal static void MarkWayBillAsCancelled(WayBill wb, string note)
 		{
-			wb.ConfirmationStatus = ConfirmationStatus.Rejected;
+			wb.ConfirmationStatus = ConfirmationStatus.Cancelled;
 			wb.Error = note;
 			Update(wb);
 		}
@@ -989,16 +989,16 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			{
 				switch (baseWb.DocumentType)
 				{
-					case DocumentType.Invoice_v1:
+					case DocumentType.WayBillType:
 						ReturnWayBillV1(baseWb, returnWbVm, identity);
 						break;
-					case DocumentType.FormB:
+					case DocumentType.WayBillType_v2:
 						ReturnWayBillV2(baseWb, returnWbVm, identity);
 						break;
-					case DocumentType.FormC:
+					case DocumentType.WayBillType_v3:
 						ReturnWayBillV3(baseWb, returnWbVm, identity);
 						break;
-					case DocumentType.FormH:
+					case DocumentType.WayBillType_v4:
 						ReturnWayBillV4(baseWb, returnWbVm, identity);
 						break;
 					default:
@@ -1085,7 +1085,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			if (wb == null)
 				return false;
 			
-			if (wb.DocumentType == DocumentType.FormB || wb.DocumentType == DocumentType.FormC || wb.DocumentType == DocumentType.FormH)
+			if (wb.DocumentType == DocumentType.WayBillType_v2 || wb.DocumentType == DocumentType.WayBillType_v3 || wb.DocumentType == DocumentType.WayBillType_v4)
 				return true;
 
 			var wayBill = DocumentService.FromBody<WayBillType>(wb.Body);
@@ -1127,9 +1127,9 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
 			// Loading points are only read for v1 and FormB bodies; for any other type both
 			// entries of the array are null.
-			var wbt = wb.DocumentType == DocumentType.Invoice_v1
+			var wbt = wb.DocumentType == DocumentType.WayBillType
 				? (IWayBillType) DocumentService.FromBody<WayBillType>(wb.Body)
-				: wb.DocumentType == DocumentType.FormB ? DocumentService.FromBody<WayBillType_v2>(wb.Body) : null;
+				: wb.DocumentType == DocumentType.WayBillType_v2 ? DocumentService.FromBody<WayBillType_v2>(wb.Body) : null;
 
 			return new[]
 				   {
@@ -1321,13 +1321,13 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
 		public static void MarkWayBillAsAccepted(WayBill wb)
 		{
-			wb.Status = DocumentStatus.Sent;
+			wb.Status = DocumentStatus.Accepted;
 			Update(wb);
 		}
 
 		public static void MarkWayBillAsRejected(WayBill wb)
 		{
-			wb.Status = DocumentStatus.Failed;
+			wb.Status = DocumentStatus.Rejected;
 			Update(wb);
 		}
 
@@ -1350,13 +1350,13 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
 		public static void MarkWayBillAsRepealed(WayBill wb)
 		{
-			wb.ConfirmationStatus = ConfirmationStatus.Repealed;
+			wb.ConfirmationStatus = ConfirmationStatus.RepealRequested;
 			Update(wb);
 		}
 
 		public static void MarkWayBillAsNew(WayBill wb)
 		{
-			wb.ConfirmationStatus = ConfirmationStatus.New;
+			wb.ConfirmationStatus = ConfirmationStatus.NotConfirmed;
 			wb.Status = DocumentStatus.New;
 			Update(wb);
 		}
@@ -1376,7 +1376,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			if (wayBill == null)
 				return;
 
-			wayBill.Status = DocumentStatus.AcceptedAndConfirmed;
+			wayBill.Status = DocumentStatus.MarkedAsAccepted;
 			wayBill.ConfirmationStatus = ConfirmationStatus.Confirmed;
 
 			Update(wayBill);
@@ -1387,7 +1387,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			var wayBill = GetValidWayBill(wayBillId);
 			if (wayBill == null)
 				return;
-			wayBill.Status = DocumentStatus.RejectedAndConfirmed;
+			wayBill.Status = DocumentStatus.MarkedAsRejected;
 			wayBill.ConfirmationStatus = ConfirmationStatus.Confirmed;
 
 			Update(wayBill);
@@ -1397,11 +1397,11 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 		{
 			// Positions are mapped only for v1, FormB and FormC bodies; FormH and other types
 			// throw. The body is parsed before the empty check further down.
-			var pos = wayBill.DocumentType == DocumentType.Invoice_v1
+			var pos = wayBill.DocumentType == DocumentType.WayBillType
 				? Map(DocumentService.FromBody<WayBillType>(wayBill.Body).Content, wayBill)
-				: wayBill.DocumentType == DocumentType.FormB
+				: wayBill.DocumentType == DocumentType.WayBillType_v2
 					? Map(DocumentService.FromBody<WayBillType_v2>(wayBill.Body).Content, wayBill)
-					: wayBill.DocumentType == DocumentType.FormC
+					: wayBill.DocumentType == DocumentType.WayBillType_v3
 						? Map(DocumentService.FromBody<WayBillType_v3>(wayBill.Body).Content, wayBill)
 						: null;
 			if (pos == null)
@@ -1421,7 +1421,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			
 			if (ibr != null)
 			{
-				origDoc = ibr?.DocumentType == DocumentType.FormD
+				origDoc = ibr?.DocumentType == DocumentType.WayBillInformBRegType
 					? (IWayBillInformBRegType)
 					  DocumentService.FromBody<WayBillInformBRegType>(ibr.Body)
 					: DocumentService.FromBody<WayBillInformF2RegType>(ibr.Body);
@@ -1465,7 +1465,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			IWayBillInformBRegType origDoc = null;
 			if (ibr != null)
 			{
-				origDoc = ibr?.DocumentType == DocumentType.FormD
+				origDoc = ibr?.DocumentType == DocumentType.WayBillInformBRegType
 							  ? (IWayBillInformBRegType)
 								DocumentService.FromBody<WayBillInformBRegType>(ibr.Body)
 							  : DocumentService.FromBody<WayBillInformF2RegType>(ibr.Body);
@@ -1504,7 +1504,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 									  // string.
 									  pos1.BottlingDate = ibr == null || pos.Identity == null
 															  ? ""
-															  : ibr.DocumentType == DocumentType.FormB
+															  : ibr.DocumentType == DocumentType.WayBillInformF2RegType
 																  ? ((WayBillInformF2RegType
 																	  )DocumentService.FromBody<WayBillInformF2RegType>(ibr.Body))
 																	.Content.FirstOrDefault(x => x.Identity == pos.Identity)
@@ -1522,7 +1522,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
 			if (ibr != null)
 			{
-				origDoc = ibr?.DocumentType == DocumentType.FormD
+				origDoc = ibr?.DocumentType == DocumentType.WayBillInformBRegType
 							  ? (IWayBillInformBRegType)
 								DocumentService.FromBody<WayBillInformBRegType>(ibr.Body)
 							  : DocumentService.FromBody<WayBillInformF2RegType>(ibr.Body);
@@ -1555,7 +1555,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 				pos.InformF2.MarkInfo.SelectMany(b => b.amclist.Select(a => a)).ToList() : null,
 				BottlingDate = ibr == null || pos.Identity == null
 					? ""
-					: ibr.DocumentType == DocumentType.FormB
+					: ibr.DocumentType == DocumentType.WayBillInformF2RegType
 						? ((WayBillInformF2RegType)DocumentService.FromBody<WayBillInformF2RegType>(ibr.Body))
 						.Content.FirstOrDefault(x => x.Identity == pos.Identity)
 						.BottlingDate.ToString("dd.MM.yyyy")
@@ -1571,7 +1571,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			if (ibr != null)
 			{
 
-				origDoc = ibr?.DocumentType == DocumentType.FormD
+				origDoc = ibr?.DocumentType == DocumentType.WayBillInformBRegType
 					? (IWayBillInformBRegType)
 					  DocumentService.FromBody<WayBillInformBRegType>(ibr.Body)
 					: DocumentService.FromBody<WayBillInformF2RegType>(ibr.Body);
@@ -1604,7 +1604,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 				pos.InformF2.MarkInfo.SelectMany(b => b.amclist.Select(a => a)).ToList() : null,
 				BottlingDate = ibr == null || pos.Identity == null
 					? ""
-					: ibr.DocumentType == DocumentType.FormB
+					: ibr.DocumentType == DocumentType.WayBillInformF2RegType
 						? ((WayBillInformF2RegType)DocumentService.FromBody<WayBillInformF2RegType>(ibr.Body))
 						.Content.FirstOrDefault(x => x.Identity == pos.Identity)
 						.BottlingDate.ToString("dd.MM.yyyy")

@@ -18,4 +18,8 @@ namespace DataService.Model
     public class ReplyRestsV2 : Document { }
 
     public class RequestRepealWb : Document { }
+
+    public class ConfirmTicket : Document { }
+
+    public class ConfirmRepealWb : Document { }
 }

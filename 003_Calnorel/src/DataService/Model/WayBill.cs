@@ -31,7 +31,7 @@ namespace DataService.Model
         /// Worked out from Status and not stored; true only for the five statuses listed.
         /// </summary>
         [NotMapped]
-        public bool CanBeConfirmed => Status == DocumentStatus.Processed
+        public bool CanBeConfirmed => Status == DocumentStatus.New
                                       || Status == DocumentStatus.Error
                                       || Status == DocumentStatus.MarkedAsNew
                                       || Status == DocumentStatus.MarkedAsAccepted

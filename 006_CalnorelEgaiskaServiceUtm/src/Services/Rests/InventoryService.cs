@@ -61,7 +61,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 inventory = new Inventory
                 {
                     Company = companyInfo,
-                    Status = InventoryStatus.NotStarted
+                    Status = InventoryStatus.Ready
                 };
                 repo.Inventories.Add(inventory);
 
@@ -179,7 +179,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
             var status = GetInventoryStatus(companyId);
             switch (status)
             {
-                case InventoryStatus.InitialRestsRequested:
+                case InventoryStatus.WaitingForRests:
                     //обработать заявки: определить насколько отличаются цифры в ЕГАИС, в торговом зале и по факту
                     //сгенерировать документы: на постановку, списание и перемещение
                     var isGenerated = PrepareDocuments(companyId);
@@ -192,14 +192,14 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                     }
                     // The acts are only drafted at this point. They go out later, in
                     // ApplyInventoryDocsAsync, which only runs from DocumentsSent.
-                    SetInventoryStatus(companyId, InventoryStatus.DocumentsSent);
+                    SetInventoryStatus(companyId, InventoryStatus.ConfirmPreparedDocs);
                     break;
-                case InventoryStatus.FinalRestsRequested:
+                case InventoryStatus.WaitingForFinalRests:
                     //сверить остатки, если все совпадает - результат положительный, иначе выдать информацию о документах
                     VerifyInventoryResults(companyId);
                     // NotStarted is set whatever the check found, so a new run can start after
                     // both success and mismatch.
-                    SetInventoryStatus(companyId, InventoryStatus.NotStarted);
+                    SetInventoryStatus(companyId, InventoryStatus.Ready);
                     break;
             }
         }
@@ -613,7 +613,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 // On failure, the error is stored and the run returns to NotStarted before
                 // rethrowing, so the company can start again.
                 SetErrorResult(companyId, "При отправке акта постановки на баланс произошла ошибка:" + Environment.NewLine + Logger.GetErrorsText(e));
-                SetInventoryStatus(companyId, InventoryStatus.NotStarted);
+                SetInventoryStatus(companyId, InventoryStatus.Ready);
                 throw;
             }
         }
@@ -644,7 +644,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
             catch (Exception e)
             {
                 SetErrorResult(companyId, "При отправке акта передачи в торговый зал произошла ошибка:" + Environment.NewLine + Logger.GetErrorsText(e));
-                SetInventoryStatus(companyId, InventoryStatus.NotStarted);
+                SetInventoryStatus(companyId, InventoryStatus.Ready);
                 throw;
             }
         }
@@ -673,7 +673,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
             catch (Exception e)
             {
                 SetErrorResult(companyId, "При отправке акта списания из торгового зала произошла ошибка:" + Environment.NewLine + Logger.GetErrorsText(e));
-                SetInventoryStatus(companyId, InventoryStatus.NotStarted);
+                SetInventoryStatus(companyId, InventoryStatus.Ready);
                 throw;
             }
         }
@@ -708,7 +708,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 inv.ConfirmDocs = true;
                 inv.IgnoreAlco = false;
                 inv.IgnoreBeer = false;
-                inv.Status = InventoryStatus.NotStarted;
+                inv.Status = InventoryStatus.Ready;
                 inv.RestsRequestPending = false;
                 repo.SaveChanges();
             }
@@ -738,13 +738,13 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
             // The wait is capped at 30 seconds, and WriteOffSent is set after it in any case. A
             // send failure surfaces here wrapped by the task.
             SendWriteOffDocToUtmAsync(companyId).Wait(30000);
-            SetInventoryStatus(companyId, InventoryStatus.WriteOffSent);
+            SetInventoryStatus(companyId, InventoryStatus.WaitingForWriteOff);
         }
 
         private static void NothingToDo(int companyId)
         {
             SetSuccessfulResult(companyId, "Фактические остатки совпали с данными ЕГАИС. Никакие операции не выполнялись.");
-            SetInventoryStatus(companyId, InventoryStatus.NotStarted);
+            SetInventoryStatus(companyId, InventoryStatus.Ready);
         }
 
         /// <summary>
@@ -759,7 +759,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
             catch (Exception e)
             {
                 SetErrorResult(companyId, "Ошибка при запросе остатков из ЕГАИС" + Environment.NewLine + Logger.GetErrorsText(e));
-                SetInventoryStatus(companyId, InventoryStatus.NotStarted);
+                SetInventoryStatus(companyId, InventoryStatus.Ready);
                 throw;
             }
         }
@@ -771,7 +771,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
         /// </summary>
         private static void RequestInitialRests(int companyId, bool NeedRestRequest)
         {
-            SetInventoryStatus(companyId, InventoryStatus.InitialRestsRequested);
+            SetInventoryStatus(companyId, InventoryStatus.WaitingForRests);
             if (RestsService.AreRestsOlderThanOneHour(companyId) && NeedRestRequest)
             {
                 RequestRests(companyId);
@@ -811,7 +811,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
             // Clearing the flags after requesting means that only replies handled after this point
             // complete the final check.
             ResetRestsReceived(companyId);
-            SetInventoryStatus(companyId, InventoryStatus.FinalRestsRequested);
+            SetInventoryStatus(companyId, InventoryStatus.WaitingForFinalRests);
         }
 
         private static void SetRestsRequestPending(int companyId, bool isPending)
@@ -875,7 +875,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
         public static void StartInventory(InventoryInfoVm info)
         {
             Service.EnsureCurrentCompany(info.CompanyId);
-            if (GetInventoryStatus(info.CompanyId) != InventoryStatus.NotStarted)
+            if (GetInventoryStatus(info.CompanyId) != InventoryStatus.Ready)
             {
                 throw new Exception("Инвентаризация уже запущена");
             }
@@ -913,7 +913,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
             {
                 var inventory = GetOrCreateInventory(companyId, repo);
 
-                if (inventory.Status != InventoryStatus.DocumentsSent)
+                if (inventory.Status != InventoryStatus.ConfirmPreparedDocs)
                 {
                     return;
                 }
@@ -928,7 +928,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                     {
                         await SendTransferDocToUtmAsync(companyId);
                     }
-                    SetInventoryStatus(companyId, InventoryStatus.ChargeOnOrTransferSent);
+                    SetInventoryStatus(companyId, InventoryStatus.WaitingForChargeOnAndTransfer);
                     return;
                 }
 
@@ -946,7 +946,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
         /// </summary>
         public static void ChargeOnOrTransferTicketReceived(int companyId)
         {
-            if (GetInventoryStatus(companyId) != InventoryStatus.ChargeOnOrTransferSent) return;
+            if (GetInventoryStatus(companyId) != InventoryStatus.WaitingForChargeOnAndTransfer) return;
 
             using (var repo = new Repository())
             {
@@ -955,13 +955,13 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 if (inventory.ChargeOnShop?.Status == DocumentStatus.Error)
                 {
                     SetErrorResult(companyId, "Ошибка при постановке на баланс:" + Environment.NewLine + inventory.ChargeOnShop.Error);
-                    SetInventoryStatus(companyId, InventoryStatus.NotStarted);
+                    SetInventoryStatus(companyId, InventoryStatus.Ready);
                     return;
                 }
                 if (inventory.TransferToShop?.Status == DocumentStatus.Error)
                 {
                     SetErrorResult(companyId, "Ошибка при передаче в торговый зал:" + Environment.NewLine + inventory.TransferToShop.Error);
-                    SetInventoryStatus(companyId, InventoryStatus.NotStarted);
+                    SetInventoryStatus(companyId, InventoryStatus.Ready);
                     return;
                 }
                 var allAccepted = true;
@@ -994,7 +994,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
         /// </summary>
         public static void WriteOffTicketReceived(int companyId)
         {
-            if (GetInventoryStatus(companyId) != DataService.Model.InventoryStatus.WriteOffSent) return;
+            if (GetInventoryStatus(companyId) != DataService.Model.InventoryStatus.WaitingForWriteOff) return;
 
             using (var repo = new Repository())
             {
@@ -1003,7 +1003,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 if (inv.WriteOffShop?.Status == DocumentStatus.Error)
                 {
                     SetErrorResult(companyId, "Ошибка при списании из торгового зала:" + Environment.NewLine + inv.WriteOffShop.Error);
-                    SetInventoryStatus(companyId, DataService.Model.InventoryStatus.NotStarted);
+                    SetInventoryStatus(companyId, DataService.Model.InventoryStatus.Ready);
                     return;
                 }
 

@@ -138,7 +138,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
             {
                 return repository
                     .CateringWriteOffs
-                    .FirstOrDefault(x => x.Company_Id == _companyId)?.Status ?? WriteOffStatus.None;
+                    .FirstOrDefault(x => x.Company_Id == _companyId)?.Status ?? WriteOffStatus.Ready;
             }
         }
 
@@ -354,7 +354,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 x.WriteOffItemsJson = string.Empty;
                 x.WriteOffNote = string.Empty;
                 x.WriteOffReason = WriteOffReason.WriteOffReasonMark17;
-                x.Status = WriteOffStatus.None;
+                x.Status = WriteOffStatus.Ready;
                 x.Error = string.Empty;
                 x.IsSuccess = true;
             });
@@ -371,7 +371,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 // Error stays null.
                 if (dbState == null) return new WriteOffState()
                 {
-                    Status = WriteOffStatus.None,
+                    Status = WriteOffStatus.Ready,
                 };
                 return new WriteOffState
                 {

@@ -91,7 +91,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 // database up to the first ToList; parsing the body needs the data in memory, so
                 // all the company's waybills are loaded and parsed here.
                 var result = repo.Documents.OfType<WayBill>()
-                                 .Where(x => x.Company.Id == companyId && x.DocumentType == DataService.Model.DocumentType.WayBill)
+                                 .Where(x => x.Company.Id == companyId && x.DocumentType == DataService.Model.DocumentType.WayBillType_v3)
                                  .OrderByDescending(x => x.UpdatedOn)
                                  .ToList()
                                  .Select(x => x.Body.FromBody<WayBillType_v3>())
@@ -139,7 +139,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                     return infBRegIdInMarks;
 
                 var listDocs = repo.Documents.OfType<WayBill>()
-                                      .Where(x => x.Company.Id == companyId && x.DocumentType == DataService.Model.DocumentType.WayBill)
+                                      .Where(x => x.Company.Id == companyId && x.DocumentType == DataService.Model.DocumentType.WayBillType_v3)
                                       .OrderByDescending(x => x.UpdatedOn)
                                       .ToList();
 
@@ -179,7 +179,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 var doc = repo.Documents.OfType<WayBillInformBReg>().FirstOrDefault(x => x.Identity == lastdocs4);
                 IWayBillInformBRegType wayBillinformB = doc is null
                             ? null
-                            : doc.DocumentType == DataService.Model.DocumentType.WayBillInformBReg
+                            : doc.DocumentType == DataService.Model.DocumentType.WayBillInformBRegType
                               ? (IWayBillInformBRegType)doc.Body.FromBody<WayBillInformBRegType>()
                               : doc.Body.FromBody<WayBillInformF2RegType>();
 

@@ -99,8 +99,8 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests {
             var res = new TransferToShop {
                 CreatedOn = DateTime.Now,
                 Company_Id = CompanyInfoService.GetCompanyByFsrarId(App.UtmRegInfo.FsrarId).Id,
-                Direction = Direction.Out,
-                DocumentType = DocumentType.TransferToShop,
+                Direction = Direction.Outgoing,
+                DocumentType = DocumentType.TransferToShopType,
                 SentOn = DateTime.Now
             };
             return res;
@@ -151,8 +151,8 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests {
             var res = new TransferFromShop {
                 CreatedOn = DateTime.Now,
                 Company_Id = CompanyInfoService.GetCompanyByFsrarId(App.UtmRegInfo.FsrarId).Id,
-                Direction = Direction.Out,
-                DocumentType = DocumentType.TransferFromShop,
+                Direction = Direction.Outgoing,
+                DocumentType = DocumentType.TransferFromShopType,
                 SentOn = DateTime.Now
             };
             return res;
@@ -274,8 +274,8 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests {
             var res = new ActWriteOffV2() {
                 CreatedOn = DateTime.Now,
                 Company_Id = CompanyInfoService.GetCompanyByFsrarId(App.UtmRegInfo.FsrarId).Id,
-                Direction = Direction.Out,
-                DocumentType = DocumentType.ActWriteOff,
+                Direction = Direction.Outgoing,
+                DocumentType = DocumentType.ActWriteOffType_v2,
                 SentOn = DateTime.Now
             };
             return res;
@@ -285,8 +285,8 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests {
             var res = new ActWriteOffV3 {
                 CreatedOn = DateTime.Now,
                 Company_Id = CompanyInfoService.GetCompanyByFsrarId(App.UtmRegInfo.FsrarId).Id,
-                Direction = Direction.Out,
-                DocumentType = DocumentType.ActWriteOffV3,
+                Direction = Direction.Outgoing,
+                DocumentType = DocumentType.ActWriteOffType_v3,
                 SentOn = DateTime.Now
             };
             return res;
@@ -296,8 +296,8 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests {
             var res = new ActWriteOffShopV2() {
                 CreatedOn = DateTime.Now,
                 Company_Id = CompanyInfoService.GetCompanyByFsrarId(App.UtmRegInfo.FsrarId).Id,
-                Direction = Direction.Out,
-                DocumentType = DocumentType.ActWriteOffShop,
+                Direction = Direction.Outgoing,
+                DocumentType = DocumentType.ActWriteOffShopType_v2,
                 SentOn = DateTime.Now
             };
             return res;
@@ -307,8 +307,8 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests {
             var res = new ActChargeOnShopV2() {
                 CreatedOn = DateTime.Now,
                 Company_Id = CompanyInfoService.GetCompanyByFsrarId(App.UtmRegInfo.FsrarId).Id,
-                Direction = Direction.Out,
-                DocumentType = DocumentType.ChargeOnShop,
+                Direction = Direction.Outgoing,
+                DocumentType = DocumentType.ActChargeOnShopType_v2,
                 SentOn = DateTime.Now
             };
             return res;
@@ -346,23 +346,23 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests {
             // listed here throws ArgumentOutOfRangeException.
             switch(reason) {
                 
-                case WriteOffReason.TheftProcessing:
+                case WriteOffReason.Арест:
                     return TypeWriteOff1.Арест;
-                case WriteOffReason.Other:
+                case WriteOffReason.Иныецели:
                     return TypeWriteOff1.Иныецели;
-                case WriteOffReason.Shortage:
+                case WriteOffReason.Недостача:
                     return TypeWriteOff1.Недостача;
-                case WriteOffReason.Penny:
+                case WriteOffReason.Пересортица:
                     return TypeWriteOff1.Пересортица;
-                case WriteOffReason.Damage:
+                case WriteOffReason.Порча:
                     return TypeWriteOff1.Порча;
-                case WriteOffReason.Loss:
+                case WriteOffReason.Потери:
                     return TypeWriteOff1.Потери;
-                case WriteOffReason.CheckSample:
+                case WriteOffReason.Проверки:
                     return TypeWriteOff1.Проверки;
-                case WriteOffReason.Sale:
+                case WriteOffReason.Реализация:
                     return TypeWriteOff1.Реализация;
-                case WriteOffReason.MarkDown:
+                case WriteOffReason.Уценка:
                     return TypeWriteOff1.Уценка;
                 default:
                     throw new ArgumentOutOfRangeException("reason");

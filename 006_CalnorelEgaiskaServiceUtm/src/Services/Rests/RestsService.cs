@@ -94,7 +94,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                         int marksCount = 0;
                         // Mark counts are read only from v3 waybill bodies. Every other document
                         // type gets 0.
-                        if (x.DocumentType == DocumentType.Way_Bill_v3)
+                        if (x.DocumentType == DocumentType.WayBillType_v3)
                         {
                             var doc = x.Body.FromBody<WayBillType_v3>();
                             marksCount = doc.Content.
@@ -487,7 +487,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 // The first ToList is needed because the filter on the reference number has to
                 // deserialize each body in memory, and that cannot be turned into SQL.
                 var oldDox = repository.Documents.OfType<ReplyRestBCodeV1>()
-                    .Where(x => x.Company_Id == company.Id && x.DocumentType == DocumentType.Reply_RestBCode).ToList()
+                    .Where(x => x.Company_Id == company.Id && x.DocumentType == DocumentType.ReplyRestBCode).ToList()
                     .Where(x => x.Body.FromBody<ReplyRestBCode>().Inform2RegId == doc.Inform2RegId).ToList();
                 repository.Documents.RemoveRange(oldDox);
                 repository.SaveChanges();

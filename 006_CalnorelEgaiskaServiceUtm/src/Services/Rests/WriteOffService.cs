@@ -532,15 +532,15 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests {
         /// </summary>
         public static WriteOffReason ParseWriteOffReasonVm(int vmReasonIndex) {
             switch (vmReasonIndex) {
-                case 0: return WriteOffReason.Consumables;
-                case 1: return WriteOffReason.Broken;
-                case 2: return WriteOffReason.StatusChange;
-                case 3: return WriteOffReason.Expired;
-                case 4: return WriteOffReason.Theft;
-                case 5: return WriteOffReason.WriteOffDebts;
-                case 6: return WriteOffReason.Shortage;
-                case 7: return WriteOffReason.Surplus;
-                case 8: return WriteOffReason.Other;
+                case 0: return WriteOffReason.Реализация;
+                case 1: return WriteOffReason.Пересортица;
+                case 2: return WriteOffReason.Недостача;
+                case 3: return WriteOffReason.Уценка;
+                case 4: return WriteOffReason.Порча;
+                case 5: return WriteOffReason.Потери;
+                case 6: return WriteOffReason.Проверки;
+                case 7: return WriteOffReason.Арест;
+                case 8: return WriteOffReason.Иныецели;
                 default: throw new ArgumentOutOfRangeException("vmReasonIndex");
             }
         }
