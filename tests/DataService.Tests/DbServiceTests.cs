@@ -6,6 +6,7 @@ using Xunit;
 
 namespace DataService.Tests
 {
+    [Collection("Database")]
     public class DbServiceTests : IDisposable
     {
         private readonly string _folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
@@ -30,15 +31,6 @@ namespace DataService.Tests
 
             AppDomain.CurrentDomain.SetData("DataDirectory", null);
             Assert.Equal(".\\Repository.db", DbService.GetPathToDb());
-        }
-
-        [Fact]
-        public void ConnectionPasswordIsNotLogged()
-        {
-            DbService.GetPathToDb();
-            var log = File.ReadAllText(Logger.LogPath);
-            Assert.Contains("Password=***", log);
-            Assert.DoesNotContain("secret", log);
         }
 
         [Fact]

@@ -28,6 +28,7 @@ namespace DataService.Data
                 // and the error surfaces later on first real database access instead.
                 try
                 {
+                    DatabaseCreator.CreateIfEmpty(dbContext);
 
                     // Passing false runs the migration only if it has not already run for this
                     // context type in the process; the static constructor runs once per AppDomain.
@@ -91,17 +92,17 @@ namespace DataService.Data
         /// </summary>
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
-            // Document bodies can be long XML payloads, so they are stored as ntext rather than a
-            // length-limited nvarchar.
+            // Document bodies can be long XML payloads, so they are stored as an nvarchar without a
+            // length limit.
             modelBuilder.Entity<Document>()
                 .Property(p => p.Body)
-                .HasColumnType("ntext");
+                .HasColumnType("nvarchar");
 
-            // Write-off items are kept as one serialized JSON string, hence the unbounded ntext
+            // Write-off items are kept as one serialized JSON string, hence the unbounded nvarchar
             // column.
             modelBuilder.Entity<CateringWriteOff>()
                 .Property(p => p.WriteOffItemsJson)
-                .HasColumnType("ntext");
+                .HasColumnType("nvarchar");
 
             base.OnModelCreating(modelBuilder);
         }
