@@ -10,7 +10,6 @@ using Calnorel.Egaiska.ServiceUtm.Utm;
 using DataService.Data;
 using DataService.Misc;
 using DataService.Model;
-using DataService.Utm;
 using Newtonsoft.Json;
 
 namespace Calnorel.Egaiska.ServiceUtm

@@ -219,11 +219,16 @@ namespace Calnorel.Egaiska.ServiceUtm
             WayBillService.MarkWayBillAsRejectedAndConfirmed(wayBillId);
         }
 
-        [OperationContract]
         public async Task RequestRepealWBAsync(int wayBillId)
         {
             await WayBillService.RequestRepealWBAsync(wayBillId);
         }
+
+        /// <summary>
+        /// The operation of RequestRepealWBAsync: Mono's WCF maps no operation that returns a Task.
+        /// </summary>
+        [OperationContract]
+        public void RequestRepealWB(int wayBillId) => RequestRepealWBAsync(wayBillId).GetAwaiter().GetResult();
 
         [OperationContract]
         public void CreateWayBill(OutInvoiceVm wayBill, int oldInvoiceID)
@@ -530,11 +535,16 @@ namespace Calnorel.Egaiska.ServiceUtm
             InventoryService.StartInventory(info);
         }
 
-        [OperationContract]
         public async Task ConfirmInventoryDocsAsync(int companyId)
         {
             await InventoryService.ApplyInventoryDocsAsync(companyId);
         }
+
+        /// <summary>
+        /// The operation of ConfirmInventoryDocsAsync: Mono's WCF maps no operation that returns a Task.
+        /// </summary>
+        [OperationContract]
+        public void ConfirmInventoryDocs(int companyId) => ConfirmInventoryDocsAsync(companyId).GetAwaiter().GetResult();
 
         [OperationContract]
         public ICollection<InventoryPlanItemVm> GetInventoryPlan(int companyId)
@@ -788,11 +798,16 @@ namespace Calnorel.Egaiska.ServiceUtm
         // 11. Обмен с УТМ - остатки, хранение (RestsService, WriteOffService...)
         // ─────────────────────────────────────────────────────────────────────
 
-        [OperationContract]
-        public async Task<DateTimeOffset> GetUtmBufferAge()
+        public async Task<DateTimeOffset> GetUtmBufferAgeAsync()
         {
             return await Services.Service.GetUtmBufferAgeAsync();
         }
+
+        /// <summary>
+        /// The operation of GetUtmBufferAgeAsync: Mono's WCF maps no operation that returns a Task.
+        /// </summary>
+        [OperationContract]
+        public DateTimeOffset GetUtmBufferAge() => GetUtmBufferAgeAsync().GetAwaiter().GetResult();
 
         [OperationContract]
         public IEnumerable<StockItemVm> GetStockRests(int companyId)

@@ -9,6 +9,8 @@ using System.ServiceProcess;
 using System.Text;
 using System.Threading.Tasks;
 using Calnorel.UtmRouter.Core.Core;
+using Calnorel.UtmRouter.Core.Core.Middleware;
+using Calnorel.UtmRouter.Core.Core.Security;
 using DataService.Misc;
 using Calnorel.Egaiska.ServiceUtm.Services;
 using Calnorel.Egaiska.ServiceUtm.Utm;
@@ -87,6 +89,8 @@ namespace Calnorel.Egaiska.ServiceUtm.RoterService
     {
         public void Configuration(IAppBuilder app)
         {
+            app.UseJwtAuthentication();
+            app.UseUtmRouter();
             app.MapSignalR();
             app.UseNancy();
         }

@@ -4,6 +4,8 @@ using DataService.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
+using DataService.Misc;
 using System.Web;
 using SenderInfo = Calnorel.Egaiska.ServiceUtm.Utm.SenderInfo;
 
@@ -37,7 +39,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             {
                 var contractor = repo.Contractors.FirstOrDefault(x => x.ClientRegId == clientRegId);
 
-                // A row created by RequestContractor keeps the Undefined type until a reply is
+                // A row created by RequestContractor keeps the Unknown type until a reply is
                 // imported, so it counts as not loaded.
                 if (contractor == null || contractor.Type == ContractorType.Unknown)
                 {
@@ -82,6 +84,29 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
                 repo.SaveChanges();
             }
+        }
+
+        /// <summary>
+        /// Requests a company met in a document as a counterparty, unless it is already among the
+        /// contractors; the request runs in the background, so the caller's save does not wait for it.
+        /// </summary>
+        public static Task AppendAsync(CompanyInfo company, Repository repo)
+        {
+            var clientRegId = company?.FsrarId;
+            if (string.IsNullOrEmpty(clientRegId) || repo.Contractors.Any(x => x.ClientRegId == clientRegId))
+                return Task.CompletedTask;
+
+            return Task.Run(() =>
+            {
+                try
+                {
+                    RequestContractor(clientRegId, false);
+                }
+                catch (Exception e)
+                {
+                    Logger.LogError(e);
+                }
+            });
         }
 
         public static Contractor GetContractor(string clientRegId)

@@ -358,6 +358,14 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
         }
 
         /// <summary>
+        /// Keeps the documents whose type the service reads; the others stay in the UTM untouched.
+        /// </summary>
+        internal static ICollection<UtmDocListItem> SelectSupported(ICollection<UtmDocListItem> list)
+        {
+            return list.Where(x => ParseUtmDocumentType(x.UtmDocTypeName) != DocumentType.Unknown).ToList();
+        }
+
+        /// <summary>
         /// Matching ignores case because the input is upper-cased first. Names that are not listed
         /// map to UNKNOWN, so they never match a stored type in SelectByCurrentCompany.
         /// </summary>
@@ -446,7 +454,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
         /// A null body gives null. A body whose item is of another type throws
         /// InvalidCastException.
         /// </summary>
-        internal static T FromBody<T>(string body) where T : DocumentsDocumentBase =>
+        internal static T FromBody<T>(this string body) where T : DocumentsDocumentBase =>
             body != null ? (T) Documents.Deserialize(body).Document.Item : null;
 
         public static Documents Deserialize(string xml)

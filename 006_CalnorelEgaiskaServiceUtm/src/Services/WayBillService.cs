@@ -5,7 +5,6 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Calnorel.Egaiska.Common;
 using Calnorel.Egaiska.ServiceUtm.Services.CompanyInfos;
 using Calnorel.Egaiska.ServiceUtm.Services.Products;
 using Calnorel.Egaiska.ServiceUtm.Utm;

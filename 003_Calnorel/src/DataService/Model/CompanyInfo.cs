@@ -12,8 +12,22 @@ namespace DataService.Model
         public string AddressPlaceBusiness { get; set; }
         public string Surname { get; set; }
         public string GivenName { get; set; }
+        public string Position { get; set; }
         public string GostValidTo { get; set; }
         public int Tax { get; set; }
         public int UtmDocVersion { get; set; }
+
+        public CompanyInfo()
+        {
+        }
+
+        public CompanyInfo(string companyName, string inn, string kpp, string addressPlaceBusiness, string fsrarId)
+        {
+            CompanyName = companyName;
+            Inn = inn;
+            Kpp = kpp;
+            AddressPlaceBusiness = addressPlaceBusiness;
+            FsrarId = fsrarId;
+        }
     }
 }

@@ -1,12 +1,4 @@
 using Calnorel.Egaiska.ServiceUtm.Services.CompanyInfos;
-using Calnorel.Egaiska.ServiceUtm.Services.FilesWorkLog;
-using Calnorel.Egaiska.ServiceUtm.Services.HistoryLog;
-using Calnorel.Egaiska.ServiceUtm.Services.HistoryLog.QueueItems;
-using Calnorel.Egaiska.ServiceUtm.Services.Nomenclature;
-using Calnorel.Egaiska.ServiceUtm.Services.Org;
-using Calnorel.Egaiska.ServiceUtm.Services.Rsa;
-using Calnorel.Egaiska.ServiceUtm.Services.Stock;
-using Calnorel.Egaiska.ServiceUtm.Services.Utm;
 using Calnorel.Egaiska.ServiceUtm.Utm;
 using Calnorel.Egaiska.ServiceUtm.ViewModel;
 using DataService.Misc;
@@ -16,7 +8,6 @@ using System.Net.Http.Headers;
 using System.ServiceModel;
 using System.ServiceProcess;
 using Calnorel.Egaiska.ServiceUtm.Misc;
-using Calnorel.Egaiska.ServiceUtm.Rsa;
 
 namespace Calnorel.Egaiska.ServiceUtm.Services.Monitoring
 {

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Calnorel.Egaiska.ServiceUtm.Misc;
 using Calnorel.Egaiska.ServiceUtm.Services.Products;
-using Calnorel.Egaiska.ServiceUtm.Services.Replies;
 using Calnorel.Egaiska.ServiceUtm.Utm;
 using Calnorel.Egaiska.ServiceUtm.ViewModel;
 using DataService.Data;
@@ -1088,7 +1087,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 var inv = GetOrCreateInventory(companyId, repo);
                 return new InventoryStateVm
                 {
-                    Status = inv.Status,
+                    Status = (InventoryStatusVm)inv.Status,
                     FinishedOn = inv.FinishedOn,
                     IsSuccess = inv.IsSuccess,
                     Error = inv.ErrorMessage,

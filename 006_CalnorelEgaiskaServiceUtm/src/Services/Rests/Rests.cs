@@ -1,5 +1,3 @@
-using Calnorel.Egaiska.ServiceUtm.Extensions;
-using Calnorel.Egaiska.ServiceUtm.Services.ReportRecords;
 using Calnorel.Egaiska.ServiceUtm.Utm;
 using Calnorel.Egaiska.ServiceUtm.ViewModel;
 using Calnorel.Egaiska.ServiceUtm.Services.Products;

@@ -1,10 +1,7 @@
-using Calnorel.Egaiska.ServiceUtm.Services.Rests.Acts.Impl;
 using Calnorel.Egaiska.ServiceUtm.Utm;
 using Calnorel.Egaiska.ServiceUtm.ViewModel;
-using Calnorel.Utm.Utm;
 using DataService.Data;
 using DataService.Model;
-using EgaiskaService;
 using System;
 using System.Collections.Generic;
 using System.Linq;

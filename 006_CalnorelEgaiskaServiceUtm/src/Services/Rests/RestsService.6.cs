@@ -8,18 +8,13 @@ using System.Data.Entity.Validation;
 using System.Globalization;
 using System.Linq;
 using System.Xml.Serialization;
-using Calnorel.Egaiska.Common.Models.V2.Misc;
 using Calnorel.Egaiska.ServiceUtm.Misc;
-using Calnorel.Egaiska.ServiceUtm.Repo;
-using Calnorel.Egaiska.ServiceUtm.Response;
 using Calnorel.Egaiska.ServiceUtm.Services.CompanyInfos;
 using Calnorel.Egaiska.ServiceUtm.Services.Products;
 using Calnorel.Egaiska.ServiceUtm.Utm;
 using Calnorel.Egaiska.ServiceUtm.ViewModel;
 using DataService.Data;
 using DataService.Model;
-using DataService.ViewModel;
-using Viewer.Data;
 
 namespace Calnorel.Egaiska.ServiceUtm.Services.Rests {
     internal static partial class RestsService {
@@ -32,7 +27,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests {
             // Codes are looked up in batches of 300, so each query's Contains list holds at most
             // 300 codes. Every product row whose AlcCode appears in any batch is loaded.
             var matches = alcCodes.Chunk(300)
-                .SelectMany(chunked => repo.Ctx.Set<Product>().Where(p => chunked.Contains(p.AlcCode)).ToList())
+                .SelectMany(chunked => repo.Set<Product>().Where(p => chunked.Contains(p.AlcCode)).ToList())
                 .ToList();
 
             // This pairs each position with every loaded product and keeps pairs whose codes

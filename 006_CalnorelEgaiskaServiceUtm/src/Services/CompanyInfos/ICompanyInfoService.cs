@@ -1,0 +1,7 @@
+namespace Calnorel.Egaiska.ServiceUtm.Services.CompanyInfos
+{
+    public interface ICompanyInfoService
+    {
+        void EnsureCurrentCompany();
+    }
+}
