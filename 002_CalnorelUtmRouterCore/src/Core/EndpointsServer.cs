@@ -189,7 +189,7 @@ namespace Calnorel.UtmRouter.Core.Core
             var right = from x in storedUtms
                 let xUniqueId = x.UniqueId
                 where left.All(a =>
-                    string.CompareOrdinal(a.UniqueId, xUniqueId) != 0)
+                    string.CompareOrdinal($"{a.UniqueId}", $"{xUniqueId}") != 0)
                 select x;
 
             var rs = left.Concat(right);

@@ -17,7 +17,7 @@ namespace Calnorel.UtmRouter.Core.Core.Services
 
         private bool ProcessValidationResult(string userName)
         {
-            if (_result.AllowedConnections < 0) return true;
+            if (_result.AllowedConnections < 0) return false;
 
             var currentUserConnections = RouterHub.ClientConnections
                 .Where(x => x.Value.User.Name == userName).Count();

@@ -74,7 +74,7 @@ namespace Calnorel.UtmRouter.Core.Routes.Server
             return new Response()
             {
                ContentType = context.ContentType?.ToString(),
-               StatusCode = context.StatusCode,
+               StatusCode = (HttpStatusCode)context.StatusCode,
                Contents = stream =>
                {
                   using (var dest = stream)
