@@ -1,6 +1,3 @@
-using Calnorel.Egaiska.ServiceUtm.Services.Utm;
-using Calnorel.UtmRouter.Common.Api;
-using Calnorel.UtmRouter.Common.Dto.ServiceManager;
 using System.Web;
 
 namespace Calnorel.Egaiska.ServiceUtm.Utm
