@@ -4,27 +4,29 @@ using System.ServiceModel;
 namespace Calnorel.Egaiska.ServiceUtm.CalnorelUserRegistration
 {
     /// <summary>
-    /// Contract of the maker's user and key registration server (SOAP, endpoint "EGAISkaSoap").
+    /// Contract of the maker's user and key registration server (SOAP web service "EGAISka", endpoint
+    /// "EGAISkaSoap"), in the form of the client's contract of the same server (004 Calnorel1C).
     /// </summary>
-    [ServiceContract(Namespace = "http://calnorel.ru/EGAISka", ConfigurationName = "CalnorelUserRegistration.EGAISkaPortType")]
+    [ServiceContract(Namespace = "http://localhost/EGAIS", ConfigurationName = "CalnorelUserRegistration.EGAISkaPortType")]
+    [XmlSerializerFormat]
     public interface EGAISkaPortType
     {
-        [OperationContract]
+        [OperationContract(Action = "http://localhost/EGAIS#EGAISka:VerificationEmail", ReplyAction = "*")]
         short VerificationEmail(string email);
 
-        [OperationContract]
+        [OperationContract(Action = "http://localhost/EGAIS#EGAISka:ConfirmationEmail", ReplyAction = "*")]
         bool ConfirmationEmail(string email, string code);
 
-        [OperationContract]
+        [OperationContract(Action = "http://localhost/EGAIS#EGAISka:UserRegistration", ReplyAction = "*")]
         string UserRegistration(string email, string userName, string phone);
 
-        [OperationContract]
+        [OperationContract(Action = "http://localhost/EGAIS#EGAISka:NewsList", ReplyAction = "*")]
         string NewsList(int start, int count);
 
-        [OperationContract]
+        [OperationContract(Action = "http://localhost/EGAIS#EGAISka:DeleteEmail", ReplyAction = "*")]
         short DeleteEmail(string email);
 
-        [OperationContract]
+        [OperationContract(Action = "http://localhost/EGAIS#EGAISka:KeyRegistration", ReplyAction = "*")]
         void KeyRegistration(string email, string companyName, string inn, string fsrarId, string address,
             string name, string position, DateTime gostValidTo);
     }
