@@ -353,7 +353,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                 {
                     FSRAR_ID = App.UtmRegInfo.FsrarId,
                 },
-                Document = new DocBody
+                Document = new Utm.DocBody
                 {
                     ItemElementName = ItemChoiceType.QueryClients_v2,
                     Item = new QueryParameters

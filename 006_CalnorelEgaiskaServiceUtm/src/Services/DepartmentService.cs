@@ -127,7 +127,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 		{
 			using (var repo = new Repository())
 			{
-				var list = repo.Departments.Include("Company");
+				IQueryable<Department> list = repo.Departments.Include("Company");
 
 				// Добавление сортировки
 				list = ApplySort(sortProperty, list);

@@ -18,7 +18,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
         /// error is logged and the document is still returned with its previous Body, which may be
         /// null.
         /// </summary>
-        internal static Document Map(Document document, Documents doc)
+        internal static T Map<T>(T document, Documents doc) where T : Document
         {
             document.OwnerFsrarId   = doc.Owner.FSRAR_ID;
             // Local server time is used, not UTC. The date filters in GetDocumentListByParams

@@ -596,7 +596,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             {
                 Version = "1.0",
                 Owner = new SenderInfo { FSRAR_ID = App.UtmRegInfo.FsrarId },
-                Document = new DocBody
+                Document = new Utm.DocBody
                 {
                     ItemElementName = ItemChoiceType.WayBillAct_v2,
                     Item = new WayBillActType_v2
@@ -634,7 +634,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             {
                 Version = "1.0",
                 Owner = new SenderInfo {FSRAR_ID = App.UtmRegInfo.FsrarId},
-                Document = new DocBody
+                Document = new Utm.DocBody
                 {
                     ItemElementName = ItemChoiceType.WayBillAct_v3,
                     Item = new WayBillActType_v3
@@ -676,7 +676,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             {
                 Version = "1.0",
                 Owner = new SenderInfo { FSRAR_ID = App.UtmRegInfo.FsrarId },
-                Document = new DocBody
+                Document = new Utm.DocBody
                 {
                     ItemElementName = ItemChoiceType.WayBillAct_v4,
                     Item = new WayBillActType_v4
@@ -717,7 +717,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             {
                 Version = "1.0",
                 Owner = new SenderInfo { FSRAR_ID = App.UtmRegInfo.FsrarId },
-                Document = new DocBody
+                Document = new Utm.DocBody
                 {
                     ItemElementName = ItemChoiceType.WayBillAct,
                     Item = new WayBillActType
@@ -729,8 +729,8 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                             ActDate = act.SentOn.Value,
                             WBRegId = act.WbRegId,
                             IsAccept = act.IsAccepted == WayBillActAcceptType.Accepted || act.IsAccepted == WayBillActAcceptType.Differences
-                                ? AcceptType.Accepted
-                                : AcceptType.Declined,
+                                ? WayBillActAcceptType.Accepted
+                                : WayBillActAcceptType.Rejected,
                             Note = act.Note
                         },
                         Content = new List<PositionType1>()

@@ -136,7 +136,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 				               {
 					               FSRAR_ID = App.UtmRegInfo.FsrarId
 				               },
-				       Document = new DocBody
+				       Document = new Utm.DocBody
 				                  {
 					                  Item = wb,
 					                  ItemElementName = ItemChoiceType.WayBill_v2
@@ -153,7 +153,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 				               {
 					               FSRAR_ID = App.UtmRegInfo.FsrarId
 				               },
-				       Document = new DocBody
+				       Document = new Utm.DocBody
 				                  {
 					                  Item = wb,
 					                  ItemElementName = ItemChoiceType.WayBill_v3
@@ -170,7 +170,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 				               {
 					               FSRAR_ID = App.UtmRegInfo.FsrarId
 				               },
-				       Document = new DocBody
+				       Document = new Utm.DocBody
 				                  {
 					                  Item = wb,
 					                  ItemElementName = ItemChoiceType.WayBill_v4
@@ -828,7 +828,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 									  {
 										  FSRAR_ID = App.UtmRegInfo?.FsrarId
 									  },
-							  Document = new DocBody
+							  Document = new Utm.DocBody
 										 {
 											 ItemElementName = ItemChoiceType.QueryNATTN,
 											 Item = new QueryParameters
@@ -858,7 +858,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 									  {
 										  FSRAR_ID = App.UtmRegInfo?.FsrarId
 									  },
-							  Document = new DocBody
+							  Document = new Utm.DocBody
 										 {
 											 ItemElementName = ItemChoiceType.QueryResendDoc,
 											 Item = new QueryParameters
@@ -1644,7 +1644,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 						  {
 							  FSRAR_ID = baseWb.Company?.FsrarId
 						  },
-						  Document = new DocBody
+						  Document = new Utm.DocBody
 						  {
 							  ItemElementName = ItemChoiceType.RequestRepealWB,
 							  Item = new RequestRepealWB

@@ -320,7 +320,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.CompanyInfos
             {
                 Version = "1.0",
                 Owner = new SenderInfo {FSRAR_ID = App.UtmRegInfo.FsrarId},
-                Document = new DocBody
+                Document = new Utm.DocBody
                 {
                     ItemElementName = ItemChoiceType.InfoVersionTTN,
                     Item = new InfoVersionTTN

@@ -575,7 +575,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
         {
             // Picking runs when enumerated, so Any below is where it can fail. Any failure there
             // counts as nothing to transfer.
-            var itemsToTransfer = RestsService.PickStockItemsByAlcCode(items, companyId, x => x.AlcCode, x => x.Quantity);
+            var itemsToTransfer = RestsService.PickStockItemsByAlcCode(items, companyId, x => x.AlcCode, x => x.Quantity, null, x => 0m, x => "");
 
             try
             {

@@ -32,11 +32,10 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 itemsToTransfer, 
                 _companyId,
                 x => x.AlcCode,
-                x => x.Quantity);
+                x => x.Quantity, null, x => 0m, x => "");
             // The document returned by the parameterless factory is kept and only its Body is
-            // replaced with the serialized TransferToShopType, so the cast fails if the built
-            // document holds a different item type.
-            transferDoc.Body = ((TransferToShopType)RestsService.CreateTransferToShop(stockItems).Document.Item).Serialize();
+            // replaced with the serialized transfer; its identity is set when it is sent.
+            transferDoc.Body = RestsService.CreateTransferToShop(stockItems, 0).Serialize();
             return transferDoc;
         }
 
@@ -47,8 +46,8 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 itemsToTransfer,
                 _companyId,
                 x => x.AlcCode,
-                x => x.Quantity);
-            transferDoc.Body = ((TransferFromShopType)RestsService.CreateTransferFromShop(stockItems).Document.Item).Serialize();
+                x => x.Quantity, null, x => 0m, x => "");
+            transferDoc.Body = RestsService.CreateTransferFromShop(stockItems, 0).Serialize();
             return transferDoc;
         }
 
@@ -67,7 +66,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 .Select(x => new WriteOffPosition() { Quantity = x.Quantity, Marks = x.Marks, F2RegId = x.InformBRegId, Price = x.Price });
 
             writeOffDoc.Body = RestsService
-                .CreateActWriteOff(stockItems, RestsService.MapWriteOffType(reason), note)
+                .CreateActWriteOff(stockItems, RestsService.MapWriteOffType(reason), note, 0)
                 .Serialize();
 
             return writeOffDoc;
@@ -85,7 +84,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 .Select(x => new WriteOffPosition() { Quantity = x.Quantity, Marks = x.Marks, F2RegId = x.InformBRegId, Price = x.Price });
 
             writeOffDoc.Body = RestsService
-                .CreateActWriteOff_v3(stockItems, RestsService.MapWriteOffType(reason), note)
+                .CreateActWriteOff_v3(stockItems, RestsService.MapWriteOffType(reason), note, 0)
                 .Serialize();
 
             return writeOffDoc;
@@ -114,7 +113,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 .Select(x => new WriteOffPosition() { AlcCode = x.AlcCode, Quantity = x.Quantity, Marks = x.Marks, F2RegId = x.InformBRegId, Price = x.Price });
 
             writeOffDoc.Body = RestsService
-                .CreateActWriteOff_v3(stockItems, RestsService.MapWriteOffType(reason), note)
+                .CreateActWriteOff_v3(stockItems, RestsService.MapWriteOffType(reason), note, 0)
                 .Serialize();
             // Only this builder copies the note onto the document's Comment as well as into the
             // body.
@@ -143,7 +142,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 x => x.AlcCode);
 
             writeOffDoc.Body = RestsService
-                .CreateActWriteOffShop(items, RestsService.MapWriteOffType(reason), note)
+                .CreateActWriteOffShop(items, RestsService.MapWriteOffType(reason), note, 0)
                 .Serialize();
 
             return writeOffDoc;

@@ -5,7 +5,7 @@ using DataService.Model;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ActWriteOffShopType = Calnorel.Egaiska.ServiceUtm.Utm.ActWriteOffShopType;
+using ActWriteOffShopType = Calnorel.Egaiska.ServiceUtm.Utm.ActWriteOffShopType_v2;
 using ActWriteOffType = Calnorel.Egaiska.ServiceUtm.Utm.ActWriteOffType;
 
 namespace Calnorel.Egaiska.ServiceUtm.Services.Rests

@@ -111,7 +111,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests {
             var postPartRq = new Utm.Documents {
                 Version = "1.0",
                 Owner = new SenderInfo { FSRAR_ID = App.UtmRegInfo.FsrarId },
-                Document = new DocBody() {
+                Document = new Utm.DocBody() {
                     ItemElementName = ItemChoiceType.TransferToShop,
                     Item = new TransferToShopType() {
                         Identity = docId.ToString(),
@@ -162,7 +162,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests {
             var postPartRq = new Utm.Documents {
                 Version = "1.0",
                 Owner = new SenderInfo { FSRAR_ID = App.UtmRegInfo.FsrarId },
-                Document = new DocBody() {
+                Document = new Utm.DocBody() {
                     ItemElementName = ItemChoiceType.TransferFromShop,
                     Item = new TransferFromShopType() {
                         Identity = docId.ToString(),
@@ -369,7 +369,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests {
             var postPartRq = new Utm.Documents {
                 Version = "1.0",
                 Owner = new SenderInfo { FSRAR_ID = App.UtmRegInfo.FsrarId },
-                Document = new DocBody() {
+                Document = new Utm.DocBody() {
                     ItemElementName = ItemChoiceType.ActWriteOff_v2,
                     Item = new ActWriteOffType_v2() {
                         Identity = docId.ToString(),
@@ -406,7 +406,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests {
                     Owner = new SenderInfo {
                         FSRAR_ID = App.UtmRegInfo.FsrarId
                     },
-                    Document = new DocBody {
+                    Document = new Utm.DocBody {
                         ItemElementName = ItemChoiceType.ActWriteOff_v3,
                         Item = new ActWriteOffType_v3 {
                             Identity = docId.ToString(),
@@ -437,7 +437,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests {
                 var postPartRq = new Utm.Documents {
                     Version = "1.0",
                     Owner = new SenderInfo { FSRAR_ID = App.UtmRegInfo.FsrarId },
-                    Document = new DocBody() {
+                    Document = new Utm.DocBody() {
                         ItemElementName = ItemChoiceType.ActWriteOff_v3,
                         Item = new ActWriteOffType_v3() {
                             Identity = docId.ToString(),
@@ -470,7 +470,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests {
             var postPartRq = new Utm.Documents {
                 Version = "1.0",
                 Owner = new SenderInfo { FSRAR_ID = App.UtmRegInfo.FsrarId },
-                Document = new DocBody() {
+                Document = new Utm.DocBody() {
                     ItemElementName = ItemChoiceType.ActWriteOffShop_v2,
                     Item = new ActWriteOffShopType_v2() {
                         Identity = docId.ToString(),

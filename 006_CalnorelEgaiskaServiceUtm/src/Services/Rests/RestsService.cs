@@ -229,7 +229,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 {
                     FSRAR_ID = App.UtmRegInfo.FsrarId
                 },
-                Document = new DocBody
+                Document = new Utm.DocBody
                 {
                     ItemElementName = ItemChoiceType.QueryRests_v2,
                     Item = new QueryParameters()
@@ -246,7 +246,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 {
                     FSRAR_ID = App.UtmRegInfo.FsrarId
                 },
-                Document = new DocBody
+                Document = new Utm.DocBody
                 {
                     ItemElementName = ItemChoiceType.QueryRestsShop_v2,
                     Item = new QueryParameters()
@@ -267,7 +267,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 {
                     FSRAR_ID = App.UtmRegInfo.FsrarId
                 },
-                Document = new DocBody
+                Document = new Utm.DocBody
                 {
                     ItemElementName = ItemChoiceType.QueryRestBCode,
                     Item = new QueryParameters()

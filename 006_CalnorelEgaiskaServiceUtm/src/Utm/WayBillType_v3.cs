@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Serialization;
+using Calnorel.Egaiska.ServiceUtm.Services;
+
+namespace Calnorel.Egaiska.ServiceUtm.Utm
+{
+    /// <summary>
+    /// Waybill v3 (TTNSingle_v3): Form B references with the marks packed by box.
+    /// </summary>
+    [Serializable]
+    [XmlType(Namespace = "http://fsrar.ru/WEGAIS/TTNSingle_v3")]
+    public class WayBillType_v3 : DocumentsDocumentBase, IWayBillType
+    {
+        public string Identity { get; set; }
+
+        public WayBillType_v3Header Header { get; set; } = new WayBillType_v3Header();
+
+        [XmlArrayItem("Position", IsNullable = false)]
+        public List<PositionType6> Content { get; set; } = new List<PositionType6>();
+
+        public TransportType Transport => new TransportType
+        {
+            TRAN_CAR = Header.Transport.TRAN_CAR,
+            TRAN_COMPANY = Header.Transport.TRAN_COMPANY,
+            TRAN_CUSTOMER = Header.Transport.TRAN_CUSTOMER,
+            TRAN_DRIVER = Header.Transport.TRAN_DRIVER,
+            TRAN_FORWARDER = Header.Transport.TRAN_FORWARDER,
+            TRAN_LOADPOINT = Header.Transport.TRAN_LOADPOINT,
+            TRAN_TYPE = Header.Transport.TRAN_TYPE,
+            TRAN_UNLOADPOINT = Header.Transport.TRAN_UNLOADPOINT
+        };
+
+        public string ShipperClientRegId => Header.Shipper.ClientRegId;
+
+        public override bool Dispatch() => Dispatcher.Dispatch(this);
+        public override bool IsAlreadyLoaded() => Dispatcher.IsAlreadyLoaded(this);
+
+        public override bool SameAs(DocumentsDocumentBase doc)
+        {
+            var wb = (WayBillType_v3)doc;
+            var h = wb.Header;
+            return SameBase(wb)
+                   && EqualsOrEmpty(Identity, wb.Identity)
+                   && EqualsOrEmpty(h.NUMBER, Header.NUMBER)
+                   && EqualsOrEmpty(h.Consignee?.ClientRegId, Header.Consignee?.ClientRegId)
+                   && EqualsOrEmpty(h.Shipper?.ClientRegId, Header.Shipper?.ClientRegId)
+                   && h.Date == Header.Date
+                   && h.ShippingDate == Header.ShippingDate
+                   && h.Type == Header.Type
+                   && Content.Count == wb.Content.Count
+                   && Content.Zip(wb.Content, (lp, p) =>
+                       EqualsOrEmpty(lp.Identity, p.Identity)
+                       && EqualsOrEmpty(lp.InformF2?.F2RegId, p.InformF2?.F2RegId)
+                       && lp.Price == p.Price
+                       && lp.Quantity == p.Quantity
+                       && EqualsOrEmpty(lp.Product?.AlcCode, p.Product?.AlcCode)
+                       && EqualsOrEmpty(lp.Product?.Producer?.ClientRegId, p.Product?.Producer?.ClientRegId)).All(x => x);
+        }
+    }
+
+    [Serializable]
+    [XmlType(AnonymousType = true, Namespace = "http://fsrar.ru/WEGAIS/TTNSingle_v3")]
+    public class WayBillType_v3Header
+    {
+        public string NUMBER { get; set; }
+
+        [XmlElement(DataType = "date")]
+        public DateTime Date { get; set; }
+
+        [XmlElement(DataType = "date")]
+        public DateTime ShippingDate { get; set; }
+
+        public WbType2 Type { get; set; }
+
+        public OrgInfoRus_v2 Shipper { get; set; }
+
+        public OrgInfo_v2 Consignee { get; set; }
+
+        public TransportType2 Transport { get; set; }
+
+        public string Base { get; set; }
+
+        public string Note { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(TypeName = "TransportType", Namespace = "http://fsrar.ru/WEGAIS/TTNSingle_v3")]
+    public class TransportType2
+    {
+        public string TRAN_TYPE { get; set; }
+
+        public string TRAN_COMPANY { get; set; }
+
+        public string TRAN_CAR { get; set; }
+
+        public string TRAN_CUSTOMER { get; set; }
+
+        public string TRAN_DRIVER { get; set; }
+
+        public string TRAN_LOADPOINT { get; set; }
+
+        public string TRAN_UNLOADPOINT { get; set; }
+
+        public string TRAN_FORWARDER { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(TypeName = "PositionType", Namespace = "http://fsrar.ru/WEGAIS/TTNSingle_v3")]
+    public class PositionType6
+    {
+        public string Identity { get; set; }
+
+        public ProductInfo_v2 Product { get; set; }
+
+        public string Pack_ID { get; set; }
+
+        public decimal Quantity { get; set; }
+
+        public decimal Price { get; set; }
+
+        public string Party { get; set; }
+
+        public string FARegId { get; set; }
+
+        public InformF2TypeItemBC InformF2 { get; set; }
+    }
+
+    [Serializable]
+    [XmlType(TypeName = "WbType", Namespace = "http://fsrar.ru/WEGAIS/TTNSingle_v3")]
+    public enum WbType2
+    {
+        WBInvoiceFromMe,
+        WBInvoiceToMe,
+        WBReturnFromMe,
+        WBReturnToMe
+    }
+}
