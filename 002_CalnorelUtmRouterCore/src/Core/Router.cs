@@ -34,7 +34,7 @@ namespace Calnorel.UtmRouter.Core.Core
 
         public void Dispose()
         {
-            _endpointsServer.Close();
+            _endpointsServer?.Close();
             SignalRClient.Current?.ShutDown();
             UtmMonitor.Current?.Stop();
             UtmMonitor.Current?.Dispose();

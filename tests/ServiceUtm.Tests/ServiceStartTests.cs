@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using Calnorel.Egaiska.ServiceUtm.RoterService;
+using Calnorel.Egaiska.ServiceUtm.Services;
+using DataService.Data;
+using DataService.Model;
+using Xunit;
+
+namespace ServiceUtm.Tests
+{
+    /// <summary>
+    /// The operations these tests call, in the client's form of the service contract.
+    /// </summary>
+    [ServiceContract(Namespace = "http://Calnorel.DocAssist.ServiceUtm", Name = "ServiceUtm")]
+    public interface IServiceUtm
+    {
+        [OperationContract] string GetUtmAddress();
+        [OperationContract] bool DataBaseConnection();
+        [OperationContract] List<CompanyVm> GetCompanies();
+    }
+
+    [System.Runtime.Serialization.DataContract(Name = "CompanyInfoVm", Namespace = "http://schemas.datacontract.org/2004/07/Calnorel.Egaiska.ServiceUtm.ViewModel")]
+    public class CompanyVm
+    {
+        [System.Runtime.Serialization.DataMember] public string FsrarId { get; set; }
+        [System.Runtime.Serialization.DataMember] public string CompanyName { get; set; }
+    }
+
+    [Collection("Service")]
+    public class ServiceStartTests
+    {
+        public ServiceStartTests()
+        {
+            TestDatabase.Use();
+        }
+
+        [Fact]
+        public void HostAnswersThroughWcf()
+        {
+            using (var repo = new Repository())
+            {
+                repo.CompanyInfos.Add(new CompanyInfo { FsrarId = "030000000001", CompanyName = "Ромашка" });
+                repo.SaveChanges();
+            }
+
+            var host = Service.InitServiceHost();
+            Assert.NotNull(host);
+            try
+            {
+                var factory = new ChannelFactory<IServiceUtm>(new BasicHttpBinding(), "http://localhost:8711/ServiceUtm");
+                var client = factory.CreateChannel();
+                Assert.Equal(Calnorel.Egaiska.ServiceUtm.Properties.Settings.Default.UtmUrl, client.GetUtmAddress());
+                Assert.True(client.DataBaseConnection());
+                Assert.Contains(client.GetCompanies(), x => x.FsrarId == "030000000001" && x.CompanyName == "Ромашка");
+                factory.Close();
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+
+        [Fact]
+        public void RouterKeepsLocalUtmsInTheServiceDatabase()
+        {
+            var url = $"http://localhost:{FreePort()}/";
+            using (new RouterApp(url))
+            using (var web = new WebClient { Encoding = System.Text.Encoding.UTF8 })
+            {
+                web.Headers[HttpRequestHeader.ContentType] = "application/json";
+                web.UploadString(url + "api/localutms", "[{\"address\":\"http://localhost:8080\",\"name\":\"Касса\"}]");
+                Assert.Contains("\"name\":\"Касса\"", web.DownloadString(url + "api/localutms"));
+                using (var repo = new Repository())
+                    Assert.Contains(repo.Utms, x => x.Name == "Касса");
+
+                var saved = web.DownloadString(url + "api/localutms").Replace("\"_destroy\":false", "\"_destroy\":true");
+                web.Headers[HttpRequestHeader.ContentType] = "application/json";
+                web.UploadString(url + "api/localutms", saved);
+                Assert.Equal("[]", web.DownloadString(url + "api/localutms"));
+
+                Assert.Contains("<html", web.DownloadString(url));
+                Assert.Contains("serverAddress", web.DownloadString(url + "api/serversettings"));
+                Assert.Equal("[]", web.DownloadString(url + "api/remoteutms"));
+            }
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+    }
+
+    /// <summary>
+    /// One fresh database in a temp folder for the test run, created by the program's own code path.
+    /// </summary>
+    internal static class TestDatabase
+    {
+        private static readonly string Folder = Path.Combine(Path.GetTempPath(), "svc-" + Guid.NewGuid().ToString("N"));
+
+        internal static void Use()
+        {
+            Directory.CreateDirectory(Folder);
+            AppDomain.CurrentDomain.SetData("DataDirectory", Folder);
+            DataService.Misc.Logger.LogPath = Path.Combine(Folder, "EgaiskaService.log");
+        }
+    }
+}
