@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.ServiceModel;
 using Calnorel.Egaiska.ServiceUtm.RoterService;
 using Calnorel.Egaiska.ServiceUtm.Services;
@@ -67,7 +66,7 @@ namespace ServiceUtm.Tests
         [Fact]
         public void RouterKeepsLocalUtmsInTheServiceDatabase()
         {
-            var url = $"http://localhost:{FreePort()}/";
+            var url = $"http://localhost:{UtmStandIn.FreePort()}/";
             using (new RouterApp(url))
             using (var web = new WebClient { Encoding = System.Text.Encoding.UTF8 })
             {
@@ -86,15 +85,6 @@ namespace ServiceUtm.Tests
                 Assert.Contains("serverAddress", web.DownloadString(url + "api/serversettings"));
                 Assert.Equal("[]", web.DownloadString(url + "api/remoteutms"));
             }
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
     }
 
