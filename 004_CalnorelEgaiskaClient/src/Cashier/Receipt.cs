@@ -2,7 +2,7 @@ using Calnorel.Egaiska.Client.Cashier.Equipment;
 using Calnorel.Egaiska.Client.Logger;
 using Calnorel.Egaiska.Client.Properties;
 using Calnorel.Egaiska.Client.ServiceUtm;
-using Calnorel.Egaiska.Client.ServiceUtm.ReceiptVm;
+using static Calnorel.Egaiska.Client.ServiceUtm.ReceiptVm;
 using Calnorel.Egaiska.Client.Utils;
 using Calnorel.Egaiska.Dto.Fsrar;
 using System;

@@ -1,7 +1,6 @@
 namespace Calnorel.Egaiska.Client.ServiceUtm {
     using Calnorel.Egaiska.Dto;
     using Calnorel.Egaiska.Dto.Fsrar;
-    using Calnorel.Egaiska.Dto.Fsrar.Enums;
 
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
@@ -27,20 +26,20 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
                 base(binding, remoteAddress) {
         }
         
-        public Calnorel.Egaiska.Dto.ProductGroupVm CreateProductGroup(Calnorel.Egaiska.Dto.ProductGroupVm productGroup) {
+        public Calnorel.Egaiska.Client.ServiceUtm.ProductGroupVm CreateProductGroup(Calnorel.Egaiska.Client.ServiceUtm.ProductGroupVm productGroup) {
             return base.Channel.CreateProductGroup(productGroup);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.ProductGroupVm> CreateProductGroupAsync(Calnorel.Egaiska.Dto.ProductGroupVm productGroup) {
-            return base.Channel.CreateProductGroupAsync(productGroup);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.ProductGroupVm> CreateProductGroupAsync(Calnorel.Egaiska.Client.ServiceUtm.ProductGroupVm productGroup) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.CreateProductGroup(productGroup));
         }
         
-        public void UpdateProductGroup(Calnorel.Egaiska.Dto.ProductGroupVm group) {
+        public void UpdateProductGroup(Calnorel.Egaiska.Client.ServiceUtm.ProductGroupVm group) {
             base.Channel.UpdateProductGroup(group);
         }
         
-        public System.Threading.Tasks.Task UpdateProductGroupAsync(Calnorel.Egaiska.Dto.ProductGroupVm group) {
-            return base.Channel.UpdateProductGroupAsync(group);
+        public System.Threading.Tasks.Task UpdateProductGroupAsync(Calnorel.Egaiska.Client.ServiceUtm.ProductGroupVm group) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.UpdateProductGroup(group));
         }
         
         public void DeleteProductGroup(int id) {
@@ -48,47 +47,47 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task DeleteProductGroupAsync(int id) {
-            return base.Channel.DeleteProductGroupAsync(id);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.DeleteProductGroup(id));
         }
         
-        public Calnorel.Egaiska.Dto.ProductGroupVm GetProductGroupById(int id) {
+        public Calnorel.Egaiska.Client.ServiceUtm.ProductGroupVm GetProductGroupById(int id) {
             return base.Channel.GetProductGroupById(id);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.ProductGroupVm> GetProductGroupByIdAsync(int id) {
-            return base.Channel.GetProductGroupByIdAsync(id);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.ProductGroupVm> GetProductGroupByIdAsync(int id) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetProductGroupById(id));
         }
         
-        public Calnorel.Egaiska.Dto.ProductGroupVm[] GetProductGroups() {
+        public Calnorel.Egaiska.Client.ServiceUtm.ProductGroupVm[] GetProductGroups() {
             return base.Channel.GetProductGroups();
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.ProductGroupVm[]> GetProductGroupsAsync() {
-            return base.Channel.GetProductGroupsAsync();
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.ProductGroupVm[]> GetProductGroupsAsync() {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetProductGroups());
         }
         
-        public Calnorel.Egaiska.Dto.ProductGroupVm[] GetProductGroupsSkip(int skip, int take) {
+        public Calnorel.Egaiska.Client.ServiceUtm.ProductGroupVm[] GetProductGroupsSkip(int skip, int take) {
             return base.Channel.GetProductGroupsSkip(skip, take);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.ProductGroupVm[]> GetProductGroupsSkipAsync(int skip, int take) {
-            return base.Channel.GetProductGroupsSkipAsync(skip, take);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.ProductGroupVm[]> GetProductGroupsSkipAsync(int skip, int take) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetProductGroupsSkip(skip, take));
         }
         
-        public Calnorel.Egaiska.Dto.NewsVm CreateNews(Calnorel.Egaiska.Dto.NewsVm news) {
+        public Calnorel.Egaiska.Client.ServiceUtm.NewsVm CreateNews(Calnorel.Egaiska.Client.ServiceUtm.NewsVm news) {
             return base.Channel.CreateNews(news);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.NewsVm> CreateNewsAsync(Calnorel.Egaiska.Dto.NewsVm news) {
-            return base.Channel.CreateNewsAsync(news);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.NewsVm> CreateNewsAsync(Calnorel.Egaiska.Client.ServiceUtm.NewsVm news) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.CreateNews(news));
         }
         
-        public void UpdateNews(Calnorel.Egaiska.Dto.NewsVm news) {
+        public void UpdateNews(Calnorel.Egaiska.Client.ServiceUtm.NewsVm news) {
             base.Channel.UpdateNews(news);
         }
         
-        public System.Threading.Tasks.Task UpdateNewsAsync(Calnorel.Egaiska.Dto.NewsVm news) {
-            return base.Channel.UpdateNewsAsync(news);
+        public System.Threading.Tasks.Task UpdateNewsAsync(Calnorel.Egaiska.Client.ServiceUtm.NewsVm news) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.UpdateNews(news));
         }
         
         public void DeleteNews(int id) {
@@ -96,23 +95,23 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task DeleteNewsAsync(int id) {
-            return base.Channel.DeleteNewsAsync(id);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.DeleteNews(id));
         }
         
-        public Calnorel.Egaiska.Dto.NewsVm GetNewsById(int id) {
+        public Calnorel.Egaiska.Client.ServiceUtm.NewsVm GetNewsById(int id) {
             return base.Channel.GetNewsById(id);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.NewsVm> GetNewsByIdAsync(int id) {
-            return base.Channel.GetNewsByIdAsync(id);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.NewsVm> GetNewsByIdAsync(int id) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetNewsById(id));
         }
         
-        public Calnorel.Egaiska.Dto.NewsVm GetNewsByUniqueId(string uniqueIdNews) {
+        public Calnorel.Egaiska.Client.ServiceUtm.NewsVm GetNewsByUniqueId(string uniqueIdNews) {
             return base.Channel.GetNewsByUniqueId(uniqueIdNews);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.NewsVm> GetNewsByUniqueIdAsync(string uniqueIdNews) {
-            return base.Channel.GetNewsByUniqueIdAsync(uniqueIdNews);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.NewsVm> GetNewsByUniqueIdAsync(string uniqueIdNews) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetNewsByUniqueId(uniqueIdNews));
         }
         
         public short VerificationEmail(string email) {
@@ -120,7 +119,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<short> VerificationEmailAsync(string email) {
-            return base.Channel.VerificationEmailAsync(email);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.VerificationEmail(email));
         }
         
         public bool ConfirmationEmail(string email, string code) {
@@ -128,7 +127,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<bool> ConfirmationEmailAsync(string email, string code) {
-            return base.Channel.ConfirmationEmailAsync(email, code);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.ConfirmationEmail(email, code));
         }
         
         public string UserRegistration(string email, string userName, string phone) {
@@ -136,7 +135,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<string> UserRegistrationAsync(string email, string userName, string phone) {
-            return base.Channel.UserRegistrationAsync(email, userName, phone);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.UserRegistration(email, userName, phone));
         }
         
         public string NewsList(int start, int count) {
@@ -144,7 +143,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<string> NewsListAsync(int start, int count) {
-            return base.Channel.NewsListAsync(start, count);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.NewsList(start, count));
         }
         
         public void RegistrationKeys(string email) {
@@ -152,7 +151,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task RegistrationKeysAsync(string email) {
-            return base.Channel.RegistrationKeysAsync(email);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.RegistrationKeys(email));
         }
         
         public short DeleteEmail(string email) {
@@ -160,7 +159,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<short> DeleteEmailAsync(string email) {
-            return base.Channel.DeleteEmailAsync(email);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.DeleteEmail(email));
         }
         
         public string GetLicenseKey() {
@@ -168,7 +167,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<string> GetLicenseKeyAsync() {
-            return base.Channel.GetLicenseKeyAsync();
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetLicenseKey());
         }
         
         public void StoreLicenseKey(string key) {
@@ -176,7 +175,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task StoreLicenseKeyAsync(string key) {
-            return base.Channel.StoreLicenseKeyAsync(key);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.StoreLicenseKey(key));
         }
         
         public void DeleteLicenseKey() {
@@ -184,7 +183,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task DeleteLicenseKeyAsync() {
-            return base.Channel.DeleteLicenseKeyAsync();
+            return System.Threading.Tasks.Task.Run(() => base.Channel.DeleteLicenseKey());
         }
         
         public bool DataBaseConnection() {
@@ -192,7 +191,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<bool> DataBaseConnectionAsync() {
-            return base.Channel.DataBaseConnectionAsync();
+            return System.Threading.Tasks.Task.Run(() => base.Channel.DataBaseConnection());
         }
         
         public string GetDataBasePath() {
@@ -200,7 +199,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<string> GetDataBasePathAsync() {
-            return base.Channel.GetDataBasePathAsync();
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetDataBasePath());
         }
         
         public string GetDataDirectoryPath() {
@@ -208,15 +207,15 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<string> GetDataDirectoryPathAsync() {
-            return base.Channel.GetDataDirectoryPathAsync();
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetDataDirectoryPath());
         }
         
-        public void CleanupUtm(Calnorel.Egaiska.Dto.UtmCleanupVm vm) {
+        public void CleanupUtm(Calnorel.Egaiska.Client.ServiceUtm.UtmCleanupVm vm) {
             base.Channel.CleanupUtm(vm);
         }
         
-        public System.Threading.Tasks.Task CleanupUtmAsync(Calnorel.Egaiska.Dto.UtmCleanupVm vm) {
-            return base.Channel.CleanupUtmAsync(vm);
+        public System.Threading.Tasks.Task CleanupUtmAsync(Calnorel.Egaiska.Client.ServiceUtm.UtmCleanupVm vm) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.CleanupUtm(vm));
         }
         
         public void RequestDeepScan() {
@@ -224,7 +223,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task RequestDeepScanAsync() {
-            return base.Channel.RequestDeepScanAsync();
+            return System.Threading.Tasks.Task.Run(() => base.Channel.RequestDeepScan());
         }
         
         public System.Collections.Generic.Dictionary<int, string> MapCodeUnitsForUnitOfMeasure() {
@@ -232,15 +231,15 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<System.Collections.Generic.Dictionary<int, string>> MapCodeUnitsForUnitOfMeasureAsync() {
-            return base.Channel.MapCodeUnitsForUnitOfMeasureAsync();
+            return System.Threading.Tasks.Task.Run(() => base.Channel.MapCodeUnitsForUnitOfMeasure());
         }
         
-        public void InitEnum(Calnorel.Egaiska.Dto.Fsrar.Enums.CodeUnits code, Calnorel.Egaiska.Dto.Fsrar.Enums.UnitOfMeasure unit) {
+        public void InitEnum(Calnorel.Egaiska.Client.ServiceUtm.CodeUnits code, Calnorel.Egaiska.Client.ServiceUtm.UnitOfMeasure unit) {
             base.Channel.InitEnum(code, unit);
         }
         
-        public System.Threading.Tasks.Task InitEnumAsync(Calnorel.Egaiska.Dto.Fsrar.Enums.CodeUnits code, Calnorel.Egaiska.Dto.Fsrar.Enums.UnitOfMeasure unit) {
-            return base.Channel.InitEnumAsync(code, unit);
+        public System.Threading.Tasks.Task InitEnumAsync(Calnorel.Egaiska.Client.ServiceUtm.CodeUnits code, Calnorel.Egaiska.Client.ServiceUtm.UnitOfMeasure unit) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.InitEnum(code, unit));
         }
         
         public System.DateTimeOffset GetUtmBufferAge() {
@@ -248,31 +247,31 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<System.DateTimeOffset> GetUtmBufferAgeAsync() {
-            return base.Channel.GetUtmBufferAgeAsync();
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetUtmBufferAge());
         }
         
-        public Calnorel.Egaiska.Dto.StockItemVm[] GetStockRests(int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.StockItemVm[] GetStockRests(int companyId) {
             return base.Channel.GetStockRests(companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.StockItemVm[]> GetStockRestsAsync(int companyId) {
-            return base.Channel.GetStockRestsAsync(companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.StockItemVm[]> GetStockRestsAsync(int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetStockRests(companyId));
         }
         
-        public Calnorel.Egaiska.Dto.StockItemVm[] GetMarksRests(int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.StockItemVm[] GetMarksRests(int companyId) {
             return base.Channel.GetMarksRests(companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.StockItemVm[]> GetMarksRestsAsync(int companyId) {
-            return base.Channel.GetMarksRestsAsync(companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.StockItemVm[]> GetMarksRestsAsync(int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetMarksRests(companyId));
         }
         
-        public Calnorel.Egaiska.Dto.MarksItemVm[] GetMarksListRests(int companyId, string Inform2RegId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.MarksItemVm[] GetMarksListRests(int companyId, string Inform2RegId) {
             return base.Channel.GetMarksListRests(companyId, Inform2RegId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.MarksItemVm[]> GetMarksListRestsAsync(int companyId, string Inform2RegId) {
-            return base.Channel.GetMarksListRestsAsync(companyId, Inform2RegId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.MarksItemVm[]> GetMarksListRestsAsync(int companyId, string Inform2RegId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetMarksListRests(companyId, Inform2RegId));
         }
         
         public string GetAlcCodeByMark(int companyId, string Barcode) {
@@ -280,7 +279,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<string> GetAlcCodeByMarkAsync(int companyId, string Barcode) {
-            return base.Channel.GetAlcCodeByMarkAsync(companyId, Barcode);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetAlcCodeByMark(companyId, Barcode));
         }
         
         public string GetF2RegIdByMark(int companyId, string Barcode) {
@@ -288,15 +287,15 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<string> GetF2RegIdByMarkAsync(int companyId, string Barcode) {
-            return base.Channel.GetF2RegIdByMarkAsync(companyId, Barcode);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetF2RegIdByMark(companyId, Barcode));
         }
         
-        public Calnorel.Egaiska.Dto.StockItemVm[] GetShopRests(int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.StockItemVm[] GetShopRests(int companyId) {
             return base.Channel.GetShopRests(companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.StockItemVm[]> GetShopRestsAsync(int companyId) {
-            return base.Channel.GetShopRestsAsync(companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.StockItemVm[]> GetShopRestsAsync(int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetShopRests(companyId));
         }
         
         public void RequestRests(int companyId) {
@@ -304,7 +303,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task RequestRestsAsync(int companyId) {
-            return base.Channel.RequestRestsAsync(companyId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.RequestRests(companyId));
         }
         
         public void RequestQueryRestBCodeByInformBRegId(int companyId, string InformBRegId) {
@@ -312,15 +311,15 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task RequestQueryRestBCodeByInformBRegIdAsync(int companyId, string InformBRegId) {
-            return base.Channel.RequestQueryRestBCodeByInformBRegIdAsync(companyId, InformBRegId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.RequestQueryRestBCodeByInformBRegId(companyId, InformBRegId));
         }
         
-        public void RequestQueryRestBCode(int companyId, Calnorel.Egaiska.Dto.InvoiceVm invoice) {
+        public void RequestQueryRestBCode(int companyId, Calnorel.Egaiska.Client.ServiceUtm.InvoiceVm invoice) {
             base.Channel.RequestQueryRestBCode(companyId, invoice);
         }
         
-        public System.Threading.Tasks.Task RequestQueryRestBCodeAsync(int companyId, Calnorel.Egaiska.Dto.InvoiceVm invoice) {
-            return base.Channel.RequestQueryRestBCodeAsync(companyId, invoice);
+        public System.Threading.Tasks.Task RequestQueryRestBCodeAsync(int companyId, Calnorel.Egaiska.Client.ServiceUtm.InvoiceVm invoice) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.RequestQueryRestBCode(companyId, invoice));
         }
         
         public void FillNewMarksFromInvoicesByCompany(int companyId) {
@@ -328,87 +327,87 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task FillNewMarksFromInvoicesByCompanyAsync(int companyId) {
-            return base.Channel.FillNewMarksFromInvoicesByCompanyAsync(companyId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.FillNewMarksFromInvoicesByCompany(companyId));
         }
         
-        public void TransferToShop(Calnorel.Egaiska.Dto.StockItemVm[] items, string fsrarId) {
+        public void TransferToShop(Calnorel.Egaiska.Client.ServiceUtm.StockItemVm[] items, string fsrarId) {
             base.Channel.TransferToShop(items, fsrarId);
         }
         
-        public System.Threading.Tasks.Task TransferToShopAsync(Calnorel.Egaiska.Dto.StockItemVm[] items, string fsrarId) {
-            return base.Channel.TransferToShopAsync(items, fsrarId);
+        public System.Threading.Tasks.Task TransferToShopAsync(Calnorel.Egaiska.Client.ServiceUtm.StockItemVm[] items, string fsrarId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.TransferToShop(items, fsrarId));
         }
         
-        public void ShopWriteOff(Calnorel.Egaiska.Dto.ShopWriteOffVm model, int companyId) {
+        public void ShopWriteOff(Calnorel.Egaiska.Client.ServiceUtm.ShopWriteOffVm model, int companyId) {
             base.Channel.ShopWriteOff(model, companyId);
         }
         
-        public System.Threading.Tasks.Task ShopWriteOffAsync(Calnorel.Egaiska.Dto.ShopWriteOffVm model, int companyId) {
-            return base.Channel.ShopWriteOffAsync(model, companyId);
+        public System.Threading.Tasks.Task ShopWriteOffAsync(Calnorel.Egaiska.Client.ServiceUtm.ShopWriteOffVm model, int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.ShopWriteOff(model, companyId));
         }
         
-        public void WriteOffFromStore(Calnorel.Egaiska.Dto.StoreWriteOffVm model, int companyId) {
+        public void WriteOffFromStore(Calnorel.Egaiska.Client.ServiceUtm.StoreWriteOffVm model, int companyId) {
             base.Channel.WriteOffFromStore(model, companyId);
         }
         
-        public System.Threading.Tasks.Task WriteOffFromStoreAsync(Calnorel.Egaiska.Dto.StoreWriteOffVm model, int companyId) {
-            return base.Channel.WriteOffFromStoreAsync(model, companyId);
+        public System.Threading.Tasks.Task WriteOffFromStoreAsync(Calnorel.Egaiska.Client.ServiceUtm.StoreWriteOffVm model, int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.WriteOffFromStore(model, companyId));
         }
         
-        public Calnorel.Egaiska.Dto.RestsDocListItemVm[] GetRestsDocs(int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.RestsDocListItemVm[] GetRestsDocs(int companyId) {
             return base.Channel.GetRestsDocs(companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.RestsDocListItemVm[]> GetRestsDocsAsync(int companyId) {
-            return base.Channel.GetRestsDocsAsync(companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.RestsDocListItemVm[]> GetRestsDocsAsync(int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetRestsDocs(companyId));
         }
         
-        public Calnorel.Egaiska.Dto.DocumentStatusVm RestDocResultCheck(int companyId, Calnorel.Egaiska.Dto.RestsDocListItemVm Doc) {
+        public Calnorel.Egaiska.Client.ServiceUtm.DocumentStatusVm RestDocResultCheck(int companyId, Calnorel.Egaiska.Client.ServiceUtm.RestsDocListItemVm Doc) {
             return base.Channel.RestDocResultCheck(companyId, Doc);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.DocumentStatusVm> RestDocResultCheckAsync(int companyId, Calnorel.Egaiska.Dto.RestsDocListItemVm Doc) {
-            return base.Channel.RestDocResultCheckAsync(companyId, Doc);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.DocumentStatusVm> RestDocResultCheckAsync(int companyId, Calnorel.Egaiska.Client.ServiceUtm.RestsDocListItemVm Doc) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.RestDocResultCheck(companyId, Doc));
         }
         
-        public void RestDocSaveComment(int companyId, Calnorel.Egaiska.Dto.RestsDocListItemVm Doc, string Comment) {
+        public void RestDocSaveComment(int companyId, Calnorel.Egaiska.Client.ServiceUtm.RestsDocListItemVm Doc, string Comment) {
             base.Channel.RestDocSaveComment(companyId, Doc, Comment);
         }
         
-        public System.Threading.Tasks.Task RestDocSaveCommentAsync(int companyId, Calnorel.Egaiska.Dto.RestsDocListItemVm Doc, string Comment) {
-            return base.Channel.RestDocSaveCommentAsync(companyId, Doc, Comment);
+        public System.Threading.Tasks.Task RestDocSaveCommentAsync(int companyId, Calnorel.Egaiska.Client.ServiceUtm.RestsDocListItemVm Doc, string Comment) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.RestDocSaveComment(companyId, Doc, Comment));
         }
         
-        public Calnorel.Egaiska.Dto.RestsDocVm GetRestsDoc(int docId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.RestsDocVm GetRestsDoc(int docId) {
             return base.Channel.GetRestsDoc(docId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.RestsDocVm> GetRestsDocAsync(int docId) {
-            return base.Channel.GetRestsDocAsync(docId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.RestsDocVm> GetRestsDocAsync(int docId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetRestsDoc(docId));
         }
         
-        public void SaveRestsDoc(int companyId, Calnorel.Egaiska.Dto.RestsDocListItemVm items) {
+        public void SaveRestsDoc(int companyId, Calnorel.Egaiska.Client.ServiceUtm.RestsDocListItemVm items) {
             base.Channel.SaveRestsDoc(companyId, items);
         }
         
-        public System.Threading.Tasks.Task SaveRestsDocAsync(int companyId, Calnorel.Egaiska.Dto.RestsDocListItemVm items) {
-            return base.Channel.SaveRestsDocAsync(companyId, items);
+        public System.Threading.Tasks.Task SaveRestsDocAsync(int companyId, Calnorel.Egaiska.Client.ServiceUtm.RestsDocListItemVm items) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.SaveRestsDoc(companyId, items));
         }
         
-        public Calnorel.Egaiska.Dto.RestsExportVm GetExportStockRests(int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.RestsExportVm GetExportStockRests(int companyId) {
             return base.Channel.GetExportStockRests(companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.RestsExportVm> GetExportStockRestsAsync(int companyId) {
-            return base.Channel.GetExportStockRestsAsync(companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.RestsExportVm> GetExportStockRestsAsync(int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetExportStockRests(companyId));
         }
         
-        public Calnorel.Egaiska.Dto.RestsExportVm GetExportShopRests(int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.RestsExportVm GetExportShopRests(int companyId) {
             return base.Channel.GetExportShopRests(companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.RestsExportVm> GetExportShopRestsAsync(int companyId) {
-            return base.Channel.GetExportShopRestsAsync(companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.RestsExportVm> GetExportShopRestsAsync(int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetExportShopRests(companyId));
         }
         
         public string[] GetLastStockAndShopRestsTime(int companyId) {
@@ -416,7 +415,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<string[]> GetLastStockAndShopRestsTimeAsync(int companyId) {
-            return base.Channel.GetLastStockAndShopRestsTimeAsync(companyId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetLastStockAndShopRestsTime(companyId));
         }
         
         public System.Nullable<System.DateTime> GetLastMarkDocDate(int companyId) {
@@ -424,33 +423,33 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<System.Nullable<System.DateTime>> GetLastMarkDocDateAsync(int companyId) {
-            return base.Channel.GetLastMarkDocDateAsync(companyId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetLastMarkDocDate(companyId));
         }
         
-        public void SendRestsByCompany(Calnorel.Egaiska.Dto.CompanyInfoVm companyInfo) {
+        public void SendRestsByCompany(Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm companyInfo) {
             base.Channel.SendRestsByCompany(companyInfo);
         }
         
-        public System.Threading.Tasks.Task SendRestsByCompanyAsync(Calnorel.Egaiska.Dto.CompanyInfoVm companyInfo) {
-            return base.Channel.SendRestsByCompanyAsync(companyInfo);
+        public System.Threading.Tasks.Task SendRestsByCompanyAsync(Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm companyInfo) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.SendRestsByCompany(companyInfo));
         }
         
-        public void SendRestDocs(Calnorel.Egaiska.Dto.CompanyInfoVm companyInfo) {
+        public void SendRestDocs(Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm companyInfo) {
             base.Channel.SendRestDocs(companyInfo);
         }
         
-        public System.Threading.Tasks.Task SendRestDocsAsync(Calnorel.Egaiska.Dto.CompanyInfoVm companyInfo) {
-            return base.Channel.SendRestDocsAsync(companyInfo);
+        public System.Threading.Tasks.Task SendRestDocsAsync(Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm companyInfo) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.SendRestDocs(companyInfo));
         }
 
-        public void SendJournalEntries(Calnorel.Egaiska.Dto.CompanyInfoVm companyInfo)
+        public void SendJournalEntries(Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm companyInfo)
         {
             base.Channel.SendJournalEntries(companyInfo);
         }
 
-        public System.Threading.Tasks.Task SendJournalEntriesAsync(Calnorel.Egaiska.Dto.CompanyInfoVm companyInfo)
+        public System.Threading.Tasks.Task SendJournalEntriesAsync(Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm companyInfo)
         {
-            return base.Channel.SendJournalEntriesAsync(companyInfo);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.SendJournalEntries(companyInfo));
         }
 
         public void SendUnConfirmedInvoiceInfo(int Company_Id) {
@@ -458,47 +457,47 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task SendUnConfirmedInvoiceInfoAsync(int Company_Id) {
-            return base.Channel.SendUnConfirmedInvoiceInfoAsync(Company_Id);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.SendUnConfirmedInvoiceInfo(Company_Id));
         }
         
-        public void SendErrorDocsAgain(Calnorel.Egaiska.Dto.CompanyInfoVm companyInfo) {
+        public void SendErrorDocsAgain(Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm companyInfo) {
             base.Channel.SendErrorDocsAgain(companyInfo);
         }
         
-        public System.Threading.Tasks.Task SendErrorDocsAgainAsync(Calnorel.Egaiska.Dto.CompanyInfoVm companyInfo) {
-            return base.Channel.SendErrorDocsAgainAsync(companyInfo);
+        public System.Threading.Tasks.Task SendErrorDocsAgainAsync(Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm companyInfo) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.SendErrorDocsAgain(companyInfo));
         }
         
-        public void SendDocsTomarket(Calnorel.Egaiska.Dto.CompanyInfoVm[] companies) {
+        public void SendDocsTomarket(Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm[] companies) {
             base.Channel.SendDocsTomarket(companies);
         }
         
-        public System.Threading.Tasks.Task SendDocsTomarketAsync(Calnorel.Egaiska.Dto.CompanyInfoVm[] companies) {
-            return base.Channel.SendDocsTomarketAsync(companies);
+        public System.Threading.Tasks.Task SendDocsTomarketAsync(Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm[] companies) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.SendDocsTomarket(companies));
         }
         
-        public void SendTransfromShopDoc(Calnorel.Egaiska.Dto.StockItemVm[] Items, string fsrarId) {
+        public void SendTransfromShopDoc(Calnorel.Egaiska.Client.ServiceUtm.StockItemVm[] Items, string fsrarId) {
             base.Channel.SendTransfromShopDoc(Items, fsrarId);
         }
         
-        public System.Threading.Tasks.Task SendTransfromShopDocAsync(Calnorel.Egaiska.Dto.StockItemVm[] Items, string fsrarId) {
-            return base.Channel.SendTransfromShopDocAsync(Items, fsrarId);
+        public System.Threading.Tasks.Task SendTransfromShopDocAsync(Calnorel.Egaiska.Client.ServiceUtm.StockItemVm[] Items, string fsrarId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.SendTransfromShopDoc(Items, fsrarId));
         }
         
-        public Calnorel.Egaiska.Dto.SalesReceiptVm CreateSalesReceipt(Calnorel.Egaiska.Dto.SalesReceiptVm salesReceipt) {
+        public Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptVm CreateSalesReceipt(Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptVm salesReceipt) {
             return base.Channel.CreateSalesReceipt(salesReceipt);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.SalesReceiptVm> CreateSalesReceiptAsync(Calnorel.Egaiska.Dto.SalesReceiptVm salesReceipt) {
-            return base.Channel.CreateSalesReceiptAsync(salesReceipt);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptVm> CreateSalesReceiptAsync(Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptVm salesReceipt) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.CreateSalesReceipt(salesReceipt));
         }
         
-        public void UpdateSalesReceipt(Calnorel.Egaiska.Dto.SalesReceiptVm salesReceipt) {
+        public void UpdateSalesReceipt(Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptVm salesReceipt) {
             base.Channel.UpdateSalesReceipt(salesReceipt);
         }
         
-        public System.Threading.Tasks.Task UpdateSalesReceiptAsync(Calnorel.Egaiska.Dto.SalesReceiptVm salesReceipt) {
-            return base.Channel.UpdateSalesReceiptAsync(salesReceipt);
+        public System.Threading.Tasks.Task UpdateSalesReceiptAsync(Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptVm salesReceipt) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.UpdateSalesReceipt(salesReceipt));
         }
         
         public void DeleteSalesReceipt(int id) {
@@ -506,57 +505,57 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task DeleteSalesReceiptAsync(int id) {
-            return base.Channel.DeleteSalesReceiptAsync(id);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.DeleteSalesReceipt(id));
         }
         
-        public Calnorel.Egaiska.Dto.SalesReceiptVm[] GetSalesReceiptsForCompany(int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptVm[] GetSalesReceiptsForCompany(int companyId) {
             return base.Channel.GetSalesReceiptsForCompany(companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.SalesReceiptVm[]> GetSalesReceiptsForCompanyAsync(int companyId) {
-            return base.Channel.GetSalesReceiptsForCompanyAsync(companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptVm[]> GetSalesReceiptsForCompanyAsync(int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetSalesReceiptsForCompany(companyId));
         }
         
-        public Calnorel.Egaiska.Dto.SalesReceiptVm GetSalesReceiptById(int id) {
+        public Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptVm GetSalesReceiptById(int id) {
             return base.Channel.GetSalesReceiptById(id);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.SalesReceiptVm> GetSalesReceiptByIdAsync(int id) {
-            return base.Channel.GetSalesReceiptByIdAsync(id);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptVm> GetSalesReceiptByIdAsync(int id) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetSalesReceiptById(id));
         }
         
-        public Calnorel.Egaiska.Dto.SalesReceiptVm[] GetSalesReceiptByDate(System.DateTime date) {
+        public Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptVm[] GetSalesReceiptByDate(System.DateTime date) {
             return base.Channel.GetSalesReceiptByDate(date);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.SalesReceiptVm[]> GetSalesReceiptByDateAsync(System.DateTime date) {
-            return base.Channel.GetSalesReceiptByDateAsync(date);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptVm[]> GetSalesReceiptByDateAsync(System.DateTime date) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetSalesReceiptByDate(date));
         }
 
-        public Calnorel.Egaiska.Dto.SalesReceiptVm SalesReceiptToSalesReceiptVm(Calnorel.Egaiska.Dto.SalesReceipt srcSalesReceiptVm, Calnorel.Egaiska.Dto.SalesReceiptVm destSalesReceiptM)
+        public Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptVm SalesReceiptToSalesReceiptVm(Calnorel.Egaiska.Client.ServiceUtm.SalesReceipt srcSalesReceiptVm, Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptVm destSalesReceiptM)
         {
             return base.Channel.SalesReceiptToSalesReceiptVm(srcSalesReceiptVm, destSalesReceiptM);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.SalesReceiptVm> SalesReceiptToSalesReceiptVmAsync(Calnorel.Egaiska.Dto.SalesReceipt srcSalesReceiptVm, Calnorel.Egaiska.Dto.SalesReceiptVm destSalesReceiptM)
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptVm> SalesReceiptToSalesReceiptVmAsync(Calnorel.Egaiska.Client.ServiceUtm.SalesReceipt srcSalesReceiptVm, Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptVm destSalesReceiptM)
         {
-            return base.Channel.SalesReceiptToSalesReceiptVmAsync(srcSalesReceiptVm, destSalesReceiptM);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.SalesReceiptToSalesReceiptVm(srcSalesReceiptVm, destSalesReceiptM));
         }
         
-        public Calnorel.Egaiska.Dto.SalesReceiptPositionsVm CreateSalesReceiptPosition(Calnorel.Egaiska.Dto.SalesReceiptPositionsVm salesReceiptPositions) {
+        public Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptPositionsVm CreateSalesReceiptPosition(Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptPositionsVm salesReceiptPositions) {
             return base.Channel.CreateSalesReceiptPosition(salesReceiptPositions);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.SalesReceiptPositionsVm> CreateSalesReceiptPositionAsync(Calnorel.Egaiska.Dto.SalesReceiptPositionsVm salesReceiptPositions) {
-            return base.Channel.CreateSalesReceiptPositionAsync(salesReceiptPositions);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptPositionsVm> CreateSalesReceiptPositionAsync(Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptPositionsVm salesReceiptPositions) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.CreateSalesReceiptPosition(salesReceiptPositions));
         }
         
-        public void UpdateSalesReceiptPosition(Calnorel.Egaiska.Dto.SalesReceiptPositionsVm salesReceiptPositions) {
+        public void UpdateSalesReceiptPosition(Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptPositionsVm salesReceiptPositions) {
             base.Channel.UpdateSalesReceiptPosition(salesReceiptPositions);
         }
         
-        public System.Threading.Tasks.Task UpdateSalesReceiptPositionAsync(Calnorel.Egaiska.Dto.SalesReceiptPositionsVm salesReceiptPositions) {
-            return base.Channel.UpdateSalesReceiptPositionAsync(salesReceiptPositions);
+        public System.Threading.Tasks.Task UpdateSalesReceiptPositionAsync(Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptPositionsVm salesReceiptPositions) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.UpdateSalesReceiptPosition(salesReceiptPositions));
         }
         
         public void DeleteSalesReceiptPosition(int id) {
@@ -564,47 +563,47 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task DeleteSalesReceiptPositionAsync(int id) {
-            return base.Channel.DeleteSalesReceiptPositionAsync(id);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.DeleteSalesReceiptPosition(id));
         }
         
-        public Calnorel.Egaiska.Dto.SalesReceiptPositionsVm[] GetReceiptPositionsesByProductId(int productId, Calnorel.Egaiska.Dto.TypeProduct type) {
+        public Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptPositionsVm[] GetReceiptPositionsesByProductId(int productId, Calnorel.Egaiska.Client.ServiceUtm.TypeProduct type) {
             return base.Channel.GetReceiptPositionsesByProductId(productId, type);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.SalesReceiptPositionsVm[]> GetReceiptPositionsesByProductIdAsync(int productId, Calnorel.Egaiska.Dto.TypeProduct type) {
-            return base.Channel.GetReceiptPositionsesByProductIdAsync(productId, type);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptPositionsVm[]> GetReceiptPositionsesByProductIdAsync(int productId, Calnorel.Egaiska.Client.ServiceUtm.TypeProduct type) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetReceiptPositionsesByProductId(productId, type));
         }
         
-        public Calnorel.Egaiska.Dto.SalesReceiptPositionsVm[] GetReciReceiptPositionsesByCompanyId(int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptPositionsVm[] GetReciReceiptPositionsesByCompanyId(int companyId) {
             return base.Channel.GetReciReceiptPositionsesByCompanyId(companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.SalesReceiptPositionsVm[]> GetReciReceiptPositionsesByCompanyIdAsync(int companyId) {
-            return base.Channel.GetReciReceiptPositionsesByCompanyIdAsync(companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptPositionsVm[]> GetReciReceiptPositionsesByCompanyIdAsync(int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetReciReceiptPositionsesByCompanyId(companyId));
         }
         
-        public Calnorel.Egaiska.Dto.SalesReceiptPositionsVm[] GetReceiptPositionsesBySalesReceiptId(int salesReceiptId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptPositionsVm[] GetReceiptPositionsesBySalesReceiptId(int salesReceiptId) {
             return base.Channel.GetReceiptPositionsesBySalesReceiptId(salesReceiptId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.SalesReceiptPositionsVm[]> GetReceiptPositionsesBySalesReceiptIdAsync(int salesReceiptId) {
-            return base.Channel.GetReceiptPositionsesBySalesReceiptIdAsync(salesReceiptId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptPositionsVm[]> GetReceiptPositionsesBySalesReceiptIdAsync(int salesReceiptId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetReceiptPositionsesBySalesReceiptId(salesReceiptId));
         }
         
-        public Calnorel.Egaiska.Dto.SalesReceiptPositionsVm GetSalesReceiptPositionById(int id) {
+        public Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptPositionsVm GetSalesReceiptPositionById(int id) {
             return base.Channel.GetSalesReceiptPositionById(id);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.SalesReceiptPositionsVm> GetSalesReceiptPositionByIdAsync(int id) {
-            return base.Channel.GetSalesReceiptPositionByIdAsync(id);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.SalesReceiptPositionsVm> GetSalesReceiptPositionByIdAsync(int id) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetSalesReceiptPositionById(id));
         }
         
-        public Calnorel.Egaiska.Dto.LogVm CreateLog(Calnorel.Egaiska.Dto.LogVm log) {
+        public Calnorel.Egaiska.Client.ServiceUtm.LogVm CreateLog(Calnorel.Egaiska.Client.ServiceUtm.LogVm log) {
             return base.Channel.CreateLog(log);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.LogVm> CreateLogAsync(Calnorel.Egaiska.Dto.LogVm log) {
-            return base.Channel.CreateLogAsync(log);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.LogVm> CreateLogAsync(Calnorel.Egaiska.Client.ServiceUtm.LogVm log) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.CreateLog(log));
         }
         
         public void DeleteLog(int id) {
@@ -612,7 +611,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task DeleteLogAsync(int id) {
-            return base.Channel.DeleteLogAsync(id);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.DeleteLog(id));
         }
         
         public void DeleteOutdatedLogs(int rotate) {
@@ -620,63 +619,63 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task DeleteOutdatedLogsAsync(int rotate) {
-            return base.Channel.DeleteOutdatedLogsAsync(rotate);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.DeleteOutdatedLogs(rotate));
         }
         
-        public Calnorel.Egaiska.Dto.LogVm[] GetLogsForCompany(int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.LogVm[] GetLogsForCompany(int companyId) {
             return base.Channel.GetLogsForCompany(companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.LogVm[]> GetLogsForCompanyAsync(int companyId) {
-            return base.Channel.GetLogsForCompanyAsync(companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.LogVm[]> GetLogsForCompanyAsync(int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetLogsForCompany(companyId));
         }
         
-        public Calnorel.Egaiska.Dto.LogVm[] GetLogsForPeriod(System.DateTime start, System.DateTime end, int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.LogVm[] GetLogsForPeriod(System.DateTime start, System.DateTime end, int companyId) {
             return base.Channel.GetLogsForPeriod(start, end, companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.LogVm[]> GetLogsForPeriodAsync(System.DateTime start, System.DateTime end, int companyId) {
-            return base.Channel.GetLogsForPeriodAsync(start, end, companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.LogVm[]> GetLogsForPeriodAsync(System.DateTime start, System.DateTime end, int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetLogsForPeriod(start, end, companyId));
         }
         
-        public Calnorel.Egaiska.Dto.LogVm[] GetLogsForCompanyByLevelOfLogging(int companyId, string[] levelOfLogging) {
+        public Calnorel.Egaiska.Client.ServiceUtm.LogVm[] GetLogsForCompanyByLevelOfLogging(int companyId, string[] levelOfLogging) {
             return base.Channel.GetLogsForCompanyByLevelOfLogging(companyId, levelOfLogging);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.LogVm[]> GetLogsForCompanyByLevelOfLoggingAsync(int companyId, string[] levelOfLogging) {
-            return base.Channel.GetLogsForCompanyByLevelOfLoggingAsync(companyId, levelOfLogging);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.LogVm[]> GetLogsForCompanyByLevelOfLoggingAsync(int companyId, string[] levelOfLogging) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetLogsForCompanyByLevelOfLogging(companyId, levelOfLogging));
         }
         
-        public Calnorel.Egaiska.Dto.LogVm[] GetLogsForPeriodAndLevel(int skip, int take, System.DateTime start, System.DateTime end, string[] levelOfLogging, System.Nullable<int> companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.LogVm[] GetLogsForPeriodAndLevel(int skip, int take, System.DateTime start, System.DateTime end, string[] levelOfLogging, System.Nullable<int> companyId) {
             return base.Channel.GetLogsForPeriodAndLevel(skip, take, start, end, levelOfLogging, companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.LogVm[]> GetLogsForPeriodAndLevelAsync(int skip, int take, System.DateTime start, System.DateTime end, string[] levelOfLogging, System.Nullable<int> companyId) {
-            return base.Channel.GetLogsForPeriodAndLevelAsync(skip, take, start, end, levelOfLogging, companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.LogVm[]> GetLogsForPeriodAndLevelAsync(int skip, int take, System.DateTime start, System.DateTime end, string[] levelOfLogging, System.Nullable<int> companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetLogsForPeriodAndLevel(skip, take, start, end, levelOfLogging, companyId));
         }
         
-        public Calnorel.Egaiska.Dto.LogVm GetLogById(int id) {
+        public Calnorel.Egaiska.Client.ServiceUtm.LogVm GetLogById(int id) {
             return base.Channel.GetLogById(id);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.LogVm> GetLogByIdAsync(int id) {
-            return base.Channel.GetLogByIdAsync(id);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.LogVm> GetLogByIdAsync(int id) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetLogById(id));
         }
         
-        public Calnorel.Egaiska.Dto.LogVm[] GetLogsForPeriodPage(int skip, int take, System.DateTime start, System.DateTime end, System.Nullable<int> companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.LogVm[] GetLogsForPeriodPage(int skip, int take, System.DateTime start, System.DateTime end, System.Nullable<int> companyId) {
             return base.Channel.GetLogsForPeriodPage(skip, take, start, end, companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.LogVm[]> GetLogsForPeriodPageAsync(int skip, int take, System.DateTime start, System.DateTime end, System.Nullable<int> companyId) {
-            return base.Channel.GetLogsForPeriodPageAsync(skip, take, start, end, companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.LogVm[]> GetLogsForPeriodPageAsync(int skip, int take, System.DateTime start, System.DateTime end, System.Nullable<int> companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetLogsForPeriodPage(skip, take, start, end, companyId));
         }
         
-        public Calnorel.Egaiska.Dto.LogVm[] GetLogsForCompanyByLevelOfLoggingPage(int skip, int take, int companyId, string[] levelOfLogging) {
+        public Calnorel.Egaiska.Client.ServiceUtm.LogVm[] GetLogsForCompanyByLevelOfLoggingPage(int skip, int take, int companyId, string[] levelOfLogging) {
             return base.Channel.GetLogsForCompanyByLevelOfLoggingPage(skip, take, companyId, levelOfLogging);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.LogVm[]> GetLogsForCompanyByLevelOfLoggingPageAsync(int skip, int take, int companyId, string[] levelOfLogging) {
-            return base.Channel.GetLogsForCompanyByLevelOfLoggingPageAsync(skip, take, companyId, levelOfLogging);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.LogVm[]> GetLogsForCompanyByLevelOfLoggingPageAsync(int skip, int take, int companyId, string[] levelOfLogging) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetLogsForCompanyByLevelOfLoggingPage(skip, take, companyId, levelOfLogging));
         }
         
         public int GetLogsCount(string[] filter, int companyId) {
@@ -684,7 +683,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<int> GetLogsCountAsync(string[] filter, int companyId) {
-            return base.Channel.GetLogsCountAsync(filter, companyId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetLogsCount(filter, companyId));
         }
         
         public int GetLogsCountByPeriod(System.DateTime start, System.DateTime end, System.Nullable<int> companyId) {
@@ -692,7 +691,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<int> GetLogsCountByPeriodAsync(System.DateTime start, System.DateTime end, System.Nullable<int> companyId) {
-            return base.Channel.GetLogsCountByPeriodAsync(start, end, companyId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetLogsCountByPeriod(start, end, companyId));
         }
         
         public int GetLogsCountByPeriodAndLevel(System.DateTime start, System.DateTime end, string[] levels) {
@@ -700,55 +699,55 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<int> GetLogsCountByPeriodAndLevelAsync(System.DateTime start, System.DateTime end, string[] levels) {
-            return base.Channel.GetLogsCountByPeriodAndLevelAsync(start, end, levels);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetLogsCountByPeriodAndLevel(start, end, levels));
         }
         
-        public Calnorel.Egaiska.Dto.ProducerVm CreateProducer(Calnorel.Egaiska.Dto.ProducerVm producer) {
+        public Calnorel.Egaiska.Client.ServiceUtm.ProducerVm CreateProducer(Calnorel.Egaiska.Client.ServiceUtm.ProducerVm producer) {
             return base.Channel.CreateProducer(producer);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.ProducerVm> CreateProducerAsync(Calnorel.Egaiska.Dto.ProducerVm producer) {
-            return base.Channel.CreateProducerAsync(producer);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.ProducerVm> CreateProducerAsync(Calnorel.Egaiska.Client.ServiceUtm.ProducerVm producer) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.CreateProducer(producer));
         }
         
-        public Calnorel.Egaiska.Dto.ProducerVm[] GetProducers() {
+        public Calnorel.Egaiska.Client.ServiceUtm.ProducerVm[] GetProducers() {
             return base.Channel.GetProducers();
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.ProducerVm[]> GetProducersAsync() {
-            return base.Channel.GetProducersAsync();
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.ProducerVm[]> GetProducersAsync() {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetProducers());
         }
         
-        public Calnorel.Egaiska.Dto.ProducerVm GetProducerById(int id) {
+        public Calnorel.Egaiska.Client.ServiceUtm.ProducerVm GetProducerById(int id) {
             return base.Channel.GetProducerById(id);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.ProducerVm> GetProducerByIdAsync(int id) {
-            return base.Channel.GetProducerByIdAsync(id);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.ProducerVm> GetProducerByIdAsync(int id) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetProducerById(id));
         }
         
-        public Calnorel.Egaiska.Dto.ImporterVm CreateImporter(Calnorel.Egaiska.Dto.ImporterVm importer) {
+        public Calnorel.Egaiska.Client.ServiceUtm.ImporterVm CreateImporter(Calnorel.Egaiska.Client.ServiceUtm.ImporterVm importer) {
             return base.Channel.CreateImporter(importer);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.ImporterVm> CreateImporterAsync(Calnorel.Egaiska.Dto.ImporterVm importer) {
-            return base.Channel.CreateImporterAsync(importer);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.ImporterVm> CreateImporterAsync(Calnorel.Egaiska.Client.ServiceUtm.ImporterVm importer) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.CreateImporter(importer));
         }
         
-        public Calnorel.Egaiska.Dto.ImporterVm[] GetImporters() {
+        public Calnorel.Egaiska.Client.ServiceUtm.ImporterVm[] GetImporters() {
             return base.Channel.GetImporters();
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.ImporterVm[]> GetImportersAsync() {
-            return base.Channel.GetImportersAsync();
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.ImporterVm[]> GetImportersAsync() {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetImporters());
         }
         
-        public Calnorel.Egaiska.Dto.ImporterVm GetImporterById(int id) {
+        public Calnorel.Egaiska.Client.ServiceUtm.ImporterVm GetImporterById(int id) {
             return base.Channel.GetImporterById(id);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.ImporterVm> GetImporterByIdAsync(int id) {
-            return base.Channel.GetImporterByIdAsync(id);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.ImporterVm> GetImporterByIdAsync(int id) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetImporterById(id));
         }
         
         public int GetCountCodeWeight() {
@@ -756,23 +755,23 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<int> GetCountCodeWeightAsync() {
-            return base.Channel.GetCountCodeWeightAsync();
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetCountCodeWeight());
         }
         
-        public Calnorel.Egaiska.Dto.CodeWeightProductVm CreateCodeWeight(Calnorel.Egaiska.Dto.CodeWeightProductVm codeWeightProductVm) {
+        public Calnorel.Egaiska.Client.ServiceUtm.CodeWeightProductVm CreateCodeWeight(Calnorel.Egaiska.Client.ServiceUtm.CodeWeightProductVm codeWeightProductVm) {
             return base.Channel.CreateCodeWeight(codeWeightProductVm);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.CodeWeightProductVm> CreateCodeWeightAsync(Calnorel.Egaiska.Dto.CodeWeightProductVm codeWeightProductVm) {
-            return base.Channel.CreateCodeWeightAsync(codeWeightProductVm);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.CodeWeightProductVm> CreateCodeWeightAsync(Calnorel.Egaiska.Client.ServiceUtm.CodeWeightProductVm codeWeightProductVm) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.CreateCodeWeight(codeWeightProductVm));
         }
         
-        public void UpdateCodeWeight(Calnorel.Egaiska.Dto.CodeWeightProductVm codeWeightProductVm) {
+        public void UpdateCodeWeight(Calnorel.Egaiska.Client.ServiceUtm.CodeWeightProductVm codeWeightProductVm) {
             base.Channel.UpdateCodeWeight(codeWeightProductVm);
         }
         
-        public System.Threading.Tasks.Task UpdateCodeWeightAsync(Calnorel.Egaiska.Dto.CodeWeightProductVm codeWeightProductVm) {
-            return base.Channel.UpdateCodeWeightAsync(codeWeightProductVm);
+        public System.Threading.Tasks.Task UpdateCodeWeightAsync(Calnorel.Egaiska.Client.ServiceUtm.CodeWeightProductVm codeWeightProductVm) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.UpdateCodeWeight(codeWeightProductVm));
         }
         
         public void DeleteCodeWeight(int id) {
@@ -780,47 +779,47 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task DeleteCodeWeightAsync(int id) {
-            return base.Channel.DeleteCodeWeightAsync(id);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.DeleteCodeWeight(id));
         }
         
-        public Calnorel.Egaiska.Dto.CodeWeightProductVm[] GetCodesWeightProducts() {
+        public Calnorel.Egaiska.Client.ServiceUtm.CodeWeightProductVm[] GetCodesWeightProducts() {
             return base.Channel.GetCodesWeightProducts();
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.CodeWeightProductVm[]> GetCodesWeightProductsAsync() {
-            return base.Channel.GetCodesWeightProductsAsync();
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.CodeWeightProductVm[]> GetCodesWeightProductsAsync() {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetCodesWeightProducts());
         }
         
-        public Calnorel.Egaiska.Dto.CodeWeightProductVm[] GetCodesWeightProductsSkip(int skip, int take) {
+        public Calnorel.Egaiska.Client.ServiceUtm.CodeWeightProductVm[] GetCodesWeightProductsSkip(int skip, int take) {
             return base.Channel.GetCodesWeightProductsSkip(skip, take);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.CodeWeightProductVm[]> GetCodesWeightProductsSkipAsync(int skip, int take) {
-            return base.Channel.GetCodesWeightProductsSkipAsync(skip, take);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.CodeWeightProductVm[]> GetCodesWeightProductsSkipAsync(int skip, int take) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetCodesWeightProductsSkip(skip, take));
         }
         
-        public Calnorel.Egaiska.Dto.CodeWeightProductVm GetCodeWeightProduct(Calnorel.Egaiska.Dto.ProductVm product) {
+        public Calnorel.Egaiska.Client.ServiceUtm.CodeWeightProductVm GetCodeWeightProduct(Calnorel.Egaiska.Client.ServiceUtm.ProductVm product) {
             return base.Channel.GetCodeWeightProduct(product);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.CodeWeightProductVm> GetCodeWeightProductAsync(Calnorel.Egaiska.Dto.ProductVm product) {
-            return base.Channel.GetCodeWeightProductAsync(product);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.CodeWeightProductVm> GetCodeWeightProductAsync(Calnorel.Egaiska.Client.ServiceUtm.ProductVm product) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetCodeWeightProduct(product));
         }
         
-        public Calnorel.Egaiska.Dto.BonusCardVm CreateBonusCard(Calnorel.Egaiska.Dto.BonusCardVm card) {
+        public Calnorel.Egaiska.Client.ServiceUtm.BonusCardVm CreateBonusCard(Calnorel.Egaiska.Client.ServiceUtm.BonusCardVm card) {
             return base.Channel.CreateBonusCard(card);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.BonusCardVm> CreateBonusCardAsync(Calnorel.Egaiska.Dto.BonusCardVm card) {
-            return base.Channel.CreateBonusCardAsync(card);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.BonusCardVm> CreateBonusCardAsync(Calnorel.Egaiska.Client.ServiceUtm.BonusCardVm card) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.CreateBonusCard(card));
         }
         
-        public void UpdateBonusCardByBarcode(Calnorel.Egaiska.Dto.BonusCardVm card) {
+        public void UpdateBonusCardByBarcode(Calnorel.Egaiska.Client.ServiceUtm.BonusCardVm card) {
             base.Channel.UpdateBonusCardByBarcode(card);
         }
         
-        public System.Threading.Tasks.Task UpdateBonusCardByBarcodeAsync(Calnorel.Egaiska.Dto.BonusCardVm card) {
-            return base.Channel.UpdateBonusCardByBarcodeAsync(card);
+        public System.Threading.Tasks.Task UpdateBonusCardByBarcodeAsync(Calnorel.Egaiska.Client.ServiceUtm.BonusCardVm card) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.UpdateBonusCardByBarcode(card));
         }
         
         public void DeleteBonusCard(System.Guid id) {
@@ -828,23 +827,23 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task DeleteBonusCardAsync(System.Guid id) {
-            return base.Channel.DeleteBonusCardAsync(id);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.DeleteBonusCard(id));
         }
         
-        public Calnorel.Egaiska.Dto.BonusCardVm FindBonusCardByBarcode(string barcode) {
+        public Calnorel.Egaiska.Client.ServiceUtm.BonusCardVm FindBonusCardByBarcode(string barcode) {
             return base.Channel.FindBonusCardByBarcode(barcode);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.BonusCardVm> FindBonusCardByBarcodeAsync(string barcode) {
-            return base.Channel.FindBonusCardByBarcodeAsync(barcode);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.BonusCardVm> FindBonusCardByBarcodeAsync(string barcode) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.FindBonusCardByBarcode(barcode));
         }
         
-        public Calnorel.Egaiska.Dto.BonusCardVm[] GetBonusCards(int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.BonusCardVm[] GetBonusCards(int companyId) {
             return base.Channel.GetBonusCards(companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.BonusCardVm[]> GetBonusCardsAsync(int companyId) {
-            return base.Channel.GetBonusCardsAsync(companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.BonusCardVm[]> GetBonusCardsAsync(int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetBonusCards(companyId));
         }
         
         public int GetBonusCardCount(int companyId) {
@@ -852,7 +851,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<int> GetBonusCardCountAsync(int companyId) {
-            return base.Channel.GetBonusCardCountAsync(companyId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetBonusCardCount(companyId));
         }
         
         public int DepartmentCount() {
@@ -860,23 +859,23 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<int> DepartmentCountAsync() {
-            return base.Channel.DepartmentCountAsync();
+            return System.Threading.Tasks.Task.Run(() => base.Channel.DepartmentCount());
         }
         
-        public Calnorel.Egaiska.Dto.DepartmentVm CreateDepartment(Calnorel.Egaiska.Dto.DepartmentVm department) {
+        public Calnorel.Egaiska.Client.ServiceUtm.DepartmentVm CreateDepartment(Calnorel.Egaiska.Client.ServiceUtm.DepartmentVm department) {
             return base.Channel.CreateDepartment(department);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.DepartmentVm> CreateDepartmentAsync(Calnorel.Egaiska.Dto.DepartmentVm department) {
-            return base.Channel.CreateDepartmentAsync(department);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.DepartmentVm> CreateDepartmentAsync(Calnorel.Egaiska.Client.ServiceUtm.DepartmentVm department) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.CreateDepartment(department));
         }
         
-        public void UpdateDepartment(Calnorel.Egaiska.Dto.DepartmentVm card) {
+        public void UpdateDepartment(Calnorel.Egaiska.Client.ServiceUtm.DepartmentVm card) {
             base.Channel.UpdateDepartment(card);
         }
         
-        public System.Threading.Tasks.Task UpdateDepartmentAsync(Calnorel.Egaiska.Dto.DepartmentVm card) {
-            return base.Channel.UpdateDepartmentAsync(card);
+        public System.Threading.Tasks.Task UpdateDepartmentAsync(Calnorel.Egaiska.Client.ServiceUtm.DepartmentVm card) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.UpdateDepartment(card));
         }
         
         public void DeleteDepartment(int id) {
@@ -884,39 +883,39 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task DeleteDepartmentAsync(int id) {
-            return base.Channel.DeleteDepartmentAsync(id);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.DeleteDepartment(id));
         }
         
-        public Calnorel.Egaiska.Dto.DepartmentVm GetDepartmentById(int id) {
+        public Calnorel.Egaiska.Client.ServiceUtm.DepartmentVm GetDepartmentById(int id) {
             return base.Channel.GetDepartmentById(id);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.DepartmentVm> GetDepartmentByIdAsync(int id) {
-            return base.Channel.GetDepartmentByIdAsync(id);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.DepartmentVm> GetDepartmentByIdAsync(int id) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetDepartmentById(id));
         }
         
-        public Calnorel.Egaiska.Dto.DepartmentVm[] GetDepartmentList() {
+        public Calnorel.Egaiska.Client.ServiceUtm.DepartmentVm[] GetDepartmentList() {
             return base.Channel.GetDepartmentList();
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.DepartmentVm[]> GetDepartmentListAsync() {
-            return base.Channel.GetDepartmentListAsync();
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.DepartmentVm[]> GetDepartmentListAsync() {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetDepartmentList());
         }
         
-        public Calnorel.Egaiska.Dto.DepartmentVm[] GetDepartmentListSkip(int skip, int take, string sortProperty) {
+        public Calnorel.Egaiska.Client.ServiceUtm.DepartmentVm[] GetDepartmentListSkip(int skip, int take, string sortProperty) {
             return base.Channel.GetDepartmentListSkip(skip, take, sortProperty);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.DepartmentVm[]> GetDepartmentListSkipAsync(int skip, int take, string sortProperty) {
-            return base.Channel.GetDepartmentListSkipAsync(skip, take, sortProperty);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.DepartmentVm[]> GetDepartmentListSkipAsync(int skip, int take, string sortProperty) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetDepartmentListSkip(skip, take, sortProperty));
         }
         
-        public Calnorel.Egaiska.Dto.DepartmentVm[] GetDepartmentListByCompanyId(int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.DepartmentVm[] GetDepartmentListByCompanyId(int companyId) {
             return base.Channel.GetDepartmentListByCompanyId(companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.DepartmentVm[]> GetDepartmentListByCompanyIdAsync(int companyId) {
-            return base.Channel.GetDepartmentListByCompanyIdAsync(companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.DepartmentVm[]> GetDepartmentListByCompanyIdAsync(int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetDepartmentListByCompanyId(companyId));
         }
         
         public int ProductGroupsCount() {
@@ -924,7 +923,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<int> ProductGroupsCountAsync() {
-            return base.Channel.ProductGroupsCountAsync();
+            return System.Threading.Tasks.Task.Run(() => base.Channel.ProductGroupsCount());
         }
         
         public int GetOrphanedDocumentsCount() {
@@ -932,7 +931,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<int> GetOrphanedDocumentsCountAsync() {
-            return base.Channel.GetOrphanedDocumentsCountAsync();
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetOrphanedDocumentsCount());
         }
         
         public int GetDocumentListCountByCompany(int companyId) {
@@ -940,7 +939,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<int> GetDocumentListCountByCompanyAsync(int companyId) {
-            return base.Channel.GetDocumentListCountByCompanyAsync(companyId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetDocumentListCountByCompany(companyId));
         }
         
         public int GetDocumentListCount() {
@@ -948,23 +947,23 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<int> GetDocumentListCountAsync() {
-            return base.Channel.GetDocumentListCountAsync();
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetDocumentListCount());
         }
         
-        public Calnorel.Egaiska.Dto.DocumentListItemVm[] GetDocumentList(int skip, int take, int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.DocumentListItemVm[] GetDocumentList(int skip, int take, int companyId) {
             return base.Channel.GetDocumentList(skip, take, companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.DocumentListItemVm[]> GetDocumentListAsync(int skip, int take, int companyId) {
-            return base.Channel.GetDocumentListAsync(skip, take, companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.DocumentListItemVm[]> GetDocumentListAsync(int skip, int take, int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetDocumentList(skip, take, companyId));
         }
         
-        public Calnorel.Egaiska.Dto.DocumentListItemVm[] GetDocumentListByParams(System.DateTime Begdate, System.DateTime Enddate, string DocumentType, string utmdocnum, int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.DocumentListItemVm[] GetDocumentListByParams(System.DateTime Begdate, System.DateTime Enddate, string DocumentType, string utmdocnum, int companyId) {
             return base.Channel.GetDocumentListByParams(Begdate, Enddate, DocumentType, utmdocnum, companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.DocumentListItemVm[]> GetDocumentListByParamsAsync(System.DateTime Begdate, System.DateTime Enddate, string DocumentType, string utmdocnum, int companyId) {
-            return base.Channel.GetDocumentListByParamsAsync(Begdate, Enddate, DocumentType, utmdocnum, companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.DocumentListItemVm[]> GetDocumentListByParamsAsync(System.DateTime Begdate, System.DateTime Enddate, string DocumentType, string utmdocnum, int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetDocumentListByParams(Begdate, Enddate, DocumentType, utmdocnum, companyId));
         }
         
         public void AssignDocToCompany(int docId, int companyId) {
@@ -972,7 +971,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task AssignDocToCompanyAsync(int docId, int companyId) {
-            return base.Channel.AssignDocToCompanyAsync(docId, companyId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.AssignDocToCompany(docId, companyId));
         }
         
         public int GetInvoiceListCountByCompany(int companyId) {
@@ -980,7 +979,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<int> GetInvoiceListCountByCompanyAsync(int companyId) {
-            return base.Channel.GetInvoiceListCountByCompanyAsync(companyId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetInvoiceListCountByCompany(companyId));
         }
         
         public int GetInvoiceListCount() {
@@ -988,23 +987,23 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<int> GetInvoiceListCountAsync() {
-            return base.Channel.GetInvoiceListCountAsync();
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetInvoiceListCount());
         }
         
-        public Calnorel.Egaiska.Dto.InvoiceListItemVm[] GetInvoiceList(int skip, int take, int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.InvoiceListItemVm[] GetInvoiceList(int skip, int take, int companyId) {
             return base.Channel.GetInvoiceList(skip, take, companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.InvoiceListItemVm[]> GetInvoiceListAsync(int skip, int take, int companyId) {
-            return base.Channel.GetInvoiceListAsync(skip, take, companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.InvoiceListItemVm[]> GetInvoiceListAsync(int skip, int take, int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetInvoiceList(skip, take, companyId));
         }
         
-        public Calnorel.Egaiska.Dto.InvoiceVm GetInvoice(int id) {
+        public Calnorel.Egaiska.Client.ServiceUtm.InvoiceVm GetInvoice(int id) {
             return base.Channel.GetInvoice(id);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.InvoiceVm> GetInvoiceAsync(int id) {
-            return base.Channel.GetInvoiceAsync(id);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.InvoiceVm> GetInvoiceAsync(int id) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetInvoice(id));
         }
         
         public bool WayBillCanBeReturned(int id, bool forceRequest) {
@@ -1012,7 +1011,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<bool> WayBillCanBeReturnedAsync(int id, bool forceRequest) {
-            return base.Channel.WayBillCanBeReturnedAsync(id, forceRequest);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.WayBillCanBeReturned(id, forceRequest));
         }
         
         public void AcceptWayBillAct(int wayBillId) {
@@ -1020,7 +1019,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task AcceptWayBillActAsync(int wayBillId) {
-            return base.Channel.AcceptWayBillActAsync(wayBillId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.AcceptWayBillAct(wayBillId));
         }
         
         public void RejectWayBillAct(int wayBillId) {
@@ -1028,15 +1027,15 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task RejectWayBillActAsync(int wayBillId) {
-            return base.Channel.RejectWayBillActAsync(wayBillId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.RejectWayBillAct(wayBillId));
         }
         
-        public void CreateDiffWayBillAct(Calnorel.Egaiska.Dto.WayBillActVm wayBillAct) {
+        public void CreateDiffWayBillAct(Calnorel.Egaiska.Client.ServiceUtm.WayBillActVm wayBillAct) {
             base.Channel.CreateDiffWayBillAct(wayBillAct);
         }
         
-        public System.Threading.Tasks.Task CreateDiffWayBillActAsync(Calnorel.Egaiska.Dto.WayBillActVm wayBillAct) {
-            return base.Channel.CreateDiffWayBillActAsync(wayBillAct);
+        public System.Threading.Tasks.Task CreateDiffWayBillActAsync(Calnorel.Egaiska.Client.ServiceUtm.WayBillActVm wayBillAct) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.CreateDiffWayBillAct(wayBillAct));
         }
         
         public void ConfirmWayBillAct(string wbRegId, string note, bool isConfirm) {
@@ -1044,7 +1043,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task ConfirmWayBillActAsync(string wbRegId, string note, bool isConfirm) {
-            return base.Channel.ConfirmWayBillActAsync(wbRegId, note, isConfirm);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.ConfirmWayBillAct(wbRegId, note, isConfirm));
         }
         
         public void MarkWayBillAsNew(int wayBillId) {
@@ -1052,7 +1051,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task MarkWayBillAsNewAsync(int wayBillId) {
-            return base.Channel.MarkWayBillAsNewAsync(wayBillId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.MarkWayBillAsNew(wayBillId));
         }
         
         public void MarkWayBillAsAcceptedAndConfirmed(int wayBillId) {
@@ -1060,7 +1059,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task MarkWayBillAsAcceptedAndConfirmedAsync(int wayBillId) {
-            return base.Channel.MarkWayBillAsAcceptedAndConfirmedAsync(wayBillId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.MarkWayBillAsAcceptedAndConfirmed(wayBillId));
         }
         
         public void MarkWayBillAsRejectedAndConfirmed(int wayBillId) {
@@ -1068,7 +1067,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task MarkWayBillAsRejectedAndConfirmedAsync(int wayBillId) {
-            return base.Channel.MarkWayBillAsRejectedAndConfirmedAsync(wayBillId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.MarkWayBillAsRejectedAndConfirmed(wayBillId));
         }
         
         public void RequestRepealWB(int wayBillId) {
@@ -1076,15 +1075,15 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task RequestRepealWBAsync(int wayBillId) {
-            return base.Channel.RequestRepealWBAsync(wayBillId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.RequestRepealWB(wayBillId));
         }
         
-        public void CreateWayBill(Calnorel.Egaiska.Dto.OutInvoiceVm wayBill, int oldInvoiceID) {
+        public void CreateWayBill(Calnorel.Egaiska.Client.ServiceUtm.OutInvoiceVm wayBill, int oldInvoiceID) {
             base.Channel.CreateWayBill(wayBill, oldInvoiceID);
         }
         
-        public System.Threading.Tasks.Task CreateWayBillAsync(Calnorel.Egaiska.Dto.OutInvoiceVm wayBill, int oldInvoiceID) {
-            return base.Channel.CreateWayBillAsync(wayBill, oldInvoiceID);
+        public System.Threading.Tasks.Task CreateWayBillAsync(Calnorel.Egaiska.Client.ServiceUtm.OutInvoiceVm wayBill, int oldInvoiceID) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.CreateWayBill(wayBill, oldInvoiceID));
         }
         
         public int GetNextWayBillNumber() {
@@ -1092,7 +1091,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<int> GetNextWayBillNumberAsync() {
-            return base.Channel.GetNextWayBillNumberAsync();
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetNextWayBillNumber());
         }
         
         public string[] GetLoadPoints(int invoiceID) {
@@ -1100,7 +1099,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<string[]> GetLoadPointsAsync(int invoiceID) {
-            return base.Channel.GetLoadPointsAsync(invoiceID);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetLoadPoints(invoiceID));
         }
         
         public void QueryNoAnswerTTN() {
@@ -1108,7 +1107,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task QueryNoAnswerTTNAsync() {
-            return base.Channel.QueryNoAnswerTTNAsync();
+            return System.Threading.Tasks.Task.Run(() => base.Channel.QueryNoAnswerTTN());
         }
         
         public void QueryResendDoc(string wbRegId) {
@@ -1116,15 +1115,15 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task QueryResendDocAsync(string wbRegId) {
-            return base.Channel.QueryResendDocAsync(wbRegId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.QueryResendDoc(wbRegId));
         }
         
-        public Calnorel.Egaiska.Dto.UtmRegInfoVm GetUtmRegInfo() {
+        public Calnorel.Egaiska.Client.ServiceUtm.UtmRegInfoVm GetUtmRegInfo() {
             return base.Channel.GetUtmRegInfo();
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.UtmRegInfoVm> GetUtmRegInfoAsync() {
-            return base.Channel.GetUtmRegInfoAsync();
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.UtmRegInfoVm> GetUtmRegInfoAsync() {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetUtmRegInfo());
         }
         
         public string GetOriginalDocument(int docId) {
@@ -1132,7 +1131,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<string> GetOriginalDocumentAsync(int docId) {
-            return base.Channel.GetOriginalDocumentAsync(docId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetOriginalDocument(docId));
         }
         
         public string GetUtmAddress() {
@@ -1140,7 +1139,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<string> GetUtmAddressAsync() {
-            return base.Channel.GetUtmAddressAsync();
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetUtmAddress());
         }
         
         public void SetUtmAddress(string utmAddr) {
@@ -1148,31 +1147,31 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task SetUtmAddressAsync(string utmAddr) {
-            return base.Channel.SetUtmAddressAsync(utmAddr);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.SetUtmAddress(utmAddr));
         }
         
-        public Calnorel.Egaiska.Dto.UtmSettingsVm GetUtmSettings() {
+        public Calnorel.Egaiska.Client.ServiceUtm.UtmSettingsVm GetUtmSettings() {
             return base.Channel.GetUtmSettings();
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.UtmSettingsVm> GetUtmSettingsAsync() {
-            return base.Channel.GetUtmSettingsAsync();
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.UtmSettingsVm> GetUtmSettingsAsync() {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetUtmSettings());
         }
         
-        public void SetUtmSettings(Calnorel.Egaiska.Dto.UtmSettingsVm settings) {
+        public void SetUtmSettings(Calnorel.Egaiska.Client.ServiceUtm.UtmSettingsVm settings) {
             base.Channel.SetUtmSettings(settings);
         }
         
-        public System.Threading.Tasks.Task SetUtmSettingsAsync(Calnorel.Egaiska.Dto.UtmSettingsVm settings) {
-            return base.Channel.SetUtmSettingsAsync(settings);
+        public System.Threading.Tasks.Task SetUtmSettingsAsync(Calnorel.Egaiska.Client.ServiceUtm.UtmSettingsVm settings) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.SetUtmSettings(settings));
         }
         
-        public Calnorel.Egaiska.Dto.ProductVm GetProductAlcById(int id) {
+        public Calnorel.Egaiska.Client.ServiceUtm.ProductVm GetProductAlcById(int id) {
             return base.Channel.GetProductAlcById(id);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.ProductVm> GetProductAlcByIdAsync(int id) {
-            return base.Channel.GetProductAlcByIdAsync(id);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.ProductVm> GetProductAlcByIdAsync(int id) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetProductAlcById(id));
         }
         
         public int GetProductListCount(string filter) {
@@ -1180,55 +1179,55 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<int> GetProductListCountAsync(string filter) {
-            return base.Channel.GetProductListCountAsync(filter);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetProductListCount(filter));
         }
         
-        public Calnorel.Egaiska.Dto.ProductVm[] GetProductList(int skip, int take, string filter, string sortProperty) {
+        public Calnorel.Egaiska.Client.ServiceUtm.ProductVm[] GetProductList(int skip, int take, string filter, string sortProperty) {
             return base.Channel.GetProductList(skip, take, filter, sortProperty);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.ProductVm[]> GetProductListAsync(int skip, int take, string filter, string sortProperty) {
-            return base.Channel.GetProductListAsync(skip, take, filter, sortProperty);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.ProductVm[]> GetProductListAsync(int skip, int take, string filter, string sortProperty) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetProductList(skip, take, filter, sortProperty));
         }
         
-        public Calnorel.Egaiska.Dto.ProductVm[] GetProductsByBarcode(string barcode) {
+        public Calnorel.Egaiska.Client.ServiceUtm.ProductVm[] GetProductsByBarcode(string barcode) {
             return base.Channel.GetProductsByBarcode(barcode);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.ProductVm[]> GetProductsByBarcodeAsync(string barcode) {
-            return base.Channel.GetProductsByBarcodeAsync(barcode);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.ProductVm[]> GetProductsByBarcodeAsync(string barcode) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetProductsByBarcode(barcode));
         }
         
-        public Calnorel.Egaiska.Dto.ProductVm GetProductByAlcCode(string alcCode) {
+        public Calnorel.Egaiska.Client.ServiceUtm.ProductVm GetProductByAlcCode(string alcCode) {
             return base.Channel.GetProductByAlcCode(alcCode);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.ProductVm> GetProductByAlcCodeAsync(string alcCode) {
-            return base.Channel.GetProductByAlcCodeAsync(alcCode);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.ProductVm> GetProductByAlcCodeAsync(string alcCode) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetProductByAlcCode(alcCode));
         }
         
-        public int GetIndexFromProductList(Calnorel.Egaiska.Dto.ProductVm productVm, string filter, string sortProperty) {
+        public int GetIndexFromProductList(Calnorel.Egaiska.Client.ServiceUtm.ProductVm productVm, string filter, string sortProperty) {
             return base.Channel.GetIndexFromProductList(productVm, filter, sortProperty);
         }
         
-        public System.Threading.Tasks.Task<int> GetIndexFromProductListAsync(Calnorel.Egaiska.Dto.ProductVm productVm, string filter, string sortProperty) {
-            return base.Channel.GetIndexFromProductListAsync(productVm, filter, sortProperty);
+        public System.Threading.Tasks.Task<int> GetIndexFromProductListAsync(Calnorel.Egaiska.Client.ServiceUtm.ProductVm productVm, string filter, string sortProperty) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetIndexFromProductList(productVm, filter, sortProperty));
         }
         
-        public Calnorel.Egaiska.Dto.ProductVm CreateProduct(Calnorel.Egaiska.Dto.ProductVm productVm) {
+        public Calnorel.Egaiska.Client.ServiceUtm.ProductVm CreateProduct(Calnorel.Egaiska.Client.ServiceUtm.ProductVm productVm) {
             return base.Channel.CreateProduct(productVm);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.ProductVm> CreateProductAsync(Calnorel.Egaiska.Dto.ProductVm productVm) {
-            return base.Channel.CreateProductAsync(productVm);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.ProductVm> CreateProductAsync(Calnorel.Egaiska.Client.ServiceUtm.ProductVm productVm) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.CreateProduct(productVm));
         }
         
-        public void UpdateProduct(Calnorel.Egaiska.Dto.ProductVm productVm) {
+        public void UpdateProduct(Calnorel.Egaiska.Client.ServiceUtm.ProductVm productVm) {
             base.Channel.UpdateProduct(productVm);
         }
         
-        public System.Threading.Tasks.Task UpdateProductAsync(Calnorel.Egaiska.Dto.ProductVm productVm) {
-            return base.Channel.UpdateProductAsync(productVm);
+        public System.Threading.Tasks.Task UpdateProductAsync(Calnorel.Egaiska.Client.ServiceUtm.ProductVm productVm) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.UpdateProduct(productVm));
         }
         
         public void DeleteProduct(int id) {
@@ -1236,7 +1235,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task DeleteProductAsync(int id) {
-            return base.Channel.DeleteProductAsync(id);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.DeleteProduct(id));
         }
         
         public void UpdateProductPriceByAlcCode(string alcCode, decimal price) {
@@ -1244,7 +1243,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task UpdateProductPriceByAlcCodeAsync(string alcCode, decimal price) {
-            return base.Channel.UpdateProductPriceByAlcCodeAsync(alcCode, price);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.UpdateProductPriceByAlcCode(alcCode, price));
         }
         
         public int FillProductOfDatabaseInvoice(int skipDoc, int takeDoc) {
@@ -1252,7 +1251,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<int> FillProductOfDatabaseInvoiceAsync(int skipDoc, int takeDoc) {
-            return base.Channel.FillProductOfDatabaseInvoiceAsync(skipDoc, takeDoc);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.FillProductOfDatabaseInvoice(skipDoc, takeDoc));
         }
         
         public void QueryProductsByAlcCode(string[] alcCodes) {
@@ -1260,7 +1259,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task QueryProductsByAlcCodeAsync(string[] alcCodes) {
-            return base.Channel.QueryProductsByAlcCodeAsync(alcCodes);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.QueryProductsByAlcCode(alcCodes));
         }
         
         public void QueryProductsByInn(string inn) {
@@ -1268,31 +1267,31 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task QueryProductsByInnAsync(string inn) {
-            return base.Channel.QueryProductsByInnAsync(inn);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.QueryProductsByInn(inn));
         }
         
-        public Calnorel.Egaiska.Dto.ProductVm[] GetProductListForWeigher() {
+        public Calnorel.Egaiska.Client.ServiceUtm.ProductVm[] GetProductListForWeigher() {
             return base.Channel.GetProductListForWeigher();
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.ProductVm[]> GetProductListForWeigherAsync() {
-            return base.Channel.GetProductListForWeigherAsync();
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.ProductVm[]> GetProductListForWeigherAsync() {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetProductListForWeigher());
         }
         
-        public Calnorel.Egaiska.Dto.ProductVm[] GetProductsByFilter(string filter) {
+        public Calnorel.Egaiska.Client.ServiceUtm.ProductVm[] GetProductsByFilter(string filter) {
             return base.Channel.GetProductsByFilter(filter);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.ProductVm[]> GetProductsByFilterAsync(string filter) {
-            return base.Channel.GetProductsByFilterAsync(filter);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.ProductVm[]> GetProductsByFilterAsync(string filter) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetProductsByFilter(filter));
         }
         
-        public Calnorel.Egaiska.Dto.ProductVm[] GetProductsWithGeneratedBarcode() {
+        public Calnorel.Egaiska.Client.ServiceUtm.ProductVm[] GetProductsWithGeneratedBarcode() {
             return base.Channel.GetProductsWithGeneratedBarcode();
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.ProductVm[]> GetProductsWithGeneratedBarcodeAsync() {
-            return base.Channel.GetProductsWithGeneratedBarcodeAsync();
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.ProductVm[]> GetProductsWithGeneratedBarcodeAsync() {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetProductsWithGeneratedBarcode());
         }
         
         public Calnorel.Egaiska.Dto.Fsrar.FsrarMark CreateNewFsrarMark(string barcode, int companyId) {
@@ -1300,15 +1299,15 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.Fsrar.FsrarMark> CreateNewFsrarMarkAsync(string barcode, int companyId) {
-            return base.Channel.CreateNewFsrarMarkAsync(barcode, companyId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.CreateNewFsrarMark(barcode, companyId));
         }
         
-        public void StartCateringWriteOff(Calnorel.Egaiska.Dto.CateringWriteOffInfoVm info) {
+        public void StartCateringWriteOff(Calnorel.Egaiska.Client.ServiceUtm.CateringWriteOffInfoVm info) {
             base.Channel.StartCateringWriteOff(info);
         }
         
-        public System.Threading.Tasks.Task StartCateringWriteOffAsync(Calnorel.Egaiska.Dto.CateringWriteOffInfoVm info) {
-            return base.Channel.StartCateringWriteOffAsync(info);
+        public System.Threading.Tasks.Task StartCateringWriteOffAsync(Calnorel.Egaiska.Client.ServiceUtm.CateringWriteOffInfoVm info) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.StartCateringWriteOff(info));
         }
         
         public void StopCateringWriteOff(int companyId) {
@@ -1316,55 +1315,55 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task StopCateringWriteOffAsync(int companyId) {
-            return base.Channel.StopCateringWriteOffAsync(companyId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.StopCateringWriteOff(companyId));
         }
         
-        public Calnorel.Egaiska.Dto.CateringWriteOffItemVm[] GetCateringWriteOffItems(int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.CateringWriteOffItemVm[] GetCateringWriteOffItems(int companyId) {
             return base.Channel.GetCateringWriteOffItems(companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.CateringWriteOffItemVm[]> GetCateringWriteOffItemsAsync(int companyId) {
-            return base.Channel.GetCateringWriteOffItemsAsync(companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.CateringWriteOffItemVm[]> GetCateringWriteOffItemsAsync(int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetCateringWriteOffItems(companyId));
         }
         
-        public void SaveCateringWriteOffItems(int companyId, Calnorel.Egaiska.Dto.CateringWriteOffItemVm[] items) {
+        public void SaveCateringWriteOffItems(int companyId, Calnorel.Egaiska.Client.ServiceUtm.CateringWriteOffItemVm[] items) {
             base.Channel.SaveCateringWriteOffItems(companyId, items);
         }
         
-        public System.Threading.Tasks.Task SaveCateringWriteOffItemsAsync(int companyId, Calnorel.Egaiska.Dto.CateringWriteOffItemVm[] items) {
-            return base.Channel.SaveCateringWriteOffItemsAsync(companyId, items);
+        public System.Threading.Tasks.Task SaveCateringWriteOffItemsAsync(int companyId, Calnorel.Egaiska.Client.ServiceUtm.CateringWriteOffItemVm[] items) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.SaveCateringWriteOffItems(companyId, items));
         }
         
-        public Calnorel.Egaiska.Dto.CateringWriteOffStateVm GetCateringWriteOffState(int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.CateringWriteOffStateVm GetCateringWriteOffState(int companyId) {
             return base.Channel.GetCateringWriteOffState(companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.CateringWriteOffStateVm> GetCateringWriteOffStateAsync(int companyId) {
-            return base.Channel.GetCateringWriteOffStateAsync(companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.CateringWriteOffStateVm> GetCateringWriteOffStateAsync(int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetCateringWriteOffState(companyId));
         }
         
-        public Calnorel.Egaiska.Dto.CateringWriteOffItemVm[] VerifyWriteOffItems(int companyId, Calnorel.Egaiska.Dto.CateringWriteOffItemVm[] items) {
+        public Calnorel.Egaiska.Client.ServiceUtm.CateringWriteOffItemVm[] VerifyWriteOffItems(int companyId, Calnorel.Egaiska.Client.ServiceUtm.CateringWriteOffItemVm[] items) {
             return base.Channel.VerifyWriteOffItems(companyId, items);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.CateringWriteOffItemVm[]> VerifyWriteOffItemsAsync(int companyId, Calnorel.Egaiska.Dto.CateringWriteOffItemVm[] items) {
-            return base.Channel.VerifyWriteOffItemsAsync(companyId, items);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.CateringWriteOffItemVm[]> VerifyWriteOffItemsAsync(int companyId, Calnorel.Egaiska.Client.ServiceUtm.CateringWriteOffItemVm[] items) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.VerifyWriteOffItems(companyId, items));
         }
         
-        public Calnorel.Egaiska.Dto.InventoryItemVm[] ValidateProducts(string[] alcoCodes) {
+        public Calnorel.Egaiska.Client.ServiceUtm.InventoryItemVm[] ValidateProducts(string[] alcoCodes) {
             return base.Channel.ValidateProducts(alcoCodes);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.InventoryItemVm[]> ValidateProductsAsync(string[] alcoCodes) {
-            return base.Channel.ValidateProductsAsync(alcoCodes);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.InventoryItemVm[]> ValidateProductsAsync(string[] alcoCodes) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.ValidateProducts(alcoCodes));
         }
         
-        public void StartInventory(Calnorel.Egaiska.Dto.InventoryInfoVm info) {
+        public void StartInventory(Calnorel.Egaiska.Client.ServiceUtm.InventoryInfoVm info) {
             base.Channel.StartInventory(info);
         }
         
-        public System.Threading.Tasks.Task StartInventoryAsync(Calnorel.Egaiska.Dto.InventoryInfoVm info) {
-            return base.Channel.StartInventoryAsync(info);
+        public System.Threading.Tasks.Task StartInventoryAsync(Calnorel.Egaiska.Client.ServiceUtm.InventoryInfoVm info) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.StartInventory(info));
         }
         
         public void ConfirmInventoryDocs(int companyId) {
@@ -1372,31 +1371,31 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task ConfirmInventoryDocsAsync(int companyId) {
-            return base.Channel.ConfirmInventoryDocsAsync(companyId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.ConfirmInventoryDocs(companyId));
         }
         
-        public Calnorel.Egaiska.Dto.InventoryPlanItemVm[] GetInventoryPlan(int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.InventoryPlanItemVm[] GetInventoryPlan(int companyId) {
             return base.Channel.GetInventoryPlan(companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.InventoryPlanItemVm[]> GetInventoryPlanAsync(int companyId) {
-            return base.Channel.GetInventoryPlanAsync(companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.InventoryPlanItemVm[]> GetInventoryPlanAsync(int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetInventoryPlan(companyId));
         }
         
-        public Calnorel.Egaiska.Dto.InventoryStateVm GetInventoryState(int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.InventoryStateVm GetInventoryState(int companyId) {
             return base.Channel.GetInventoryState(companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.InventoryStateVm> GetInventoryStateAsync(int companyId) {
-            return base.Channel.GetInventoryStateAsync(companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.InventoryStateVm> GetInventoryStateAsync(int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetInventoryState(companyId));
         }
         
-        public Calnorel.Egaiska.Dto.InventoryItemVm[] GetActualRests(int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.InventoryItemVm[] GetActualRests(int companyId) {
             return base.Channel.GetActualRests(companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.InventoryItemVm[]> GetActualRestsAsync(int companyId) {
-            return base.Channel.GetActualRestsAsync(companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.InventoryItemVm[]> GetActualRestsAsync(int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetActualRests(companyId));
         }
         
         public void CancelInventory(int companyId) {
@@ -1404,7 +1403,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task CancelInventoryAsync(int companyId) {
-            return base.Channel.CancelInventoryAsync(companyId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.CancelInventory(companyId));
         }
 
         public int GetJournalEntriesCount(System.DateTime start, System.DateTime end, string filter, int companyId)
@@ -1414,7 +1413,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
 
         public System.Threading.Tasks.Task<int> GetJournalEntriesCountAsync(System.DateTime start, System.DateTime end, string filter, int companyId)
         {
-            return base.Channel.GetJournalEntriesCountAsync(start, end, filter, companyId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetJournalEntriesCount(start, end, filter, companyId));
         }
 
         public JournalEntryVm[] GetJournalEntries(System.DateTime start, System.DateTime end, string filter, int skip, int take, int companyId)
@@ -1424,7 +1423,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
 
         public System.Threading.Tasks.Task<JournalEntryVm[]> GetJournalEntriesAsync(System.DateTime start, System.DateTime end, string filter, int skip, int take, int companyId)
         {
-            return base.Channel.GetJournalEntriesAsync(start, end, filter, skip, take, companyId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetJournalEntries(start, end, filter, skip, take, companyId));
         }
 
         public JournalEntryVm CreateJournalEntry(JournalEntryVm data)
@@ -1434,7 +1433,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
 
         public System.Threading.Tasks.Task<JournalEntryVm> CreateJournalEntryAsync(JournalEntryVm data)
         {
-            return base.Channel.CreateJournalEntryAsync(data);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.CreateJournalEntry(data));
         }
 
         public void UpdateJournalEntry(JournalEntryVm data)
@@ -1444,7 +1443,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
 
         public System.Threading.Tasks.Task UpdateJournalEntryAsync(JournalEntryVm data)
         {
-            return base.Channel.UpdateJournalEntryAsync(data);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.UpdateJournalEntry(data));
         }
 
         public void DeleteJournalEntry(int id)
@@ -1454,7 +1453,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
 
         public System.Threading.Tasks.Task DeleteJournalEntryAsync(int id)
         {
-            return base.Channel.DeleteJournalEntryAsync(id);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.DeleteJournalEntry(id));
         }
 
         public int GetJournalProductProdEntriesCount(System.DateTime start, System.DateTime end, string filter, int companyId)
@@ -1464,7 +1463,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
 
         public System.Threading.Tasks.Task<int> GetJournalProductProdEntriesCountAsync(System.DateTime start, System.DateTime end, string filter, int companyId)
         {
-            return base.Channel.GetJournalProductProdEntriesCountAsync(start, end, filter, companyId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetJournalProductProdEntriesCount(start, end, filter, companyId));
         }
 
         public JournalProductProdEntryVm[] GetJournalProductProdEntries(System.DateTime start, System.DateTime end, string filter, int skip, int take, int companyId)
@@ -1474,7 +1473,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
 
         public System.Threading.Tasks.Task<JournalProductProdEntryVm[]> GetJournalProductProdEntriesAsync(System.DateTime start, System.DateTime end, string filter, int skip, int take, int companyId)
         {
-            return base.Channel.GetJournalProductProdEntriesAsync(start, end, filter, skip, take, companyId);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetJournalProductProdEntries(start, end, filter, skip, take, companyId));
         }
 
         public JournalProductProdEntryVm CreateJournalProductProdEntry(JournalProductProdEntryVm data)
@@ -1484,7 +1483,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
 
         public System.Threading.Tasks.Task<JournalProductProdEntryVm> CreateJournalProductProdEntryAsync(JournalProductProdEntryVm data)
         {
-            return base.Channel.CreateJournalProductProdEntryAsync(data);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.CreateJournalProductProdEntry(data));
         }
 
         public void UpdateJournalProductProdEntry(JournalProductProdEntryVm data)
@@ -1494,7 +1493,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
 
         public System.Threading.Tasks.Task UpdateJournalProductProdEntryAsync(JournalProductProdEntryVm data)
         {
-            return base.Channel.UpdateJournalProductProdEntryAsync(data);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.UpdateJournalProductProdEntry(data));
         }
 
         public void DeleteJournalProductProdEntry(int id)
@@ -1504,7 +1503,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
 
         public System.Threading.Tasks.Task DeleteJournalProductProdEntryAsync(int id)
         {
-            return base.Channel.DeleteJournalProductProdEntryAsync(id);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.DeleteJournalProductProdEntry(id));
         }
 
         public int GetCompaniesCount() {
@@ -1512,39 +1511,39 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task<int> GetCompaniesCountAsync() {
-            return base.Channel.GetCompaniesCountAsync();
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetCompaniesCount());
         }
         
-        public Calnorel.Egaiska.Dto.CompanyInfoVm GetCompanyInfo(int id) {
+        public Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm GetCompanyInfo(int id) {
             return base.Channel.GetCompanyInfo(id);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.CompanyInfoVm> GetCompanyInfoAsync(int id) {
-            return base.Channel.GetCompanyInfoAsync(id);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm> GetCompanyInfoAsync(int id) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetCompanyInfo(id));
         }
         
-        public Calnorel.Egaiska.Dto.CompanyInfoVm GetCompanyInfoByFsrarId(string id) {
+        public Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm GetCompanyInfoByFsrarId(string id) {
             return base.Channel.GetCompanyInfoByFsrarId(id);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.CompanyInfoVm> GetCompanyInfoByFsrarIdAsync(string id) {
-            return base.Channel.GetCompanyInfoByFsrarIdAsync(id);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm> GetCompanyInfoByFsrarIdAsync(string id) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetCompanyInfoByFsrarId(id));
         }
         
-        public Calnorel.Egaiska.Dto.CompanyInfoVm Create(Calnorel.Egaiska.Dto.CompanyInfoVm CompanyInfo) {
+        public Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm Create(Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm CompanyInfo) {
             return base.Channel.Create(CompanyInfo);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.CompanyInfoVm> CreateAsync(Calnorel.Egaiska.Dto.CompanyInfoVm CompanyInfo) {
-            return base.Channel.CreateAsync(CompanyInfo);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm> CreateAsync(Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm CompanyInfo) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.Create(CompanyInfo));
         }
         
-        public void SetCompanyInfo(Calnorel.Egaiska.Dto.CompanyInfoVm companyVm) {
+        public void SetCompanyInfo(Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm companyVm) {
             base.Channel.SetCompanyInfo(companyVm);
         }
         
-        public System.Threading.Tasks.Task SetCompanyInfoAsync(Calnorel.Egaiska.Dto.CompanyInfoVm companyVm) {
-            return base.Channel.SetCompanyInfoAsync(companyVm);
+        public System.Threading.Tasks.Task SetCompanyInfoAsync(Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm companyVm) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.SetCompanyInfo(companyVm));
         }
         
         public void DeleteCompanyInfo(int id) {
@@ -1552,55 +1551,55 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task DeleteCompanyInfoAsync(int id) {
-            return base.Channel.DeleteCompanyInfoAsync(id);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.DeleteCompanyInfo(id));
         }
         
-        public Calnorel.Egaiska.Dto.CompanyInfoVm[] GetCompanies() {
+        public Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm[] GetCompanies() {
             return base.Channel.GetCompanies();
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.CompanyInfoVm[]> GetCompaniesAsync() {
-            return base.Channel.GetCompaniesAsync();
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.CompanyInfoVm[]> GetCompaniesAsync() {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetCompanies());
         }
         
-        public Calnorel.Egaiska.Dto.ReceiptVm.UtmReply SendReceipt(Calnorel.Egaiska.Dto.ReceiptVm receipt, bool isRefund) {
+        public Calnorel.Egaiska.Client.ServiceUtm.ReceiptVm.UtmReply SendReceipt(Calnorel.Egaiska.Client.ServiceUtm.ReceiptVm receipt, bool isRefund) {
             return base.Channel.SendReceipt(receipt, isRefund);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.ReceiptVm.UtmReply> SendReceiptAsync(Calnorel.Egaiska.Dto.ReceiptVm receipt, bool isRefund) {
-            return base.Channel.SendReceiptAsync(receipt, isRefund);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.ReceiptVm.UtmReply> SendReceiptAsync(Calnorel.Egaiska.Client.ServiceUtm.ReceiptVm receipt, bool isRefund) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.SendReceipt(receipt, isRefund));
         }
         
-        public Calnorel.Egaiska.Dto.CashRegisterVm[] GetCashRegistersList(int companyId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.CashRegisterVm[] GetCashRegistersList(int companyId) {
             return base.Channel.GetCashRegistersList(companyId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.CashRegisterVm[]> GetCashRegistersListAsync(int companyId) {
-            return base.Channel.GetCashRegistersListAsync(companyId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.CashRegisterVm[]> GetCashRegistersListAsync(int companyId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetCashRegistersList(companyId));
         }
         
-        public Calnorel.Egaiska.Dto.CashRegisterVm GetCashRegisterByNumber(string number) {
+        public Calnorel.Egaiska.Client.ServiceUtm.CashRegisterVm GetCashRegisterByNumber(string number) {
             return base.Channel.GetCashRegisterByNumber(number);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.CashRegisterVm> GetCashRegisterByNumberAsync(string number) {
-            return base.Channel.GetCashRegisterByNumberAsync(number);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.CashRegisterVm> GetCashRegisterByNumberAsync(string number) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetCashRegisterByNumber(number));
         }
         
-        public Calnorel.Egaiska.Dto.CashRegisterVm[] GetCashRegistersListByFsrarId(string fsrarId) {
+        public Calnorel.Egaiska.Client.ServiceUtm.CashRegisterVm[] GetCashRegistersListByFsrarId(string fsrarId) {
             return base.Channel.GetCashRegistersListByFsrarId(fsrarId);
         }
         
-        public System.Threading.Tasks.Task<Calnorel.Egaiska.Dto.CashRegisterVm[]> GetCashRegistersListByFsrarIdAsync(string fsrarId) {
-            return base.Channel.GetCashRegistersListByFsrarIdAsync(fsrarId);
+        public System.Threading.Tasks.Task<Calnorel.Egaiska.Client.ServiceUtm.CashRegisterVm[]> GetCashRegistersListByFsrarIdAsync(string fsrarId) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.GetCashRegistersListByFsrarId(fsrarId));
         }
         
-        public void UpdateCashRegister(Calnorel.Egaiska.Dto.CashRegisterVm register) {
+        public void UpdateCashRegister(Calnorel.Egaiska.Client.ServiceUtm.CashRegisterVm register) {
             base.Channel.UpdateCashRegister(register);
         }
         
-        public System.Threading.Tasks.Task UpdateCashRegisterAsync(Calnorel.Egaiska.Dto.CashRegisterVm register) {
-            return base.Channel.UpdateCashRegisterAsync(register);
+        public System.Threading.Tasks.Task UpdateCashRegisterAsync(Calnorel.Egaiska.Client.ServiceUtm.CashRegisterVm register) {
+            return System.Threading.Tasks.Task.Run(() => base.Channel.UpdateCashRegister(register));
         }
         
         public void DeleteCashRegister(int id) {
@@ -1608,7 +1607,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task DeleteCashRegisterAsync(int id) {
-            return base.Channel.DeleteCashRegisterAsync(id);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.DeleteCashRegister(id));
         }
         
         public void SetCurrentReceiptNumber(int cashRegisterId, int receiptNumber) {
@@ -1616,7 +1615,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
         }
         
         public System.Threading.Tasks.Task SetCurrentReceiptNumberAsync(int cashRegisterId, int receiptNumber) {
-            return base.Channel.SetCurrentReceiptNumberAsync(cashRegisterId, receiptNumber);
+            return System.Threading.Tasks.Task.Run(() => base.Channel.SetCurrentReceiptNumber(cashRegisterId, receiptNumber));
         }
     }
 }
