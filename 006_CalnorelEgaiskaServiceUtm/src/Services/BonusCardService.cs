@@ -108,9 +108,6 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             srcCardVm = srcCardVm ?? new BonusCardVm();
            
             destCardM.Id = srcCardVm.Id;
-            // Writes into the existing Company reference, so the card must already hold a Company
-            // object.
-            destCardM.Company.Id = srcCardVm.Company.Id;
             destCardM.Barcode = srcCardVm.Barcode;
             destCardM.Amount = srcCardVm.Amount;
             destCardM.Discount = srcCardVm.Discount;

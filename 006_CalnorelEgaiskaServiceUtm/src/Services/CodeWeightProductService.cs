@@ -97,7 +97,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
         private static CodeWeightProduct GetCodeWeightProductById(int id, Repository repo)
         {
-            return repo.CodesWeightProducts.Include("Product").SingleOrDefault(x => x.Id ==id);
+            return repo.CodesWeightProducts.SingleOrDefault(x => x.Id ==id);
         }
 
         private static CodeWeightProduct Map(CodeWeightProductVm srcCodeWeightProductVm,

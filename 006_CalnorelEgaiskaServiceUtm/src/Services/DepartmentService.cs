@@ -148,7 +148,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 				case "DepartmentName":
 					return list.OrderByDescending(x => x.DepartmentName);
 				case "Company":
-					return list.OrderBy(x => x.Company);
+					return list.OrderBy(x => x.CompanyId);
 				default:
 					return list.OrderBy(x => x.Id);
 			}

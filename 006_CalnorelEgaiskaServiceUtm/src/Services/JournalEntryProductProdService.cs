@@ -6,7 +6,6 @@ using DataService.Data;
 using DataService.Model;
 using Calnorel.Egaiska.ServiceUtm.Services.Products;
 using Calnorel.Egaiska.ServiceUtm.ViewModel;
-using System.Globalization;
 
 namespace Calnorel.Egaiska.ServiceUtm.Services
 {
@@ -318,7 +317,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             // barcode.
             return repository.JournalEntriesProductProd.Include(x => x.ProductProd).Where(x =>
                         x.ProductProd != null && x.ProductProd.FullName.ToLower().Contains(filter)
-                        || x.CreatedOn.ToString(CultureInfo.InvariantCulture).ToLower().Contains(filter)
+                        || x.CreatedOn.ToString().ToLower().Contains(filter)
                         || x.ProductProd.Barcode.Contains(filter));
         }
         #endregion

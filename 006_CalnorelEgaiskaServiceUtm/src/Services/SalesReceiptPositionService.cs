@@ -16,7 +16,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
         public static SalesReceiptPositions GetSalesReceiptPositionById(int id)
         {
             using (var repo = new Repository())
-                return repo.SalesReceiptPositions.SingleOrDefault(x => x.Id == id);
+                return repo.SalesReceiptPositions.Include(x => x.SalesReceipt).SingleOrDefault(x => x.Id == id);
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                 // in the query below.
                 salesReceipts.AddRange(SalesReceiptService.GetSalesReceiptsForCompany(companyId).Select(x => x.Id));
 
-                return repo.SalesReceiptPositions.Where(x => salesReceipts.Contains(x.SalesReceipt.Id)).ToList();
+                return repo.SalesReceiptPositions.Include(x => x.SalesReceipt).Where(x => salesReceipts.Contains(x.SalesReceipt.Id)).ToList();
             }
         }
 
@@ -50,7 +50,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
         public static ICollection<SalesReceiptPositions> GetReceiptPositionsesByProductId(int productId, TypeProduct type)
         {
             using (var repo = new Repository())
-                return repo.SalesReceiptPositions.Where(x => x.ProductId == productId + type.ToString()).ToList();
+                return repo.SalesReceiptPositions.Include(x => x.SalesReceipt).Where(x => x.ProductId == productId + type.ToString()).ToList();
         }
 
         /// <summary>

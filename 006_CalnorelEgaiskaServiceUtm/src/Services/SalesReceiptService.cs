@@ -18,13 +18,13 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
         public static SalesReceipt GetSalesReceiptById(int id)
         {
             using (var repo = new Repository())
-                return repo.SalesReceipt.SingleOrDefault(x => x.Id == id);
+                return repo.SalesReceipt.Include(x => x.Company).SingleOrDefault(x => x.Id == id);
         }
 
         public static ICollection<SalesReceipt> GetSalesReceiptsForCompany(int companyId)
         {
             using (var repo = new Repository())
-                return repo.SalesReceipt.Where(x => x.Company.Id == companyId).ToList();
+                return repo.SalesReceipt.Include(x => x.Company).Where(x => x.Company.Id == companyId).ToList();
         }
 
         /// <summary>
