@@ -123,7 +123,7 @@ namespace Equipment
                               "Price " + Convert.ToDouble(Price) + "\r\n" +
                               "Quantity " + Quantity + "\r\n" +
                               "Department " + Department;
-                LoggerService.WriteLog(message, LogLevel.Error);
+                LoggerService.WriteLog(message, LevelOfLogging.Error);
                 Notification.Error(message + "ECR.Mode " + ECR.Mode);
 
                 return _LastCode;

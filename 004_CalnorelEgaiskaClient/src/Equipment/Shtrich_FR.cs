@@ -916,7 +916,7 @@ namespace Equipment
         {
             // Reading Mode here sends another status query to the register, so each log line adds
             // a round trip.
-            Calnorel.Egaiska.Client.Logger.LoggerService.WriteLog(string.Format("Result: {0}, {1} Mode {2}.{3} LastCode {4} {5}", Driver.ResultCode, Driver.ResultCodeDescription, Mode, SubMode, LastCode, text), (Err == true) ? Calnorel.Egaiska.Client.Logger.LevelOfLogging.error : Calnorel.Egaiska.Client.Logger.LevelOfLogging.debug, Calnorel.Egaiska.Client.Logger.ModuleCodes.equipment);
+            Calnorel.Egaiska.Client.Logger.LoggerService.WriteLog(string.Format("Result: {0}, {1} Mode {2}.{3} LastCode {4} {5}", Driver.ResultCode, Driver.ResultCodeDescription, Mode, SubMode, LastCode, text), (Err == true) ? Calnorel.Egaiska.Client.Logger.LevelOfLogging.Error : Calnorel.Egaiska.Client.Logger.LevelOfLogging.Debug);
         }
     }
 }

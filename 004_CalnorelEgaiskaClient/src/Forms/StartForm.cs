@@ -632,7 +632,7 @@ namespace Calnorel.Egaiska.Client.Forms
             {
                 // CheckPossibleUpdate is async void, so only exceptions thrown before its first
                 // await reach this handler.
-                Logger.LoggerService.WriteLog(e.Message, Logger.LevelOfLogging.Warn, useException: true);
+                Logger.LoggerService.WriteLog(e.Message, Logger.LevelOfLogging.Warn);
             }
         }
 

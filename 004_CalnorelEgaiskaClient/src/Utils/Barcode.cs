@@ -8,7 +8,9 @@ namespace Calnorel.Egaiska.Client.Utils
         {
             Unknown = 0x0,
             SimpleNumeric = 0x1,
-            FsrarMark = 0x2
+            FsrarMark = 0x2,
+            Undefined = Unknown,
+            NonType = Unknown
         }
 
         /// <summary>

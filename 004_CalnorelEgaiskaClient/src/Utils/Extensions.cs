@@ -39,7 +39,7 @@ namespace Calnorel.Egaiska.Client.Utils
                 {
                     if (subproperty.Name == subpropertyName)
                     {
-                        propertyValue = MiscExtensions.DataGridViewComlexBindProperty(subproperty.GetValue(property, null),
+                        propertyValue = DataGridViewComlexBindProperty(subproperty.GetValue(property, null),
                             propertyName.Substring(propertyName.IndexOf(".") + 1));
                         break;
                     }
