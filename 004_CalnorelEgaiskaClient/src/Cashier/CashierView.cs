@@ -1,5 +1,4 @@
-using Calnorel.Egaiska.Client.CashierDto;
-using Calnorel.Egaiska.Client.Equipment.Register;
+using static Equipment.Register;
 using Calnorel.Egaiska.Client.Forms.EditProduct;
 using Calnorel.Egaiska.Client.Forms.KKMSettingsUC;
 using Calnorel.Egaiska.Client.Handbooks.HandbookProduct;
@@ -870,7 +869,7 @@ namespace Calnorel.Egaiska.Client.Cashier
                 }
             }
 
-            if (!product.Capacity.HasValue && !product.IsAlcohol && string.IsNullOrWhiteSpace(product.ProductVCode))
+            if (product.Capacity == null && !product.IsAlcohol && string.IsNullOrWhiteSpace(product.ProductVCode))
             {
                 return ProductType.Prod;
             }

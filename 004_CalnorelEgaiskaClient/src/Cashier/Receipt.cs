@@ -1,4 +1,4 @@
-using Calnorel.Egaiska.Client.Cashier.Equipment;
+using Equipment;
 using Calnorel.Egaiska.Client.Logger;
 using Calnorel.Egaiska.Client.Properties;
 using Calnorel.Egaiska.Client.ServiceUtm;

@@ -83,7 +83,7 @@ namespace Equipment
             ECR.Password = OperatorPassword;
             // Picks the operation from the receipt type; an unknown type returns 1 and sends
             // nothing to the device.
-            if (CheckType == Register.CheckTypes.sell)
+            if (CheckType == Register.CheckTypes.sale)
             {
                 return Registartion(withTax);
             }

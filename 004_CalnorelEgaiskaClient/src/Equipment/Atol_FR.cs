@@ -1,7 +1,6 @@
 using System;
 using Calnorel.Egaiska.Client.ServiceUtm;
 using Calnorel.Egaiska.Client.Utils;
-using Egais.Egaiska;
 
 namespace Equipment
 {

@@ -19,6 +19,7 @@ using Calnorel.Egaiska.Client.Utils;
 using Calnorel.Egaiska.Dto;
 using Calnorel.Egaiska.Report;
 using BarcodeLib;
+using Barcode = BarcodeLib.Barcode;
 using Exception = System.Exception;
 
 namespace Calnorel.Egaiska.Client.Products

@@ -21,7 +21,7 @@ namespace Calnorel.Egaiska.Client.Utils
             return mm / 25.4 * 100;
         }
 
-        public static bool IsStrongAlcohol(string productVCode)
+        public static bool IsStrongAlcohol(this string productVCode)
         {
             // Every code outside this list counts as strong alcohol, including null and unknown
             // codes.
