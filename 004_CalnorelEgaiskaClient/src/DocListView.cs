@@ -1,4 +1,3 @@
-using EgaiskaDto;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

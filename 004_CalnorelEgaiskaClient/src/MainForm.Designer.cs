@@ -810,7 +810,6 @@ namespace Calnorel.Egaiska.Client
             // 
             // serviceController
             // 
-            this.serviceController.ServiceName = "EgaiskaService.exe";
             // 
             // statusStrip
             // 

@@ -116,6 +116,8 @@ namespace Calnorel.Egaiska.Client
         {
             try
             {
+                // Set here rather than in the designer: Mono has no service controller and throws.
+                serviceController.ServiceName = "EgaiskaService.exe";
                 if (serviceController.ServiceHandle.IsClosed || serviceController.ServiceHandle.IsInvalid)
                 {
                     DisableServiceControl();
@@ -132,7 +134,7 @@ namespace Calnorel.Egaiska.Client
                         break;
                 }
             }
-            catch (InvalidOperationException)
+            catch (Exception ex) when (ex is InvalidOperationException || ex is NotImplementedException)
             {
                 DisableServiceControl();
             }

@@ -1,9 +1,5 @@
 using Gma.QrCodeNet.Encoding;
-using Gma.QrCodeNet.Encoding.Windows.Forms;
-using Calnorel.Egaiska.Client.Configuration;
-using Calnorel.Egaiska.Client.Connecting;
 using Calnorel.Egaiska.Client.ServiceUtm;
-using Calnorel.Egaiska.Client.Structures;
 using Calnorel.Egaiska.Client.Utils;
 using Calnorel.Egaiska.Client.Controls;
 using System;
@@ -18,12 +14,8 @@ using Calnorel.Egaiska.Client.Forms;
 using BarcodeLib;
 using Calnorel.Egaiska.Client.Licensing;
 using Calnorel.Egaiska.Client.Logger;
-using Calnorel.Egaiska.Client.Dto;
-using Calnorel.Egaiska.Client.Device;
 using Calnorel.Egaiska.Client.Forms.Marks;
-using Calnorel.Egaiska.Client.Forms.ImportBalanceReport;
 using Calnorel.Egaiska.Client.Properties;
-using Calnorel.Egaiska.Client.ServiceUtm.Common;
 using Calnorel.Egaiska.Client.Subscription;
 
 namespace Calnorel.Egaiska.Client

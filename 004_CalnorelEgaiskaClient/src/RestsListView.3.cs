@@ -1,8 +1,6 @@
-using Calnorel.Egaiska.Client.Dto;
 using Calnorel.Egaiska.Client.Forms.Marks;
 using Calnorel.Egaiska.Client.ServiceUtm;
 using Calnorel.Egaiska.Client.Utils;
-using Egaiska.Dto;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -454,7 +454,6 @@ namespace Calnorel.Egaiska.Client.Forms
             // 
             // serviceControllerEgais
             // 
-            this.serviceControllerEgais.ServiceName = "EgaiskaService.exe";
             // 
             // bServiceStop
             // 

@@ -467,6 +467,8 @@ namespace Calnorel.Egaiska.Client.Forms
         {
             try
             {
+                // Set here rather than in the designer: Mono has no service controller and throws.
+                serviceControllerEgais.ServiceName = "EgaiskaService.exe";
                 // Reading ServiceHandle throws InvalidOperationException when the service is not
                 // installed, which the catch below turns into a message.
                 if (serviceControllerEgais.ServiceHandle.IsClosed || serviceControllerEgais.ServiceHandle.IsInvalid)
@@ -488,7 +490,7 @@ namespace Calnorel.Egaiska.Client.Forms
                         break;
                 }
             }
-            catch (InvalidOperationException ex)
+            catch (Exception ex) when (ex is InvalidOperationException || ex is NotImplementedException)
             {
                 DisableServiceControl();
                 // The exception text is shown both in the group label and as the tooltip of the

@@ -11,7 +11,6 @@ using Calnorel.Egaiska.Client.Licensing;
 using Calnorel.Egaiska.Client.ServiceUtm;
 using Calnorel.Egaiska.Client.Subscription;
 using Calnorel.Egaiska.Client.Utils;
-using Calnorel.Egaiska.Client.Validation;
 using Calnorel.Egaiska.Dto;
 using Calnorel.Egaiska.Dto.Fsrar;
 using Calnorel.Egaiska.Report;

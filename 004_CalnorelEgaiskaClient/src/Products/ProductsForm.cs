@@ -59,11 +59,11 @@ namespace Calnorel.Egaiska.Client.Products
         {
             // The total count is read first so that one page covering every product is requested,
             // and the whole catalogue is exported in one call.
-            int count = ProductService.GetCount();
-            ProductVm[] productVms = ProductService.GetProductList(0, count).ToArray();
+            int count = ProductService.GetCount(null);
+            ProductVm[] productVms = ProductService.GetProductList(0, count, null, null).ToArray();
 
             List<IProductDto> mappedProducts = new List<IProductDto>();
-            mappedProducts.AddRange(productVms.Select(x => Utils.DtoService.MapProduct(x)).ToList());
+            mappedProducts.AddRange(productVms.Select(x => Utils.DtoService.MapProduct(x, null)).ToList());
 
             SaveToExcel("продукции", mappedProducts);
         }

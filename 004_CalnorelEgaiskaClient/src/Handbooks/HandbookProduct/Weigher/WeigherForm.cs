@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.ServiceModel;
 using System.Windows.Forms;
-using Calnorel.Egaiska.Client.Handbooks.HandbookBranch;
 using Calnorel.Egaiska.Client.ServiceUtm;
 
 namespace Calnorel.Egaiska.Client.Handbooks.HandbookProduct.Weigher

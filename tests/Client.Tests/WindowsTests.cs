@@ -1,0 +1,102 @@
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
+using Calnorel.Egaiska.Client;
+using Calnorel.Egaiska.Client.Forms.TransffromShop;
+using Calnorel.Egaiska.Client.ServiceUtm;
+using Calnorel.Egaiska.Client.WayBills;
+using Calnorel.Egaiska.Client.WriteOff;
+using Xunit;
+
+namespace Client.Tests
+{
+    /// <summary>
+    /// Rules held by the client's windows, run on their controls (WinForms needs an X display:
+    /// xvfb-run under Mono).
+    /// </summary>
+    public class WindowsTests
+    {
+        private static T Field<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        [Fact]
+        public void RestsDraftsKeepOneCopyPerPositionAndCancelOnlyTheActiveTab()
+        {
+            Program.MainForm = new MainForm();
+            var view = new RestsListView(new CompanyInfoVm { Id = 1, FsrarId = "030000000001" });
+            var source = new StockItemVm { AlcCode = "1", InformBRegId = "FB-1", Quantity = 3 };
+            view.AddTransferItem(source);
+            view.AddTransferItem(new StockItemVm { AlcCode = "1", InformBRegId = "FB-1", Quantity = 5 });
+            view.AddTransferItem(new StockItemVm { AlcCode = "1", InformBRegId = "FB-2", Quantity = 1 });
+            view.AddWriteOffItem(new StockItemVm { AlcCode = "2", Quantity = 2 });
+            view.AddWriteOffItem(new StockItemVm { AlcCode = "2", Quantity = 4 });
+
+            var transfer = Field<BindingList<StockItemVm>>(view, "_transferList");
+            var writeOff = Field<BindingList<StockItemVm>>(view, "_shopWriteOffList");
+            Assert.Equal(new[] { "FB-1", "FB-2" }, transfer.Select(x => x.InformBRegId));
+            Assert.NotSame(source, transfer[0]);
+            Assert.Equal(3, transfer[0].Quantity);
+            Assert.Equal(2, Assert.Single(writeOff).Quantity);
+
+            view.ActivateShopTab();
+            view.CancelDocument();
+            Assert.Empty(writeOff);
+            Assert.Equal(2, transfer.Count);
+        }
+
+        [Fact]
+        public void WriteOffGridCountsInvalidAndMissingLinesAndRefusesBadMarks()
+        {
+            var grid = new WriteOffGridView();
+            grid.SetItems(new[]
+            {
+                new CateringWriteOffItemVm { AlcCode = "1", IsValid = true, Marks = new string[0] },
+                new CateringWriteOffItemVm { AlcCode = "2", Shortage = 1, Marks = new[] { "M" } }
+            });
+            Assert.Equal(1, grid.NumberOfInvalidEntries);
+            Assert.True(grid.SomeItemsMissing);
+
+            grid.ProcessBarcode("M", 1, false, out var error);
+            Assert.True(error);
+            Assert.Equal(2, grid.Items.Count);
+        }
+
+        [Fact]
+        public void WayBillActListsShortPositionsWithTheMarksNotReceived()
+        {
+            var wayBill = new InvoiceVm
+            {
+                Id = 5,
+                Positions = new[]
+                {
+                    new PositionVm { Identity = "1", Quantity = 2, Marks = new[] { "m1", "m2" } },
+                    new PositionVm { Identity = "2", Quantity = 4 }
+                }
+            };
+            using (var form = new WayBillActForm(wayBill, true))
+            {
+                Assert.Null(form.ProcessMark("m1"));
+                Assert.NotNull(form.ProcessMark("m1"));
+                Assert.NotNull(form.ProcessMark("other"));
+
+                var act = form.BuildAct();
+                var position = Assert.Single(act.Positions);
+                Assert.Equal(5, act.WayBillId);
+                Assert.Equal(1, position.RealQuantity);
+                Assert.Equal(new[] { "m2" }, position.Marks);
+
+                form.ProcessMark("m2");
+                Assert.Null(form.BuildAct());
+            }
+        }
+
+        [Fact]
+        public void TransferFromShopNeedsARegisterBIdOnEveryLine()
+        {
+            var line = new StockItemVm { ProductCode = "выбрать справку Б из ТТН", InformBRegId = "выбрать справку Б из ТТН", Quantity = 1 };
+            Assert.NotNull(TransffromShopForm.CheckItems(new[] { line }));
+            line.InformBRegId = "FB-1";
+            Assert.Null(TransffromShopForm.CheckItems(new[] { line }));
+        }
+    }
+}
