@@ -1039,10 +1039,10 @@ namespace Calnorel.Egaiska.ServiceUtm
                     var docs = repo.Documents
                         .AsQueryable()
                         .Where(x => companyInfo.Id != 0 ? x.Company.Id == companyInfo.Id : x.Company == null)
-                        .Where(x => x.DocumentType == DocumentType.TransferQueryReply 
-                                    || x.DocumentType == DocumentType.TransferQuery 
-                                    || x.DocumentType == DocumentType.WriteOffQueryRegister 
-                                    || x.DocumentType == DocumentType.TransferQueryRegister
+                        .Where(x => x.DocumentType == DocumentType.TransferFromShopType 
+                                    || x.DocumentType == DocumentType.TransferToShopType 
+                                    || x.DocumentType == DocumentType.ActWriteOffShopType_v2 
+                                    || x.DocumentType == DocumentType.ActWriteOffType_v3
                         )
                         .Where(x => x.SentOn >= new DateTime(2019,11,1))
                         .Where(x=>!repo.WebApiSendLog.Any(l=>l.ReferenceID==x.Id 

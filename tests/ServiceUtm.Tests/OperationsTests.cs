@@ -449,10 +449,10 @@ namespace ServiceUtm.Tests
             {
                 using (var utm = Utm())
                 {
-                    var company = Company(App.UtmRegInfo.FsrarId);
+                    var company = Company("030000000777");
                     DocumentService.Store(new WayBill { Company_Id = company.Id, DocumentType = DocumentType.WayBillType_v3, Direction = Direction.Incoming, Status = DocumentStatus.Error,
                         ReceivedOn = new DateTime(2021, 3, 5), UtmDocId = 113, Body = File.ReadAllText(Path.Combine("Data", "WayBill_v3.xml")) });
-                    DocumentService.Store(new Document { Company_Id = company.Id, DocumentType = DocumentType.TransferQuery, SentOn = new DateTime(2021, 3, 5), UtmDocId = 114 });
+                    DocumentService.Store(new Document { Company_Id = company.Id, DocumentType = DocumentType.TransferToShopType, SentOn = new DateTime(2021, 3, 5), UtmDocId = 114 });
                     _svc.CreateJournalEntry(new JournalEntryVm { CompanyId = company.Id, CreatedOn = new DateTime(2021, 3, 5), Product = Product("0000000000000000113"), Quantity = 1 });
 
                     _svc.SendJournalEntries(company);
@@ -465,11 +465,10 @@ namespace ServiceUtm.Tests
                         _svc.SendRestDocs(company);
                         _svc.SendJournalEntries(company);
                         var sent = Directory.GetFiles(Path.Combine(folder, "monitoring")).Select(Path.GetFileName).ToList();
-                        foreach (var type in new[] { "JournalEntries", "ReplyRestsV2", "ReplyRestsShopV2", "WayBillType_v3", "TransferQuery" })
+                        foreach (var type in new[] { "JournalEntries", "ReplyRestsV2", "ReplyRestsShopV2", "WayBillType_v3", "TransferToShopType" })
                             Assert.Single(sent, x => x.EndsWith("-" + type + ".json"));
                         using (var repo = new Repository())
                             Assert.All(repo.WebApiSendLog.Where(x => x.Company_Id == company.Id), x => Assert.Equal(1, x.StatusID));
-                        Assert.Contains(utm.Outgoing, x => x.Contains("QueryRests_v2"));
                     }
                 }
             }

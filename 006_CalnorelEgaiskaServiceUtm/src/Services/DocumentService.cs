@@ -186,11 +186,11 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             {
                 // Only the most recent act is paired with the waybill, meaning the one with the
                 // highest Id that points at this waybill.
-                var res = repo.Documents.OfType<WayBill>()
+                var res = repo.Documents.OfType<WayBill>().Where(x => x.Id == id).AsEnumerable()
                     .Select(x => new
                     {
                         x,
-                        act = repo.Documents.OfType<WayBillAct>().OrderByDescending(a => a.Id).FirstOrDefault(a => a.WayBill == x)
+                        act = repo.Documents.OfType<WayBillAct>().OrderByDescending(a => a.Id).FirstOrDefault(a => a.WayBill.Id == x.Id)
                     })
                     .FirstOrDefault(x => x.x.Id == id);
 

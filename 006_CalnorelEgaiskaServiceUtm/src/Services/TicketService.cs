@@ -269,9 +269,9 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 				  .OfType<Ticket>()
 				  .Where( x => x.Identity == tts.Identity )
 				  .FirstOrDefault() ==
-				null || tt.OperationResult.OperationComment == null )
+				null || tt.OperationResult?.OperationComment == null )
 			{
-				if( tt.OperationResult.OperationComment != null )
+				if( tt.OperationResult?.OperationComment != null )
 				{
 					if( tt.OperationResult?.OperationResult == ConclusionType.Rejected )
 					{
@@ -353,7 +353,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			}
 
 
-			if( tts != null && tt.Result.Conclusion == ConclusionType.Rejected )
+			if( tts != null && tt.Result?.Conclusion == ConclusionType.Rejected )
 			{
 				tts.Status = DocumentStatus.Error;
 				tts.Error = tt.Result.Comments;
@@ -377,7 +377,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 					else if( tt.OperationResult?.OperationResult == ConclusionType.Accepted || tt.Result?.Conclusion == ConclusionType.Accepted )
 					{
 						tts.Status = DocumentStatus.Accepted;
-						tts.Error = tt.OperationResult.OperationComment != null ? tt.OperationResult.OperationComment : tt.Result.Comments;
+						tts.Error = tt.OperationResult?.OperationComment != null ? tt.OperationResult.OperationComment : tt.Result.Comments;
 					}
 
 					repo.SaveChanges();
@@ -489,7 +489,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			else if( tt.OperationResult?.OperationResult == ConclusionType.Accepted || tt.Result?.Conclusion == ConclusionType.Accepted )
 			{
 				awo.Status = DocumentStatus.Accepted;
-				awo.Error = tt.OperationResult.OperationComment != null ? tt.OperationResult.OperationComment : tt.Result.Comments;
+				awo.Error = tt.OperationResult?.OperationComment != null ? tt.OperationResult.OperationComment : tt.Result.Comments;
 			}
 			else
 			{
@@ -545,7 +545,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			else if( tt.OperationResult?.OperationResult == ConclusionType.Accepted || tt.Result?.Conclusion == ConclusionType.Accepted )
 			{
 				awos.Status = DocumentStatus.Accepted;
-				awos.Error = tt.OperationResult.OperationComment != null ? tt.OperationResult.OperationComment : tt.Result.Comments;
+				awos.Error = tt.OperationResult?.OperationComment != null ? tt.OperationResult.OperationComment : tt.Result.Comments;
 			}
 			else
 			{
@@ -586,7 +586,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			else if( tt.OperationResult?.OperationResult == ConclusionType.Accepted || tt.Result?.Conclusion == ConclusionType.Accepted )
 			{
 				acos.Status = DocumentStatus.Accepted;
-				acos.Error = tt.OperationResult.OperationComment != null ? tt.OperationResult.OperationComment : tt.Result.Comments;
+				acos.Error = tt.OperationResult?.OperationComment != null ? tt.OperationResult.OperationComment : tt.Result.Comments;
 			}
 			else
 				return null;

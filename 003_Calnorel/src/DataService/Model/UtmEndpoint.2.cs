@@ -264,57 +264,7 @@ namespace DataService.Model
         /// <summary>
         /// Входящая накладная при приходе или Исходящая накладная при возврате (с учетом версии ЕГАИС 4.X)
         /// </summary>
-        WayBillActType_v4,
-
-        /// <summary>
-        /// Ответ на запрос перемещения (не создаётся)
-        /// </summary>
-        TransferQueryReply,
-
-        /// <summary>
-        /// Запрос перемещения (не создаётся)
-        /// </summary>
-        TransferQuery,
-
-        /// <summary>
-        /// Регистрация запроса на списание (не создаётся)
-        /// </summary>
-        WriteOffQueryRegister,
-
-        /// <summary>
-        /// Регистрация запроса перемещения (не создаётся)
-        /// </summary>
-        TransferQueryRegister,
-
-        /// <summary>
-        /// Фиксация остатков алкогольной продукции (не создаётся)
-        /// </summary>
-        FixationActWriteOf,
-
-        /// <summary>
-        /// Фиксация и инвентаризация остатков алкогольной продукции (не создаётся)
-        /// </summary>
-        FixationAndInventoryActWriteOf,
-
-        /// <summary>
-        /// Возврат ранее списанной алкогольной продукции поставщику (не создаётся)
-        /// </summary>
-        ReturnToReceiverActWriteOf,
-
-        /// <summary>
-        /// Обработка и переработка алкогольной продукции собственного производства (не создаётся)
-        /// </summary>
-        ProcessingActWriteOf,
-
-        /// <summary>
-        /// Акт списания, проверяемый вместе с ProcessingActWriteOf (не создаётся)
-        /// </summary>
-        ActWriteOf,
-
-        /// <summary>
-        /// Списание по итогам инвентаризации (не создаётся)
-        /// </summary>
-        RemainsInventoryWriteOf
+        WayBillActType_v4
     }
 
     /// <summary>

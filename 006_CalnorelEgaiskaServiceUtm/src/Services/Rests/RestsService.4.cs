@@ -239,14 +239,14 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
             // is the ticket's Identity, which is a string, so it cannot be filtered in the query.
             var structDoc = repo.Documents
                 .Where(x => x.Company.Id == companyId)
-                .Where(x => x.DocumentType == DocumentType.Ticket)
+                .Where(x => x.DocumentType == DocumentType.TicketType)
                     .ToList()
                     .Select(x => DocumentService.FromBody<TicketType>(x.Body))
                     .ToList();
 
             // A ticket that carries an operation comment is preferred. "Last" follows the order
             // the database returned, since no sort is applied.
-            var ticket = structDoc.Where(x => x.Identity == doc.Id.ToString()).Where(x => x.OperationResult.OperationComment != null)
+            var ticket = structDoc.Where(x => x.Identity == doc.Id.ToString()).Where(x => x.OperationResult?.OperationComment != null)
                 .LastOrDefault();
             // Falls back to the last matching ticket of any kind, so that replies without an
             // operation comment are still used.
@@ -265,7 +265,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
 
             // Each document type has its own order of checks. The first branch that matches sets
             // both the status and the text in Error.
-            if (doc.DocumentType == DocumentType.FixationActWriteOf) // Если документ «Фиксация остатков алкогольной продукции»
+            if (doc.DocumentType == DocumentType.TransferToShopType) // Если документ «Передача в торговый зал»
             {
                 // A rejected operation wins over everything else for this type. The overall Result
                 // is not checked for rejection here.
@@ -292,7 +292,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                     docStatus = DocumentStatus.Accepted;
                     // The operation comment is used first, and the overall result comment only
                     // when there is none.
-                    doc.Error = ticket.OperationResult.OperationComment ?? ticket.Result.Comments;
+                    doc.Error = ticket.OperationResult?.OperationComment ?? ticket.Result.Comments;
                 }
                 else
                 {
@@ -301,7 +301,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                     docStatus = doc.Status;
                 }
             }
-            else if (doc.DocumentType == DocumentType.FixationAndInventoryActWriteOf || doc.DocumentType == DocumentType.ReturnToReceiverActWriteOf) // Если документ «Фиксация и инвентаризация остатков алкогольной продукции» или «Возврат ранее списанной алкогольной продукции поставщику»
+            else if (doc.DocumentType == DocumentType.ActWriteOffType_v3 || doc.DocumentType == DocumentType.ActWriteOffShopType_v2) // Если документ «Акт списания» (v3) или «Акт списания из торгового зала»
             {
                 if (ticket.OperationResult?.OperationResult == ConclusionType.Rejected)
                 {
@@ -329,7 +329,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                          ticket.Result?.Conclusion == ConclusionType.Accepted)
                 {
                     docStatus = DocumentStatus.Accepted;
-                    doc.Error = ticket.OperationResult.OperationComment ?? ticket.Result.Comments;
+                    doc.Error = ticket.OperationResult?.OperationComment ?? ticket.Result.Comments;
                 }
                 else
                 {
@@ -339,7 +339,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                     doc.Error = ticket.OperationResult.OperationComment ?? ticket.Result.Comments;
                 }
             }
-            else if (doc.DocumentType == DocumentType.ProcessingActWriteOf || doc.DocumentType == DocumentType.ActWriteOf) // Если документ «Обработка и переработка алкогольной продукции собственного производства» или «Списание по итогам инвентаризации»
+            else if (doc.DocumentType == DocumentType.ActWriteOffShopType_v3 || doc.DocumentType == DocumentType.ActWriteOffType_v2) // Если документ «Акт списания из торгового зала» (v3) или «Акт списания» (v2)
             {
                 if (ticket.OperationResult?.OperationResult == ConclusionType.Rejected)
                 {
@@ -367,7 +367,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                          ticket.Result?.Conclusion == ConclusionType.Accepted)
                 {
                     docStatus = DocumentStatus.Accepted;
-                    doc.Error = ticket.OperationResult.OperationComment ?? ticket.Result.Comments;
+                    doc.Error = ticket.OperationResult?.OperationComment ?? ticket.Result.Comments;
                 }
                 else
                 {
@@ -377,7 +377,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                     doc.Error = ticket.Result.Comments;
                 }
             }
-            else if (doc.DocumentType == DocumentType.RemainsInventoryWriteOf) // Если документ «Списание по итогам инвентаризации»
+            else if (doc.DocumentType == DocumentType.TransferFromShopType) // Если документ «Возврат из торгового зала»
             {
                 // For this type only the overall Result is checked for rejection, not the
                 // operation result.
@@ -402,7 +402,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                          ticket.Result?.Conclusion == ConclusionType.Accepted)
                 {
                     docStatus = DocumentStatus.Accepted;
-                    doc.Error = ticket.OperationResult.OperationComment ?? ticket.Result.Comments;
+                    doc.Error = ticket.OperationResult?.OperationComment ?? ticket.Result.Comments;
                 }
                 else
                 {
