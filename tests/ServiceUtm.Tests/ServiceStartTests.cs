@@ -42,7 +42,7 @@ namespace ServiceUtm.Tests
         {
             using (var repo = new Repository())
             {
-                repo.CompanyInfos.Add(new CompanyInfo { FsrarId = "030000000001", CompanyName = "Ромашка" });
+                repo.CompanyInfos.Add(new CompanyInfo { FsrarId = "030000000009", CompanyName = "Ромашка" });
                 repo.SaveChanges();
             }
 
@@ -54,7 +54,7 @@ namespace ServiceUtm.Tests
                 var client = factory.CreateChannel();
                 Assert.Equal(Calnorel.Egaiska.ServiceUtm.Properties.Settings.Default.UtmUrl, client.GetUtmAddress());
                 Assert.True(client.DataBaseConnection());
-                Assert.Contains(client.GetCompanies(), x => x.FsrarId == "030000000001" && x.CompanyName == "Ромашка");
+                Assert.Contains(client.GetCompanies(), x => x.FsrarId == "030000000009" && x.CompanyName == "Ромашка");
                 factory.Close();
             }
             finally

@@ -186,7 +186,8 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             {
                 // Only the most recent act is paired with the waybill, meaning the one with the
                 // highest Id that points at this waybill.
-                var res = repo.Documents.OfType<WayBill>().Where(x => x.Id == id).AsEnumerable()
+                // SQLite has no APPLY join: the waybill is read first, then its latest act.
+                var res = repo.Documents.OfType<WayBill>().Where(x => x.Id == id).ToList()
                     .Select(x => new
                     {
                         x,

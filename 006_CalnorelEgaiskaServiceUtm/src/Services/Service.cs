@@ -394,7 +394,8 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
         internal static string CreateOutgoingUtmUrl(WayBillAct act)
         {
             if (act == null || act.UtmDocId == 0) throw new Exception("Недопустимый номер УТМ исходящего акта");
-            return App.UtmClient.UtmAddress?.ToString() + "opt/in/WayBillAct" + act.UtmDocId;
+            // The outgoing list names its documents opt/out/<Type>/<id>, e.g. opt/out/WayBillAct_v3/12.
+            return App.UtmClient.UtmAddress?.ToString() + "opt/out/" + act.DocumentType.ToString().Replace("Type", "") + "/" + act.UtmDocId;
         }
         internal static void CleanupUtm(UtmCleanupVm vm)
         {

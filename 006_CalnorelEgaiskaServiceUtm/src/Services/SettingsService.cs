@@ -59,10 +59,10 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                 }
                 else
                 {
-                    // Only the Id is set on a stub entity that is then marked modified. Every
-                    // column is written, so the other value fields of the row are overwritten with
-                    // their defaults.
-                    var rec = new Setting {Id = id};
+                    // Only the Id and Name are set on a stub entity that is then marked modified.
+                    // Every column is written, so the other value fields of the row are
+                    // overwritten with their defaults.
+                    var rec = new Setting {Id = id, Name = paramName};
                     rep.Settings.Attach(rec);
                     rep.Entry(rec).State = System.Data.Entity.EntityState.Modified;
                     setVal(rec);

@@ -24,6 +24,8 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 		public static bool Import( TicketType tt )
 		{
 			Ticket newTicket = ( Ticket ) DocumentService.Map( Create( tt ), tt.ParentDoc );
+			// The type the UTM list names (TICKET) and the readers of stored tickets compare with.
+			newTicket.DocumentType = DocumentType.Ticket;
 
 			// Runs before the Ticket is added because each handler uses its own Repository and may
 			// look up an earlier Ticket by Identity; that lookup must not see this receipt.

@@ -35,7 +35,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Utm
         public Uri UtmAddress { get; private set; }
 
         /// <summary>
-        /// Хэш последнего прочитанного буфера исходящих документов
+        /// Хэш последнего прочитанного буфера входящих документов
         /// </summary>
         public byte[] LastReadHash { get; private set; }
 
@@ -83,7 +83,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Utm
             var docType = direction == UtmDocDirection.Outgoing ? "out?refresh=true" : "in";
             var address = $"{UtmAddress.Scheme}://{UtmAddress.Authority}/opt/{docType}";
             var response = await HttpClient.GetStringAsync(address);
-            if (direction == UtmDocDirection.Outgoing)
+            if (direction == UtmDocDirection.Incoming)
             {
                 // The hash is taken over the raw response text, encoded as UTF-16, before parsing.
                 // Any change in the text, even formatting, gives a new hash.

@@ -239,7 +239,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
             // is the ticket's Identity, which is a string, so it cannot be filtered in the query.
             var structDoc = repo.Documents
                 .Where(x => x.Company.Id == companyId)
-                .Where(x => x.DocumentType == DocumentType.TicketType)
+                .Where(x => x.DocumentType == DocumentType.Ticket)
                     .ToList()
                     .Select(x => DocumentService.FromBody<TicketType>(x.Body))
                     .ToList();
