@@ -42,6 +42,8 @@ namespace Calnorel.Egaiska.Client
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // Mono ends the program on an error left in a window's handler where .NET shows this dialog.
+            Application.ThreadException += (sender, e) => new ThreadExceptionDialog(e.Exception).ShowDialog();
             Utm = new ServiceUtmClient();
             InitializeReaders();
             Application.Run(new StartForm());

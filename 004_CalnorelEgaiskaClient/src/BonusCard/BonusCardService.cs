@@ -195,9 +195,9 @@ namespace Calnorel.Egaiska.Client.BonusCard
 				};
 				SmtpClient smtpClient = new SmtpClient
 				{
-					Port = 587,
-					Host = "smtp.gmail.com",
-					EnableSsl = true,
+					Port = Settings.Default.SmtpPort,
+					Host = Settings.Default.SmtpHost,
+					EnableSsl = Settings.Default.SmtpSsl,
 					UseDefaultCredentials = false,
 					Credentials = new NetworkCredential(Settings.Default.SenderEmail, Settings.Default.SenderPassword),
 					DeliveryMethod = SmtpDeliveryMethod.Network

@@ -7,7 +7,8 @@ using Calnorel.Egaiska.Client.Utils;
 namespace Calnorel.Egaiska.Client.Logger
 {
     /// <summary>
-    /// The company's log, paged from the service: by chosen levels, or by period.
+    /// The company's log, paged from the service: by chosen levels, or by period; or the log of no company
+    /// (the client's own entries) by levels and period.
     /// </summary>
     public partial class LoggerForm : Form
     {
@@ -39,7 +40,14 @@ namespace Calnorel.Egaiska.Client.Logger
             {
                 IDataPageRetriever retriever;
                 int rowCount;
-                if (periodCheckBox.Checked)
+                var levels = levelComboBox.CheckItems.Where(x => x.Checked && !x.IsMainItem).Select(x => x.Id.ToString()).ToArray();
+                if (systemCheckBox.Checked)
+                {
+                    var system = new LoggerSysDataRetriever(levels, startDateTimePicker.Value, endDateTimePicker.Value);
+                    retriever = system;
+                    rowCount = system.RowCount;
+                }
+                else if (periodCheckBox.Checked)
                 {
                     var byPeriod = new LoggerPeriodDataRetriever(startDateTimePicker.Value, endDateTimePicker.Value, _companyId);
                     retriever = byPeriod;
@@ -47,8 +55,7 @@ namespace Calnorel.Egaiska.Client.Logger
                 }
                 else
                 {
-                    var levels = levelComboBox.CheckItems.Where(x => x.Checked).Select(x => x.Id.ToString()).ToArray();
-                    var byLevel = new LoggerLLDataRetriever(levels.Contains("All") ? new[] { "All" } : levels, _companyId);
+                    var byLevel = new LoggerLLDataRetriever(levels, _companyId);
                     retriever = byLevel;
                     rowCount = byLevel.RowCount;
                 }
@@ -74,8 +81,8 @@ namespace Calnorel.Egaiska.Client.Logger
 
         private void periodCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            startDateTimePicker.Enabled = endDateTimePicker.Enabled = periodCheckBox.Checked;
-            levelComboBox.Enabled = !periodCheckBox.Checked;
+            startDateTimePicker.Enabled = endDateTimePicker.Enabled = periodCheckBox.Checked || systemCheckBox.Checked;
+            levelComboBox.Enabled = !periodCheckBox.Checked || systemCheckBox.Checked;
         }
 
         private void deleteOutdatedButton_Click(object sender, EventArgs e)

@@ -410,7 +410,7 @@ namespace Calnorel.Egaiska.Client.Properties {
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Barcode\\")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Barcode/")]
         public string PathToBarcode {
             get {
                 return ((string)(this["PathToBarcode"]));
@@ -421,7 +421,7 @@ namespace Calnorel.Egaiska.Client.Properties {
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Updates\\Backup\\")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Updates/Backup/")]
         public string PathToUpdateBackup {
             get {
                 return ((string)(this["PathToUpdateBackup"]));
@@ -432,7 +432,7 @@ namespace Calnorel.Egaiska.Client.Properties {
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Updates\\Download\\")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Updates/Download/")]
         public string PathToUpdateDownload {
             get {
                 return ((string)(this["PathToUpdateDownload"]));
@@ -571,6 +571,39 @@ namespace Calnorel.Egaiska.Client.Properties {
             }
             set {
                 this["SettingsBonusCard"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("smtp.gmail.com")]
+        public string SmtpHost {
+            get {
+                return ((string)(this["SmtpHost"]));
+            }
+            set {
+                this["SmtpHost"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("587")]
+        public int SmtpPort {
+            get {
+                return ((int)(this["SmtpPort"]));
+            }
+            set {
+                this["SmtpPort"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool SmtpSsl {
+            get {
+                return ((bool)(this["SmtpSsl"]));
+            }
+            set {
+                this["SmtpSsl"] = value;
             }
         }
         

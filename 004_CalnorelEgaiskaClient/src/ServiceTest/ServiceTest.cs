@@ -64,7 +64,7 @@ namespace Calnorel.Egaiska.Client.ServiceTest
                     }
                 }
             }
-            catch (InvalidOperationException e)
+            catch (Exception e) when (e is InvalidOperationException || e is NotImplementedException)
             {
                 Logs.Add("Статус службы: " + e.Message, (int)LogStatus.Fatal);
             }

@@ -5,7 +5,7 @@ namespace Calnorel.Egaiska.Client.ServiceUtm {
 
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public class ServiceUtmClient : System.ServiceModel.ClientBase<Calnorel.Egaiska.Client.ServiceUtm.ServiceUtm>, Calnorel.Egaiska.Client.ServiceUtm.ServiceUtm {
+    public partial class ServiceUtmClient : System.ServiceModel.ClientBase<Calnorel.Egaiska.Client.ServiceUtm.ServiceUtm>, Calnorel.Egaiska.Client.ServiceUtm.ServiceUtm {
         
         public ServiceUtmClient() {
         }

@@ -294,11 +294,12 @@ namespace Calnorel.Egaiska.Client.WayBills
                 }
 
                 e.Graphics.FillRectangle(plat, fpBounds);
-                e.SubItem.ForeColor = fptext;
+                // Mono repaints on every set, so an unchanged colour is not set again.
+                if (e.SubItem.ForeColor != fptext) e.SubItem.ForeColor = fptext;
             }
             else
             {
-                e.SubItem.ForeColor = SystemColors.WindowText;
+                if (e.SubItem.ForeColor != SystemColors.WindowText) e.SubItem.ForeColor = SystemColors.WindowText;
             }
         }
 

@@ -99,7 +99,7 @@ namespace Calnorel.Egaiska.Client.WayBills
             this.tableLayoutPanel.Controls.Add(this.labelShippingDate, 0, 2);
             this.tableLayoutPanel.Controls.Add(this.actStatusControl, 5, 0);
             this.tableLayoutPanel.Controls.Add(this.textBoxErrorFront, 5, 1);
-            this.tableLayoutPanel.Controls.Add(this.listView1, 2, 3);
+            this.tableLayoutPanel.Controls.Add(this.listView1, 0, 3);
             this.tableLayoutPanel.Controls.Add(this.ShowMarksbutton, 3, 2);
             this.tableLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel.Location = new System.Drawing.Point(0, 0);

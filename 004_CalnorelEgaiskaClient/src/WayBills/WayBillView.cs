@@ -129,6 +129,8 @@ namespace Calnorel.Egaiska.Client.WayBills
         public WayBillView()
         {
             InitializeComponent();
+            // An invoice without an act has no act date; .NET then keeps the picker's value, Mono throws.
+            dateTimePickerActDate.DataBindings[0].Format += (s, e) => { if ((DateTime)e.Value < DateTimePicker.MinimumDateTime) e.Value = dateTimePickerActDate.Value; };
         }
 
         private void ShowMarks()

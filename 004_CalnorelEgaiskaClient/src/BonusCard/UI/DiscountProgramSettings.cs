@@ -65,9 +65,9 @@ namespace Calnorel.Egaiska.Client.BonusCard.UI
             Settings.Default.SettingsBonusCard = string.Join(";", _tiers.OrderBy(x => x.Amount)
                 .Select(x => $"[{x.Amount.ToString(CultureInfo.InvariantCulture)}:{x.Discount.ToString(CultureInfo.InvariantCulture)}]"));
             Settings.Default.Save();
+            SaveSettings?.DynamicInvoke();
             if (changed)
                 BonusCardService.ChangeBonusCardType(_companyId, TypeBonusCard.Discount);
-            SaveSettings?.DynamicInvoke();
         }
     }
 }

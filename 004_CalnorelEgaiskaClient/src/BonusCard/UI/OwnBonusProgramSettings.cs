@@ -39,9 +39,9 @@ namespace Calnorel.Egaiska.Client.BonusCard.UI
             Settings.Default.TypeBonusCard = TypeBonusCard.OwnBonus.ToString();
             Settings.Default.SettingsBonusCard = $"[{numericTarget.Value};{numericPercent.Value}]";
             Settings.Default.Save();
+            SaveSettings?.DynamicInvoke();
             if (changed)
                 BonusCardService.ChangeBonusCardType(_companyId, TypeBonusCard.OwnBonus);
-            SaveSettings?.DynamicInvoke();
         }
     }
 }

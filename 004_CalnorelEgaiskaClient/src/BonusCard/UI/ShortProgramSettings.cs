@@ -33,9 +33,9 @@ namespace Calnorel.Egaiska.Client.BonusCard.UI
             Settings.Default.TypeBonusCard = TypeBonusCard.Accumulative.ToString();
             Settings.Default.SettingsBonusCard = numericPercent.Value.ToString();
             Settings.Default.Save();
+            SaveSettings?.DynamicInvoke();
             if (changed)
                 BonusCardService.ChangeBonusCardType(_companyId, TypeBonusCard.Accumulative);
-            SaveSettings?.DynamicInvoke();
         }
     }
 }

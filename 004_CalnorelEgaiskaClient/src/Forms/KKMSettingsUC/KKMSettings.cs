@@ -139,9 +139,8 @@ namespace Calnorel.Egaiska.Client.Forms.KKMSettingsUC
         private void ComboBoxInitialize<T>(ComboBox comboBox, KeyValuePair<T, string>[] array)
         {
             var dt = new DataTable();
-            // Columns added without a type hold strings, so SelectedValue is a string and callers
-            // parse it with Convert.ToInt32.
-            dt.Columns.Add("Keys");
+            // The key column has the key's type, so SelectedValue set to a key finds its row.
+            dt.Columns.Add("Keys", typeof(T));
             dt.Columns.Add("Values");
             foreach (var item in array)
                 dt.Rows.Add(item.Key, item.Value);
