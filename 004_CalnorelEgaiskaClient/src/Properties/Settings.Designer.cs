@@ -575,7 +575,7 @@ namespace Calnorel.Egaiska.Client.Properties {
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("smtp.gmail.com")]
+        [global::System.Configuration.DefaultSettingValueAttribute("localhost")]
         public string SmtpHost {
             get {
                 return ((string)(this["SmtpHost"]));
@@ -586,7 +586,7 @@ namespace Calnorel.Egaiska.Client.Properties {
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("587")]
+        [global::System.Configuration.DefaultSettingValueAttribute("2525")]
         public int SmtpPort {
             get {
                 return ((int)(this["SmtpPort"]));
@@ -597,7 +597,7 @@ namespace Calnorel.Egaiska.Client.Properties {
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool SmtpSsl {
             get {
                 return ((bool)(this["SmtpSsl"]));
