@@ -434,7 +434,7 @@ namespace Calnorel.Egaiska.Client.Cashier
 				ShiftNumber = register.SessionNumber,
 				SalesReceiptId = register.ReceiptNumber,
 				Date = DateTime.Now,
-				Type = TypeReceipt.Sale,
+				Type = Equipment.Register.IsRefund(currenttype) ? TypeReceipt.Refund : TypeReceipt.Sale,
 				IsSendEgais = positions.ElementAt(0).IsSendEgais,
 				IsBreachedOnKkm = positions.ElementAt(0).IsBreachedOnKkm,
 				IsPrintedQrCode = positions.ElementAt(0).IsPrintedQrCode,

@@ -399,7 +399,7 @@ namespace Calnorel.Egaiska.Client.Properties {
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("Backup\\")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Backup/")]
         public string PathToBackup {
             get {
                 return ((string)(this["PathToBackup"]));
