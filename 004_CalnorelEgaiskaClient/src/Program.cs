@@ -44,6 +44,8 @@ namespace Calnorel.Egaiska.Client
             Application.SetCompatibleTextRenderingDefault(false);
             // Mono ends the program on an error left in a window's handler where .NET shows this dialog.
             Application.ThreadException += (sender, e) => new ThreadExceptionDialog(e.Exception).ShowDialog();
+            // Mono's service drops a keep-alive connection idle for 15 s; the client lets go of it first.
+            System.Net.ServicePointManager.MaxServicePointIdleTime = 10000;
             Utm = new ServiceUtmClient();
             InitializeReaders();
             Application.Run(new StartForm());

@@ -118,6 +118,9 @@ namespace Calnorel.Egaiska.Client
             this.splitContainerStock.Dock = System.Windows.Forms.DockStyle.Fill;
             this.splitContainerStock.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.splitContainerStock.Name = "splitContainerStock";
+            this.splitContainerStock.Size = new System.Drawing.Size(900, 500);
+            this.splitContainerStock.SplitterDistance = 300;
+            this.splitContainerStock.Panel2MinSize = 150;
             this.tabPageShop.Controls.Add(this.splitContainerShop);
             this.tabPageShop.Controls.Add(this.panelShopFilter);
             this.tabPageShop.Name = "tabPageShop";
@@ -128,6 +131,9 @@ namespace Calnorel.Egaiska.Client
             this.splitContainerShop.Dock = System.Windows.Forms.DockStyle.Fill;
             this.splitContainerShop.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.splitContainerShop.Name = "splitContainerShop";
+            this.splitContainerShop.Size = new System.Drawing.Size(900, 500);
+            this.splitContainerShop.SplitterDistance = 300;
+            this.splitContainerShop.Panel2MinSize = 150;
             this.tabPageDocs.Controls.Add(this.splitContainerDocs);
             this.tabPageDocs.Controls.Add(this.panelDocsFilter);
             this.tabPageDocs.Name = "tabPageDocs";
@@ -138,6 +144,9 @@ namespace Calnorel.Egaiska.Client
             this.splitContainerDocs.Dock = System.Windows.Forms.DockStyle.Fill;
             this.splitContainerDocs.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.splitContainerDocs.Name = "splitContainerDocs";
+            this.splitContainerDocs.Size = new System.Drawing.Size(900, 500);
+            this.splitContainerDocs.SplitterDistance = 300;
+            this.splitContainerDocs.Panel2MinSize = 150;
             this.splitContainerStock.Panel2Collapsed = true;
             this.splitContainerShop.Panel2Collapsed = true;
             this.splitContainerShop.Panel2.Controls.Add(this.panelShopWriteOff);

@@ -30,7 +30,7 @@ namespace DataService.Tests
             Assert.Equal(_folder + "\\Repository.db", DbService.GetPathToDb());
 
             AppDomain.CurrentDomain.SetData("DataDirectory", null);
-            Assert.Equal(".\\Repository.db", DbService.GetPathToDb());
+            Assert.Equal(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') + "\\Repository.db", DbService.GetPathToDb());
         }
 
         [Fact]

@@ -20,6 +20,7 @@ namespace Calnorel.Egaiska.Client.Forms
             methodDivisionComboBox.Items.AddRange(new object[] { MethodDivision.ProductType, MethodDivision.DepartmentNumber });
             taxTypeComboBox.Items.AddRange(new object[] { "Налог организации на весь чек", "Налог товара", "Налог товарной группы" });
             typeBackupComboBox.Items.AddRange(new object[] { "При запуске программы", "Раз в несколько дней" });
+            cancelButton.Click += (sender, e) => Close();
         }
 
         private void SettingsForm_Load(object sender, EventArgs e)

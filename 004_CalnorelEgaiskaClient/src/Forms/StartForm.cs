@@ -42,14 +42,23 @@ namespace Calnorel.Egaiska.Client.Forms
         }
 
         /// <summary>
-        /// Closing is cancelled and the child is disposed here instead, but its Program field still
-        /// holds the instance. The next Show or ShowDialog on it throws ObjectDisposedException,
-        /// and the click handlers catch that to build a fresh form.
+        /// The child is disposed, but its Program field still holds the instance. The next Show or
+        /// ShowDialog on it throws ObjectDisposedException, and the click handlers catch that to
+        /// build a fresh form (Mono's ShowDialog on the disposed one has disabled this form first). A
+        /// dialog closes first and is disposed once its modal loop has ended: Mono keeps a dialog
+        /// disposed while closing on its modal stack, and no other window then takes input.
         /// </summary>
         private void OnChildDispose(object sender, FormClosingEventArgs e)
         {
-            e.Cancel = true;
-            ((Form)sender).Dispose();
+            var form = (Form)sender;
+            e.Cancel = !form.Modal;
+            if (form.Modal)
+            {
+                var timer = new Timer { Interval = 1, Enabled = true };
+                timer.Tick += (s, a) => { timer.Dispose(); form.Dispose(); };
+            }
+            else
+                form.Dispose();
             Show();
         }
 
@@ -223,6 +232,7 @@ namespace Calnorel.Egaiska.Client.Forms
             }
             catch (ObjectDisposedException)
             {
+                Enabled = true;
                 Program.LoggerForm = new LoggerForm();
                 Program.LoggerForm.LoggerForm_Load(_company.Id);
                 Program.LoggerForm.FormClosing += OnChildDispose;
@@ -250,6 +260,7 @@ namespace Calnorel.Egaiska.Client.Forms
             }
             catch (ObjectDisposedException)
             {
+                Enabled = true;
                 Program.BonusCardForm = new BonusCardForm();
                 Program.BonusCardForm.BonusCardForm_Load(_company.Id);
                 Program.BonusCardForm.FormClosing += OnChildDispose;
@@ -272,6 +283,7 @@ namespace Calnorel.Egaiska.Client.Forms
             }
             catch (ObjectDisposedException)
             {
+                Enabled = true;
                 Program.UpdateForm = new UpdateForm();
                 Program.UpdateForm.FormClosing += OnChildDispose;
                 Program.UpdateForm.ShowDialog();
@@ -312,6 +324,7 @@ namespace Calnorel.Egaiska.Client.Forms
             }
             catch (ObjectDisposedException)
             {
+                Enabled = true;
                 Program.ArchiveForm = new ArchiveForm();
                 Program.ArchiveForm.FormClosing += OnChildDispose;
                 Program.ArchiveForm.ShowDialog();

@@ -29,6 +29,17 @@ namespace Calnorel.Egaiska.Client.Inventory
             dataGridView.DoubleBuffered(true);
         }
 
+        /// <summary>
+        /// Mono's grid throws when an empty list under its new-row line gets items, so the line is off while the bindings reset.
+        /// </summary>
+        public void ResetBindings()
+        {
+            var canAdd = dataGridView.AllowUserToAddRows;
+            dataGridView.AllowUserToAddRows = false;
+            bindingSource.ResetBindings(false);
+            dataGridView.AllowUserToAddRows = canAdd;
+        }
+
         public void EnableEditing()
         {
             SetEditing(true);

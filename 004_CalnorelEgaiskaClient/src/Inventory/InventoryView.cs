@@ -239,7 +239,7 @@ namespace Calnorel.Egaiska.Client.Inventory
       try
       {
         // The plan is sorted by FullName for display.
-        inventoryPlanItemVmBindingSource.DataSource = (await Program.Utm.GetInventoryPlanAsync(_companyInfo.Id)).OrderBy(x => x.FullName);
+        inventoryPlanItemVmBindingSource.DataSource = (await Program.Utm.GetInventoryPlanAsync(_companyInfo.Id)).OrderBy(x => x.FullName).ToList();
       }
       catch (Exception e)
       {
@@ -252,7 +252,7 @@ namespace Calnorel.Egaiska.Client.Inventory
       // Validate(false) validates the active control, so a value typed into a cell is pushed
       // before the bindings reset.
       Validate(false);
-      inventoryGridViewAlco.BindingSource.ResetBindings(false);
+      inventoryGridViewAlco.ResetBindings();
 
       UpdateValidationStatus();
     }
@@ -260,7 +260,7 @@ namespace Calnorel.Egaiska.Client.Inventory
     private void RefreshBeerList()
     {
       Validate(false);
-      inventoryGridViewBeer.BindingSource.ResetBindings(false);
+      inventoryGridViewBeer.ResetBindings();
       UpdateValidationStatus();
     }
 

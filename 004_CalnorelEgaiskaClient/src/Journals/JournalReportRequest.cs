@@ -123,9 +123,8 @@ namespace Calnorel.Egaiska.Client.Journals
                                                          "application/json")
                                                  };
 
-                        // ResponseHeadersRead returns once headers arrive, so the body is read
-                        // from the stream later instead of being buffered here.
-                        var result = client.SendAsync(requestMessage, HttpCompletionOption.ResponseHeadersRead).Result;
+                        // The body is buffered here: the client is disposed before the caller reads the stream.
+                        var result = client.SendAsync(requestMessage, HttpCompletionOption.ResponseContentRead).Result;
                         if (result.IsSuccessStatusCode)
                         {
                             return result.Content.ReadAsStreamAsync().Result;

@@ -42,7 +42,7 @@ namespace Calnorel.Egaiska.Client.Utils
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.TopMost = true;
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.PleaseWaitForm_FormClosed);
+            this.Disposed += new System.EventHandler(this.PleaseWaitForm_Disposed);
             this.ResumeLayout(false);
         }
 

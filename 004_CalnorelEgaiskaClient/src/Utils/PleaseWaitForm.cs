@@ -38,7 +38,11 @@ namespace Calnorel.Egaiska.Client.Utils
             Refresh();
         }
 
-        private void PleaseWaitForm_FormClosed(object sender, FormClosedEventArgs e)
+        /// <summary>
+        /// On dispose rather than on close: Mono does not close a form while another one is shown
+        /// modally, as the owner is.
+        /// </summary>
+        private void PleaseWaitForm_Disposed(object sender, EventArgs e)
         {
             if (_owner != null && !_owner.IsDisposed)
                 _owner.Enabled = true;

@@ -29,12 +29,12 @@ namespace DataService.Data
 
         /// <summary>
         /// Reads the Data Source from the "Repository" connection string and expands
-        /// |DataDirectory|, falling back to ".".
+        /// |DataDirectory|, falling back to the application's base directory, as SQLite does.
         /// </summary>
         public static string GetPathToDb()
         {
             var connectionString = ConfigurationManager.ConnectionStrings["Repository"].ConnectionString;
-            var dataDirectory = AppDomain.CurrentDomain.GetData("DataDirectory")?.ToString() ?? ".";
+            var dataDirectory = AppDomain.CurrentDomain.GetData("DataDirectory")?.ToString() ?? AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
             // Password values are replaced with *** before the connection string is logged.
             var passwordRegex = new Regex(@"(password|pwd)\s*=[^;]*", RegexOptions.IgnoreCase | RegexOptions.CultureInvariant);
             Logger.LogMessage("Connection string: " + passwordRegex.Replace(connectionString, "$1=***"));

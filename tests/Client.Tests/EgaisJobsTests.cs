@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Calnorel.Egaiska.Client;
+using Calnorel.Egaiska.Client.Inventory;
+using Calnorel.Egaiska.Client.Journals;
+using Calnorel.Egaiska.Client.ServiceUtm;
+using Calnorel.Egaiska.Client.WayBills;
+using Calnorel.Egaiska.Dto.Journals;
+using ClosedXML.Excel;
+using ServiceUtm.Tests;
+using Xunit;
+
+namespace Client.Tests
+{
+    /// <summary>
+    /// The ЕГАИС window's sections on the client's own controls, shown under Xvfb, against the service
+    /// and the UTM stand-in holding the sample waybill.
+    /// </summary>
+    public class EgaisJobsTests : IClassFixture<EgaisJobsTests.Egais>
+    {
+        /// <summary>One round of the service's poll timer, in the service's AppDomain.</summary>
+        public sealed class Poller : MarshalByRefObject
+        {
+            public void Poll() => ((Task)typeof(Calnorel.Egaiska.ServiceUtm.ServiceUtm).Assembly.GetType("Calnorel.Egaiska.ServiceUtm.Services.Service")
+                .GetMethod("ReadDataFromUtm", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null)).Wait();
+        }
+
+        public sealed class Egais : IDisposable
+        {
+            private readonly AppDomain _domain = AppDomain.CreateDomain("egais", null, AppDomain.CurrentDomain.SetupInformation);
+            private readonly ServiceDomain _service;
+
+            public UtmStandIn Utm { get; } = new UtmStandIn();
+            public CompanyInfoVm Company { get; }
+
+            public Egais()
+            {
+                _service = (ServiceDomain)_domain.CreateInstanceAndUnwrap(typeof(ServiceDomain).Assembly.FullName, typeof(ServiceDomain).FullName);
+                _service.Open(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "egais-" + Guid.NewGuid().ToString("N"))).FullName, Utm.Url);
+                var poller = (Poller)_domain.CreateInstanceAndUnwrap(typeof(Poller).Assembly.FullName, typeof(Poller).FullName);
+                poller.Poll();
+                Utm.Drop("WayBill_v3.xml", File.ReadAllText("Samples/WayBill_v3.xml"));
+                Utm.Drop("FORM2REGINFO.xml", File.ReadAllText("Samples/FORM2REGINFO.xml"));
+                poller.Poll();
+                Program.Utm = new ServiceUtmClient();
+                Program.MainForm = new MainForm();
+                Company = Program.Utm.GetCompanies().Single(x => x.FsrarId == "030000000001");
+            }
+
+            public void Dispose()
+            {
+                Program.Utm.Close();
+                _service.Close();
+                Utm.Dispose();
+            }
+        }
+
+        private readonly Egais _egais;
+
+        public EgaisJobsTests(Egais egais) => _egais = egais;
+
+        private static T Field<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        private static Form Shown(Control view)
+        {
+            var form = new Form { Size = new Size(1200, 700) };
+            view.Dock = DockStyle.Fill;
+            form.Controls.Add(view);
+            form.Show();
+            return form;
+        }
+
+        [Fact]
+        public void WayBillFromTheUtmIsShownWithoutAnActAndRejected()
+        {
+            var view = new WayBillListView(_egais.Company);
+            // The view's awaits come back through the window thread's context, so its messages are pumped here.
+            var list = view.GetWayBillsListAsync();
+            while (!list.IsCompleted) Application.DoEvents();
+            list.GetAwaiter().GetResult();
+            using (Shown(view))
+            {
+                view.LoadIncomingList();
+                var row = view.ListViewIncoming.Items.Cast<ListViewItem>().Single(x => x.Text == "ВС-000128");
+                row.Selected = true;
+
+                var details = Field<WayBillView>(view, "wayBillView");
+                Assert.Equal(DateTime.MinValue, details.Model.ActCreatedOn);
+                Assert.Equal("ВС-000128", Field<TextBox>(details, "textBoxWbNum").Text);
+                Assert.Equal(2, Field<ListView>(details, "listView1").Items.Count);
+
+                view.RejectWayBill();
+                Assert.Equal("Rejected", row.SubItems[6].Text);
+                Assert.Contains("<wa:IsAccept>Rejected</wa:IsAccept>", File.ReadAllText(_egais.Utm.Outgoing.Single(x => x.Contains("_WayBillAct_v3."))));
+            }
+        }
+
+        [Fact]
+        public void TransferDraftOpensUnderTheStockList()
+        {
+            var view = new RestsListView(_egais.Company);
+            using (Shown(view))
+            {
+                view.AddTransferItem(new StockItemVm { AlcCode = "0000000000012345678", InformBRegId = "FB-000004123456789", Quantity = 2 });
+                Application.DoEvents();
+                Assert.True(Field<DataGridView>(view, "dataGridViewTransfer").Height >= 100);
+            }
+        }
+
+        [Fact]
+        public void CountedBottlesFillTheEmptyInventoryList()
+        {
+            var view = new InventoryView(_egais.Company);
+            using (Shown(view))
+            {
+                var add = typeof(InventoryView).GetMethod("AddItems", BindingFlags.NonPublic | BindingFlags.Instance);
+                add.Invoke(view, new object[] { new[] { new InventoryGridItem { AlcCode = "0000000000012345678", ProductVCode = "200", Quantity = 2 } }, InventoryDuplicateAction.Add });
+
+                var grid = Field<InventoryGridView>(view, "inventoryGridViewAlco").GridView;
+                Assert.Equal("0000000000012345678", ((InventoryGridItem)grid.Rows[0].DataBoundItem).AlcCode);
+                Assert.True(grid.Rows[grid.Rows.Count - 1].IsNewRow);
+            }
+        }
+
+        [Fact]
+        public void SalesJournalComesBackFromTheReportServerAsAWorkbook()
+        {
+            var listeners = Enumerable.Range(0, 4).Select(_ => new TcpListener(IPAddress.Loopback, 0)).ToList();
+            listeners.ForEach(x => x.Start());
+            var port = listeners.Select(x => ((IPEndPoint)x.LocalEndpoint).Port).ToArray();
+            listeners.ForEach(x => x.Stop());
+            var state = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "servers-" + Guid.NewGuid().ToString("N"))).FullName;
+            using (new Calnorel.Stubs.Servers.Program(state, port[0], port[1], port[2], port[3]))
+            {
+                var journal = new JournalDto
+                {
+                    CompanyName = "Ромашка", Inn = "7700000000", Kpp = "770001001", Address = "Москва",
+                    JournalEntries = new List<IJournalDto> { new JournalEntryDto { CreatedOn = new DateTime(2026, 12, 13, 10, 5, 0), ProductName = "Водка \"Столичная\" 0,5 л", ProductVCode = "200", Capacity = "0.5", Quantity = 2 } }
+                };
+                var send = typeof(JournalReportRequest).GetMethod("SendHttpRequest", BindingFlags.NonPublic | BindingFlags.Static);
+                using (var stream = (Stream)send.Invoke(null, new object[] { journal, $"http://localhost:{port[1]}/journal" }))
+                using (var book = new XLWorkbook(stream))
+                    Assert.Contains(book.Worksheet(1).CellsUsed(), x => x.GetString() == "Водка \"Столичная\" 0,5 л");
+            }
+        }
+    }
+}
