@@ -724,7 +724,7 @@ namespace Calnorel.Egaiska.Client
                     }, saveFileDialog.FileName).ExportToExcel();
 
                     // Opens the saved file in the application the system associates with .xlsx.
-                    System.Diagnostics.Process.Start(saveFileDialog.FileName);
+                    Browser.Open(saveFileDialog.FileName);
 
                 }
             }

@@ -128,6 +128,7 @@ namespace Client.Tests
                 var grid = Field<InventoryGridView>(view, "inventoryGridViewAlco").GridView;
                 Assert.Equal("0000000000012345678", ((InventoryGridItem)grid.Rows[0].DataBoundItem).AlcCode);
                 Assert.True(grid.Rows[grid.Rows.Count - 1].IsNewRow);
+                Assert.Equal("Алкокод *", grid.Columns["AlcCode"].HeaderText);
             }
         }
 

@@ -938,7 +938,7 @@ namespace Calnorel.Egaiska.Client.Inventory
              );
             forExcel.ExportToExcel();
             // Opens the saved file in the program associated with .xlsx.
-            Process.Start(saveFileDialog1.FileName);
+            Browser.Open(saveFileDialog1.FileName);
           }
         }
       }

@@ -240,7 +240,7 @@ namespace Calnorel.Egaiska.Client.Products
                 }
                 else if (result == DialogResult.Yes)
                 {
-                    Process.Start(files[0]);
+                    Browser.Open(files[0]);
                 }
             }
             else
@@ -256,7 +256,7 @@ namespace Calnorel.Egaiska.Client.Products
                 string[] files = System.IO.Directory.GetFiles(Settings.Default.PathToBarcode, "barcodes.do*");
                 if (files.Length >= 1)
                 {
-                    Process.Start(files[0]);
+                    Browser.Open(files[0]);
                 }
                 else
                 {

@@ -169,7 +169,7 @@ namespace Calnorel.Egaiska.Client.Journals.JournalEntriesProductAlc
                 return;
             }
 
-            Process.Start(report.FileName);
+            Browser.Open(report.FileName);
         }
 
         private async void RequestSalesReport()
@@ -182,7 +182,7 @@ namespace Calnorel.Egaiska.Client.Journals.JournalEntriesProductAlc
                 return;
             }
 
-            Process.Start(report.FileName);
+            Browser.Open(report.FileName);
         }
         #endregion
 

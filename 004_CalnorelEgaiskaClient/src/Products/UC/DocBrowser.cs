@@ -35,7 +35,7 @@ namespace Calnorel.Egaiska.Client.Products.UC
 
         private void openButton_Click(object sender, EventArgs e)
         {
-            Process.Start(_path);
+            Utils.Browser.Open(_path);
         }
     }
 }
