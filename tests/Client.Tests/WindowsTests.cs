@@ -1,8 +1,10 @@
 using System.ComponentModel;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Calnorel.Egaiska.Client;
 using Calnorel.Egaiska.Client.Forms.TransffromShop;
+using Calnorel.Egaiska.Client.Journals.UC;
 using Calnorel.Egaiska.Client.ServiceUtm;
 using Calnorel.Egaiska.Client.WayBills;
 using Calnorel.Egaiska.Client.WriteOff;
@@ -18,6 +20,22 @@ namespace Client.Tests
     {
         private static T Field<T>(object o, string name) =>
             (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        [Fact]
+        public void JournalProductCellIsEditedThroughTheProductBox()
+        {
+            using (var form = new Form())
+            {
+                var grid = new DataGridView { VirtualMode = true, Dock = DockStyle.Fill };
+                grid.Columns.Add(new ProductColumn { Name = "productNameColumn" });
+                form.Controls.Add(grid);
+                form.Show();
+                grid.RowCount = 1;
+                grid.CurrentCell = grid[0, 0];
+                Assert.True(grid.BeginEdit(false));
+                Assert.IsType<ProductEditingControl>(grid.EditingControl);
+            }
+        }
 
         [Fact]
         public void RestsDraftsKeepOneCopyPerPositionAndCancelOnlyTheActiveTab()

@@ -33,8 +33,11 @@ namespace Calnorel.Egaiska.Client.Journals.UC
     {
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
-            base.InitializeEditingControl(rowIndex, initialFormattedValue,
-                dataGridViewCellStyle);
+            // Mono's text-box cell swaps its own text box in as the editing control, so there the
+            // product box stays and the text-box part is left out.
+            if (Type.GetType("Mono.Runtime") == null)
+                base.InitializeEditingControl(rowIndex, initialFormattedValue,
+                    dataGridViewCellStyle);
 
             // When the grid hosts another kind of editing control, nothing is copied into it.
             if (!(DataGridView.EditingControl is ProductEditingControl control)) return;
