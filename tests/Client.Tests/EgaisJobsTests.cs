@@ -3,14 +3,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using Calnorel.Egaiska.Client;
 using Calnorel.Egaiska.Client.Inventory;
 using Calnorel.Egaiska.Client.Journals;
+using Calnorel.Egaiska.Client.Journals.JournalEntriesProductAlc;
 using Calnorel.Egaiska.Client.ServiceUtm;
 using Calnorel.Egaiska.Client.WayBills;
 using Calnorel.Egaiska.Dto.Journals;
@@ -83,10 +82,8 @@ namespace Client.Tests
         public void WayBillFromTheUtmIsShownWithoutAnActAndRejected()
         {
             var view = new WayBillListView(_egais.Company);
-            // The view's awaits come back through the window thread's context, so its messages are pumped here.
-            var list = view.GetWayBillsListAsync();
-            while (!list.IsCompleted) Application.DoEvents();
-            list.GetAwaiter().GetResult();
+            // Loaded outside any window context: the one a control installs may belong to an earlier test's thread.
+            Task.Run(() => view.GetWayBillsListAsync()).GetAwaiter().GetResult();
             using (Shown(view))
             {
                 view.LoadIncomingList();
@@ -133,12 +130,27 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void JournalRowIsSavedOnceTheCurrentCellLeavesIt()
+        {
+            var vodka = Program.Utm.CreateProduct(new ProductVm { FullName = "Водка 0,7", AlcCode = "0012345678901234568", ProductVCode = "200", Capacity = "0.7", IsAlcohol = true });
+            var view = new JournalListView(_egais.Company);
+            using (Shown(view))
+            {
+                var grid = Field<DataGridView>(view, "journalDataGridView");
+                typeof(JournalListView).GetMethod("addButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { null, EventArgs.Empty });
+                var row = grid.CurrentCell.RowIndex;
+                grid["productNameColumn", row].Value = vodka;
+                grid["quantityColumn", row].Value = 3m;
+                grid.CurrentCell = null;
+            }
+            var entry = Assert.Single(Program.Utm.GetJournalEntries(DateTime.Today, DateTime.Today.AddDays(1), null, 0, 10, _egais.Company.Id), x => x.Product?.Id == vodka.Id);
+            Assert.Equal((3m, "200"), (entry.Quantity, entry.ProductVCode));
+        }
+
+        [Fact]
         public void SalesJournalComesBackFromTheReportServerAsAWorkbook()
         {
-            var listeners = Enumerable.Range(0, 4).Select(_ => new TcpListener(IPAddress.Loopback, 0)).ToList();
-            listeners.ForEach(x => x.Start());
-            var port = listeners.Select(x => ((IPEndPoint)x.LocalEndpoint).Port).ToArray();
-            listeners.ForEach(x => x.Stop());
+            var port = Enumerable.Range(0, 4).Select(_ => UtmStandIn.FreePort()).ToArray();
             var state = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "servers-" + Guid.NewGuid().ToString("N"))).FullName;
             using (new Calnorel.Stubs.Servers.Program(state, port[0], port[1], port[2], port[3]))
             {

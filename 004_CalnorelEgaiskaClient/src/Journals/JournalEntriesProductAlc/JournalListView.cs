@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using Calnorel.Egaiska.Client.Handbooks;
@@ -46,6 +45,21 @@ namespace Calnorel.Egaiska.Client.Journals.JournalEntriesProductAlc
         private void Init()
         {
             InitializeComponent();
+            // Mono's grid raises no RowValidating or RowValidated, so there a current cell that moves
+            // off a row runs the same check and save for it.
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                var currentRow = -1;
+                journalDataGridView.CurrentCellChanged += (sender, e) =>
+                {
+                    var leftRow = currentRow;
+                    currentRow = journalDataGridView.CurrentCell?.RowIndex ?? -1;
+                    if (leftRow < 0 || leftRow == currentRow) return;
+                    var validating = new DataGridViewCellCancelEventArgs(0, leftRow);
+                    journalDataGridView_RowValidating(sender, validating);
+                    if (!validating.Cancel) journalDataGridView_RowValidated(sender, new DataGridViewCellEventArgs(0, leftRow));
+                };
+            }
 
             startFilterDateTimePicker.Value = DateTime.Now.Date;
             // 86399 seconds is one second short of a day, so the default range runs from today
@@ -362,7 +376,7 @@ namespace Calnorel.Egaiska.Client.Journals.JournalEntriesProductAlc
                 }
                 break;
             case "quantityColumn":
-                var strQuantity = e.Value as string;
+                var strQuantity = e.Value?.ToString(); // Mono hands the value over already parsed to the cell's value type.
                 // Both "." and "," are accepted as the decimal separator: "1.5" becomes "1,5"
                 // before parsing.
                 if (string.IsNullOrEmpty(strQuantity) || !decimal.TryParse(strQuantity.Replace(".", ","), out _))
