@@ -58,6 +58,59 @@ namespace Client.Tests
             form.ShowDialog();
         }
 
+        /// <summary>
+        /// Runs a job that shows a dialog, closes the dialog, and hands it back once the job is done.
+        /// </summary>
+        private static Form DialogOf(Action job)
+        {
+            Form dialog = null;
+            using (var timer = new Timer { Interval = 50, Enabled = true })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var open = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal);
+                    if (open == null) return;
+                    dialog = open;
+                    open.Close();
+                };
+                job();
+            }
+            return dialog;
+        }
+
+        [Fact]
+        public void ADialogOpenedAgainLeavesTheOtherWindowsUsable()
+        {
+            (Settings.Default.FirstStart, Settings.Default.IsDemo, Settings.Default.CheckForUpdate) = (DateTime.Today, true, false);
+            using (var other = new Form())
+            using (var start = new StartForm())
+            {
+                other.Show();
+                DialogOf(() => { start.Show(); Application.DoEvents(); });
+                var archive = start.GetType().GetMethod("bArchive_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+                for (var i = 0; i < 2; i++)
+                {
+                    Assert.IsType<ArchiveForm>(DialogOf(() => archive.Invoke(start, new object[] { null, EventArgs.Empty })));
+                    System.Threading.Thread.Sleep(50);
+                    Application.DoEvents();
+                    Assert.True(Program.ArchiveForm.IsDisposed);
+                }
+                Assert.True(start.Enabled && other.Enabled, "windows disabled");
+            }
+            Program.ArchiveForm = null;
+        }
+
+        [Fact]
+        public void AboutBoxIsDisposedOnceItCloses()
+        {
+            using (var start = new StartForm())
+            {
+                var dialog = DialogOf(() => start.GetType().GetMethod("bAbout_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(start, new object[] { null, EventArgs.Empty }));
+                Assert.IsType<AboutBox>(dialog);
+                Assert.True(dialog.IsDisposed);
+            }
+        }
+
         [Fact]
         public void SettingsShowTheCompanyRegisterAndTheDiagnosticsReachIt()
         {
@@ -176,6 +229,21 @@ namespace Client.Tests
                 Assert.Contains("Pirog", new StreamReader(docx.GetEntry("word/document.xml").Open()).ReadToEnd());
                 Assert.Contains(docx.Entries, x => x.FullName.EndsWith(".png"));
             }
+        }
+
+        [Fact]
+        public void ADepartmentNumberTypedAsOneDigitIsSaved()
+        {
+            using (var form = new AddDepartment())
+            {
+                form.AddDepartment_Load();
+                form.Show();
+                form.Controls.OfType<NumericUpDown>().Single().Controls.OfType<TextBox>().Single().Text = "7";
+                Field<TextBox>(form, "nameTextBox").Text = "Вино";
+                Field<ComboBox>(form, "companyComboBox").SelectedValue = _company.Id;
+                form.GetType().GetMethod("saveButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+            Assert.Equal(7, Assert.Single(Program.Utm.GetDepartmentListByCompanyId(_company.Id)).DepartmentNumber);
         }
 
         [Fact]

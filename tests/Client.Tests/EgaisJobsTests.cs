@@ -130,6 +130,28 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void AlcocodesTypedIntoBothInventoryGridsEnterTheList()
+        {
+            var view = new InventoryView(_egais.Company);
+            using (Shown(view))
+            {
+                var enter = typeof(DataGridView).GetMethod("ProcessEnterKey", BindingFlags.NonPublic | BindingFlags.Instance);
+                foreach (var (page, code) in new[] { ("tabPageAlco", "0012345678901230001"), ("tabPageBeer", "0012345678901230002"), ("tabPageBeer", "0012345678901230003") })
+                {
+                    Field<TabControl>(view, "tabControl").SelectedTab = Field<TabPage>(view, page);
+                    var grid = Field<TabPage>(view, page).Controls.OfType<InventoryGridView>().Single().GridView;
+                    grid.CurrentCell = grid[0, grid.NewRowIndex];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = code;
+                    enter.Invoke(grid, new object[] { Keys.Enter });
+                    Application.DoEvents();
+                }
+                var items = Field<List<InventoryGridItem>>(view, "_items");
+                Assert.Equal(new[] { "0012345678901230001", "0012345678901230002", "0012345678901230003" }, items.Select(x => x.AlcCode));
+            }
+        }
+
+        [Fact]
         public void JournalRowIsSavedOnceTheCurrentCellLeavesIt()
         {
             var vodka = Program.Utm.CreateProduct(new ProductVm { FullName = "Водка 0,7", AlcCode = "0012345678901234568", ProductVCode = "200", Capacity = "0.7", IsAlcohol = true });

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Calnorel.Egaiska.Client;
+using Calnorel.Egaiska.Client.Cashier;
 using Calnorel.Egaiska.Client.Forms.TransffromShop;
 using Calnorel.Egaiska.Client.Journals.UC;
 using Calnorel.Egaiska.Client.ServiceUtm;
@@ -106,6 +107,19 @@ namespace Client.Tests
                 form.ProcessMark("m2");
                 Assert.Null(form.BuildAct());
             }
+        }
+
+        [Fact]
+        public void PaymentWindowsShowEveryControlClearOfTheOthers()
+        {
+            foreach (var form in new Form[] { new RegisterReceiptFormService(100m, true), new RegisterReceiptFormWithBonus(100m, false) })
+                using (form)
+                {
+                    form.Show();
+                    var controls = form.Controls.Cast<Control>().ToArray();
+                    Assert.All(controls, x => Assert.True(form.ClientRectangle.Contains(x.Bounds), x.Name));
+                    Assert.Empty(controls.SelectMany(x => controls.Where(y => y != x && y.Bounds.IntersectsWith(x.Bounds)), (x, y) => x.Name + "/" + y.Name));
+                }
         }
 
         [Fact]

@@ -467,7 +467,7 @@ namespace Calnorel.Egaiska.Client.Cashier
 
         private void buttonService_Click(object sender, EventArgs e)
         {
-            var serviceForm = new RegisterReceiptFormService(_currentShift.Receipt.Total, true);
+            using var serviceForm = new RegisterReceiptFormService(_currentShift.Receipt.Total, true);
             DialogResult dr = serviceForm.ShowDialog();
 
             if (dr == DialogResult.No) return;
@@ -509,6 +509,7 @@ namespace Calnorel.Egaiska.Client.Cashier
                 registerForm = new RegisterReceiptForm(_currentShift.Receipt.Total, false);
             else
                 registerForm = new RegisterReceiptFormWithBonus(_currentShift.Receipt.Total, false);
+            using var dialog = (Form)registerForm;
 
             DialogResult dr = registerForm.ShowDialog();
 
@@ -801,7 +802,7 @@ namespace Calnorel.Egaiska.Client.Cashier
                         MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk);
                     if (tr == DialogResult.OK)
                     {
-                        EditProductForm epf = new EditProductForm(barcode);
+                        using EditProductForm epf = new EditProductForm(barcode);
                         epf.ShowDialog();
                     }
                 }
@@ -1007,7 +1008,7 @@ namespace Calnorel.Egaiska.Client.Cashier
                 // the dialog.
                 if (Math.Abs(quantity - 1) < double.Epsilon) // Весовой продукт - ввод веса по запросу
                 {
-                    CountWeightedProduct count = new CountWeightedProduct()
+                    using CountWeightedProduct count = new CountWeightedProduct()
                     {
                         ProductName = product.FullName,
                         StartPosition = FormStartPosition.CenterScreen

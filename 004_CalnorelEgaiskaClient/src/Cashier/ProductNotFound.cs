@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Calnorel.Egaiska.Client.Forms.EditProduct;
 using Calnorel.Egaiska.Client.Handbooks.HandbookProduct;
 using Calnorel.Egaiska.Client.ServiceUtm;
+using Calnorel.Egaiska.Client.Utils;
 
 namespace Calnorel.Egaiska.Client.Cashier
 {
@@ -32,11 +33,11 @@ namespace Calnorel.Egaiska.Client.Cashier
             {
                 FullName = nameTextBox.Text,
                 Barcode = Barcode,
-                Price = priceNumeric.Value,
+                Price = priceNumeric.TypedValue(),
                 IsAlcohol = false,
                 UnitOfMeasure = UnitOfMeasure.шт.ToString(),
                 CodeUnits = "796"
-            }, Barcode, (double)countNumeric.Value);
+            }, Barcode, (double)countNumeric.TypedValue());
             Close();
         }
 

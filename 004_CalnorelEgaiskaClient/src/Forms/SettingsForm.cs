@@ -147,12 +147,12 @@ namespace Calnorel.Egaiska.Client.Forms
             settings.GenerateBeerCheck = beerCheckCheckBox.Checked;
             settings.LimitTimeOfSaleMin = saleFromPicker.Value.TimeOfDay;
             settings.LimitTimeOfSaleMax = saleToPicker.Value.TimeOfDay;
-            settings.ReceiptMaxWidth = (int)receiptWidthNumeric.Value;
+            settings.ReceiptMaxWidth = (int)receiptWidthNumeric.TypedValue();
             settings.PathToBackup = pathToBackupTextBox.Text;
             settings.TypeBackup = typeBackupComboBox.SelectedIndex;
-            settings.TimerToBackup = (int)timerToBackupNumeric.Value;
-            settings.StorageTimeBackup = (int)storageTimeBackupNumeric.Value;
-            settings.Rotation = (int)rotationNumeric.Value;
+            settings.TimerToBackup = (int)timerToBackupNumeric.TypedValue();
+            settings.StorageTimeBackup = (int)storageTimeBackupNumeric.TypedValue();
+            settings.Rotation = (int)rotationNumeric.TypedValue();
             settings.Save();
         }
     }

@@ -42,9 +42,9 @@ namespace Calnorel.Egaiska.Client.Forms
         }
 
         /// <summary>
-        /// The child is disposed, but its Program field still holds the instance. The next Show or
-        /// ShowDialog on it throws ObjectDisposedException, and the click handlers catch that to
-        /// build a fresh form (Mono's ShowDialog on the disposed one has disabled this form first). A
+        /// The child is disposed, but its Program field still holds the instance; the click handlers
+        /// build a fresh form when they find it disposed (Mono's ShowDialog on a disposed form
+        /// disables the other windows and leaves it as the thread's main form before it throws). A
         /// dialog closes first and is disposed once its modal loop has ended: Mono keeps a dialog
         /// disposed while closing on its modal stack, and no other window then takes input.
         /// </summary>
@@ -91,7 +91,7 @@ namespace Calnorel.Egaiska.Client.Forms
                 // and asked to register from day 30.
                 if (string.IsNullOrEmpty(Settings.Default.UserEmail))
                 {
-                    var registrationForm = new RegistrationForm();
+                    using var registrationForm = new RegistrationForm();
                     registrationForm.ShowDialog();
                 }
             }
@@ -100,11 +100,10 @@ namespace Calnorel.Egaiska.Client.Forms
         // Btn Click
         private void bTill_Click(object sender, EventArgs e)
         {
-            // A cached till form left disposed by an earlier close makes Show throw below, which
-            // lands in the catch that recreates it.
+            // A cached till form left disposed by an earlier close is built anew.
             try
             {
-                if (Program.CashierForm == null)
+                if (Program.CashierForm == null || Program.CashierForm.IsDisposed)
                 {
                     try
                     {
@@ -181,7 +180,7 @@ namespace Calnorel.Egaiska.Client.Forms
         {
             try
             {
-                if (Program.SettingsForm == null)
+                if (Program.SettingsForm == null || Program.SettingsForm.IsDisposed)
                 {
                     Program.SettingsForm = new SettingsForm();
                     Program.SettingsForm.FormClosing += OnChildDispose;
@@ -218,7 +217,7 @@ namespace Calnorel.Egaiska.Client.Forms
 
             try
             {
-                if (Program.LoggerForm == null)
+                if (Program.LoggerForm == null || Program.LoggerForm.IsDisposed)
                 {
                     Program.LoggerForm = new LoggerForm();
                     // The company id is loaded only when the form is created. Closing disposes it,
@@ -232,7 +231,6 @@ namespace Calnorel.Egaiska.Client.Forms
             }
             catch (ObjectDisposedException)
             {
-                Enabled = true;
                 Program.LoggerForm = new LoggerForm();
                 Program.LoggerForm.LoggerForm_Load(_company.Id);
                 Program.LoggerForm.FormClosing += OnChildDispose;
@@ -250,7 +248,7 @@ namespace Calnorel.Egaiska.Client.Forms
 
             try
             {
-                if (Program.BonusCardForm == null)
+                if (Program.BonusCardForm == null || Program.BonusCardForm.IsDisposed)
                 {
                     Program.BonusCardForm = new BonusCardForm();
                     Program.BonusCardForm.BonusCardForm_Load(_company.Id);
@@ -260,7 +258,6 @@ namespace Calnorel.Egaiska.Client.Forms
             }
             catch (ObjectDisposedException)
             {
-                Enabled = true;
                 Program.BonusCardForm = new BonusCardForm();
                 Program.BonusCardForm.BonusCardForm_Load(_company.Id);
                 Program.BonusCardForm.FormClosing += OnChildDispose;
@@ -274,7 +271,7 @@ namespace Calnorel.Egaiska.Client.Forms
 
             try
             {
-                if (Program.UpdateForm == null)
+                if (Program.UpdateForm == null || Program.UpdateForm.IsDisposed)
                 {
                     Program.UpdateForm = new UpdateForm();
                     Program.UpdateForm.FormClosing += OnChildDispose;
@@ -283,7 +280,6 @@ namespace Calnorel.Egaiska.Client.Forms
             }
             catch (ObjectDisposedException)
             {
-                Enabled = true;
                 Program.UpdateForm = new UpdateForm();
                 Program.UpdateForm.FormClosing += OnChildDispose;
                 Program.UpdateForm.ShowDialog();
@@ -294,7 +290,7 @@ namespace Calnorel.Egaiska.Client.Forms
         {
             try
             {
-                if (Program.ProductsForm == null)
+                if (Program.ProductsForm == null || Program.ProductsForm.IsDisposed)
                 {
                     Program.ProductsForm = new ProductsForm();
                     Program.ProductsForm.FormClosing += OnChildDispose;
@@ -315,7 +311,7 @@ namespace Calnorel.Egaiska.Client.Forms
         {
             try
             {
-                if (Program.ArchiveForm == null)
+                if (Program.ArchiveForm == null || Program.ArchiveForm.IsDisposed)
                 {
                     Program.ArchiveForm = new ArchiveForm();
                     Program.ArchiveForm.FormClosing += OnChildDispose;
@@ -324,7 +320,6 @@ namespace Calnorel.Egaiska.Client.Forms
             }
             catch (ObjectDisposedException)
             {
-                Enabled = true;
                 Program.ArchiveForm = new ArchiveForm();
                 Program.ArchiveForm.FormClosing += OnChildDispose;
                 Program.ArchiveForm.ShowDialog();
@@ -566,7 +561,8 @@ namespace Calnorel.Egaiska.Client.Forms
 
         private void bAbout_Click(object sender, EventArgs e)
         {
-            new AboutBox().ShowDialog();
+            using var aboutBox = new AboutBox();
+            aboutBox.ShowDialog();
         }
 
         /// <summary>
@@ -678,7 +674,7 @@ namespace Calnorel.Egaiska.Client.Forms
             }
             else
             {
-                var companySelectedForm = new CompanySelectedForm();
+                using var companySelectedForm = new CompanySelectedForm();
                 companySelectedForm.ShowDialog();
                 _company = Program.Utm.GetCompanyInfo(companySelectedForm.CompanyId);
             }
@@ -687,13 +683,14 @@ namespace Calnorel.Egaiska.Client.Forms
         private void button1_Click(object sender, EventArgs e)
         {
 
-            var barcodeReaderTest = new BarcodeReaderTest();
+            using var barcodeReaderTest = new BarcodeReaderTest();
             barcodeReaderTest.ShowDialog();
         }
 
         private void newsButton_Click(object sender, EventArgs e)
         {
-            new Notice.NoticeForm {IsOpenByUser = true}.ShowDialog();
+            using var noticeForm = new Notice.NoticeForm {IsOpenByUser = true};
+            noticeForm.ShowDialog();
         }
 
         /// <summary>
@@ -702,7 +699,7 @@ namespace Calnorel.Egaiska.Client.Forms
         /// </summary>
         private void StartForm_Shown(object sender, EventArgs e)
         {
-            var noticeForm = new Notice.NoticeForm();
+            using var noticeForm = new Notice.NoticeForm();
             noticeForm.ShowDialog();
         }
 

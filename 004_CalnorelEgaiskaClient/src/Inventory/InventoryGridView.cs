@@ -31,13 +31,17 @@ namespace Calnorel.Egaiska.Client.Inventory
 
         /// <summary>
         /// Mono's grid throws when an empty list under its new-row line gets items, so the line is off while the bindings reset.
+        /// The reset moves the current cell to the binding position, so it is put back where it was.
         /// </summary>
         public void ResetBindings()
         {
             var canAdd = dataGridView.AllowUserToAddRows;
+            var current = dataGridView.CurrentCellAddress;
             dataGridView.AllowUserToAddRows = false;
             bindingSource.ResetBindings(false);
             dataGridView.AllowUserToAddRows = canAdd;
+            if (current.Y >= 0 && current.Y < dataGridView.RowCount)
+                dataGridView.CurrentCell = dataGridView[current.X, current.Y];
         }
 
         public void EnableEditing()
@@ -89,6 +93,57 @@ namespace Calnorel.Egaiska.Client.Inventory
         private void dataGridView_UserDeletedRow(object sender, DataGridViewRowEventArgs e)
         {
             ListUpdated?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Mono's bound grid adds an item as soon as its new-row line becomes current, and removes the
+        /// line while it is still current: that move cancels the new row and enters the line again, so
+        /// a second, blank item is added, or the typed item is dropped and the grid fails in
+        /// OnCellEnter. Here, as on .NET, the item is added when an edit begins on the line, after the
+        /// line is left; a move onto the line stays there when the binding position, which cannot
+        /// point at the line, pulls the current cell back to the last row. Used on Mono only.
+        /// </summary>
+        private class NewRowGrid : DataGridView
+        {
+            private bool _addingRow;
+
+            protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
+            {
+                if (_addingRow || e.RowIndex != NewRowIndex || Rows[e.RowIndex].DataBoundItem != null)
+                {
+                    base.OnCellBeginEdit(e);
+                    return;
+                }
+                e.Cancel = true;
+                _addingRow = true;
+                try
+                {
+                    base.SetCurrentCellAddressCore(-1, -1, true, false, false);
+                    SetCurrentCellAddressCore(e.ColumnIndex, e.RowIndex, true, false, false);
+                }
+                finally
+                {
+                    _addingRow = false;
+                }
+                BeginEdit(true);
+            }
+
+            protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+            {
+                var newRow = rowIndex >= 0 && rowIndex == NewRowIndex;
+                var moved = base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+                if (moved && newRow && CurrentCellAddress.Y != NewRowIndex)
+                    base.SetCurrentCellAddressCore(columnIndex, NewRowIndex, setAnchorCellAddress, validateCurrentCell, false);
+                return moved;
+            }
+
+            protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
+            {
+                if (!_addingRow)
+                    return;
+                base.SetCurrentCellAddressCore(-1, -1, true, false, false);
+                base.OnUserAddedRow(e);
+            }
         }
     }
 }

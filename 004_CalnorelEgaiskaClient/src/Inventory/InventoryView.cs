@@ -296,13 +296,18 @@ namespace Calnorel.Egaiska.Client.Inventory
       DataGridView gridView = inventoryGridViewAlco.GridView;
       BindingSource bindingSource = inventoryGridViewAlco.BindingSource;
 
+      // Mono's grid raises this before it moves on to the next cell, so the rows under it change
+      // only once it has moved.
       // Product info is looked up before the dedupe check, so a rejected duplicate has already
       // triggered a service call.
-      UpdateRowProductInfo(e.RowIndex, gridView);
-      DedupeEntry(e.RowIndex, gridView, bindingSource);
+      BeginInvoke(new Action(() =>
+      {
+        UpdateRowProductInfo(e.RowIndex, gridView);
+        DedupeEntry(e.RowIndex, gridView, bindingSource);
 
-      RefreshAlcoList();
-      RefreshBeerList();
+        RefreshAlcoList();
+        RefreshBeerList();
+      }));
     }
 
     private void GridView_CellEndEditBeer(object sender, DataGridViewCellEventArgs e)
@@ -315,11 +320,14 @@ namespace Calnorel.Egaiska.Client.Inventory
       DataGridView gridView = inventoryGridViewBeer.GridView;
       BindingSource bindingSource = inventoryGridViewBeer.BindingSource;
 
-      UpdateRowProductInfo(e.RowIndex, gridView);
-      DedupeEntry(e.RowIndex, gridView, bindingSource);
+      BeginInvoke(new Action(() =>
+      {
+        UpdateRowProductInfo(e.RowIndex, gridView);
+        DedupeEntry(e.RowIndex, gridView, bindingSource);
 
-      RefreshAlcoList();
-      RefreshBeerList();
+        RefreshAlcoList();
+        RefreshBeerList();
+      }));
     }
 
     private void DataGridViewInventoryPlan_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)

@@ -44,7 +44,7 @@ namespace Calnorel.Egaiska.Client.Products
                 Notification.Error("Укажите наименование отдела и организацию");
                 return;
             }
-            _department.DepartmentNumber = (int)numberNumeric.Value;
+            _department.DepartmentNumber = (int)numberNumeric.TypedValue();
             _department.DepartmentName = nameTextBox.Text;
             _department.CompanyId = (int)companyComboBox.SelectedValue;
             try

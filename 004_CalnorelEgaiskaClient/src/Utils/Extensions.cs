@@ -53,6 +53,18 @@ namespace Calnorel.Egaiska.Client.Utils
             return propertyValue;
         }
 
+        /// <summary>
+        /// Takes the typed text as the Value and returns it. Mono's NumericUpDown does so only when it
+        /// has seen the edit, and it misses the first keystroke after it set its own text, so a
+        /// one-digit entry kept the old Value (and the text stayed when the old Value was set again).
+        /// </summary>
+        public static decimal TypedValue(this NumericUpDown numeric)
+        {
+            if (decimal.TryParse(numeric.Text, out var value))
+                numeric.Value = Math.Min(numeric.Maximum, Math.Max(numeric.Minimum, value));
+            return numeric.Value;
+        }
+
         public static bool IsNumeric(this string number)
         {
             // The pattern is anchored, so the whole string must be digits. An empty string fails.

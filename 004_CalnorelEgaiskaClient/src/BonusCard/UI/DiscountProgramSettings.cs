@@ -41,9 +41,9 @@ namespace Calnorel.Egaiska.Client.BonusCard.UI
             _tiers.Add(new DiscountTemp
             {
                 Id = _tiers.Count,
-                Amount = numericAmount.Value,
-                Discount = numericDiscount.Value,
-                View = $"Скидка {numericDiscount.Value}% при общей сумме покупок {numericAmount.Value} руб."
+                Amount = numericAmount.TypedValue(),
+                Discount = numericDiscount.TypedValue(),
+                View = $"Скидка {numericDiscount.TypedValue()}% при общей сумме покупок {numericAmount.TypedValue()} руб."
             });
         }
 

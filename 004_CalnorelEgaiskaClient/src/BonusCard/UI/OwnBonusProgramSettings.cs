@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Calnorel.Egaiska.Client.Properties;
 using Calnorel.Egaiska.Client.ServiceUtm;
+using Calnorel.Egaiska.Client.Utils;
 
 namespace Calnorel.Egaiska.Client.BonusCard.UI
 {
@@ -37,7 +38,7 @@ namespace Calnorel.Egaiska.Client.BonusCard.UI
         {
             var changed = Settings.Default.TypeBonusCard != TypeBonusCard.OwnBonus.ToString();
             Settings.Default.TypeBonusCard = TypeBonusCard.OwnBonus.ToString();
-            Settings.Default.SettingsBonusCard = $"[{numericTarget.Value};{numericPercent.Value}]";
+            Settings.Default.SettingsBonusCard = $"[{numericTarget.TypedValue()};{numericPercent.TypedValue()}]";
             Settings.Default.Save();
             SaveSettings?.DynamicInvoke();
             if (changed)

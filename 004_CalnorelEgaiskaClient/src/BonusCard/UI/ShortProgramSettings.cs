@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Calnorel.Egaiska.Client.Properties;
 using Calnorel.Egaiska.Client.ServiceUtm;
+using Calnorel.Egaiska.Client.Utils;
 
 namespace Calnorel.Egaiska.Client.BonusCard.UI
 {
@@ -31,7 +32,7 @@ namespace Calnorel.Egaiska.Client.BonusCard.UI
         {
             var changed = Settings.Default.TypeBonusCard != TypeBonusCard.Accumulative.ToString();
             Settings.Default.TypeBonusCard = TypeBonusCard.Accumulative.ToString();
-            Settings.Default.SettingsBonusCard = numericPercent.Value.ToString();
+            Settings.Default.SettingsBonusCard = numericPercent.TypedValue().ToString();
             Settings.Default.Save();
             SaveSettings?.DynamicInvoke();
             if (changed)

@@ -73,7 +73,7 @@ namespace Calnorel.Egaiska.Client.Forms.EditProduct
                 _product.FullName = fullNameTextBox.Text;
                 _product.ShortName = shortNameTextBox.Text;
                 _product.Barcode = barcodeTextBox.Text;
-                _product.Price = priceNumeric.Value;
+                _product.Price = priceNumeric.TypedValue();
                 _product.Tax = taxComboBox.SelectedIndex;
                 _product.IsAlcohol = isAlcoholCheckBox.Checked;
                 _product.DepartmentId = departmentComboBox.SelectedValue as int?;

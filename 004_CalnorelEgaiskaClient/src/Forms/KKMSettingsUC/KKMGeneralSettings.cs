@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Calnorel.Egaiska.Client.ServiceUtm;
+using Calnorel.Egaiska.Client.Utils;
 using Equipment;
 
 namespace Calnorel.Egaiska.Client.Forms.KKMSettingsUC
@@ -47,10 +48,10 @@ namespace Calnorel.Egaiska.Client.Forms.KKMSettingsUC
             _register.Number = numberTextBox.Text;
             _register.Name = nameTextBox.Text;
             _register.Type = typeComboBox.SelectedItem as string;
-            _register.COMPort = (int)portNumeric.Value;
+            _register.COMPort = (int)portNumeric.TypedValue();
             _register.COMPortSpeed = speedComboBox.SelectedItem as int? ?? 0;
-            _register.AdminPassword = (int)adminPasswordNumeric.Value;
-            _register.KashierPassword = (int)cashierPasswordNumeric.Value;
+            _register.AdminPassword = (int)adminPasswordNumeric.TypedValue();
+            _register.KashierPassword = (int)cashierPasswordNumeric.TypedValue();
             _register.Active54 = active54CheckBox.Checked;
             return _register;
         }
