@@ -80,7 +80,7 @@ namespace Client.Tests
             Settings.Default.KKMFirstCompany = _company.Id;
             Settings.Default.UseMoreKKM = false;
             Settings.Default.TaxType = 1;
-            Settings.Default.PathToBackup = service.Folder;
+            Settings.Default.PathToBackup = Directory.CreateDirectory(Path.Combine(service.Folder, fsrarId)).FullName;
         }
 
         [Fact]
@@ -117,6 +117,30 @@ namespace Client.Tests
             Assert.Contains($"Возвраты: {500m:N2}", printed.Last());
             var register = Program.Utm.GetCashRegistersList(_company.Id).Single();
             Assert.Equal((2, 1), (register.CurrentShift, register.CurrentCheque));
+        }
+
+        [Fact]
+        public void TheShiftOutlivesTheCashierWindow()
+        {
+            var bread = Program.Utm.CreateProduct(new ProductVm { FullName = "Батон", Price = 30m, Barcode = "4600000000031" });
+            Shift Sell(double quantity)
+            {
+                var shift = new Shift();
+                shift.Open();
+                shift.Receipt.AddProductProd(bread, bread.Barcode, quantity);
+                Assert.True(shift.Receipt.RegisterToUtm(Register.CheckTypes.sale, "0"));
+                return shift;
+            }
+
+            Sell(20);
+            Assert.Equal(0, Sell(3).Close());
+            new Shift().Open();
+
+            var tape = Path.Combine(Settings.Default.PathToBackup, "KKM", "7");
+            var first = File.ReadAllText(Path.Combine(tape, "1.txt"));
+            Assert.Single(first.Split(new[] { "ОТКРЫТИЕ СМЕНЫ" }, StringSplitOptions.None).Skip(1));
+            Assert.Contains(string.Join(Environment.NewLine, "Чеков: 2", $"Продажи: {690m:N2}", $"Возвраты: {0m:N2}", $"Наличные в кассе: {690m:N2}"), first);
+            Assert.Contains("ОТКРЫТИЕ СМЕНЫ 2", File.ReadAllText(Path.Combine(tape, "2.txt")));
         }
 
         [Fact]

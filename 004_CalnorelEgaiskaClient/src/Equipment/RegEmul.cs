@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -16,7 +17,8 @@ namespace Equipment
     /// <summary>
     /// The client's register emulator (type "Эмулятор"). Shift and receipt numbers are the register's
     /// CurrentShift and CurrentCheque, saved through the service; a shift lasts 24 hours. Each printed
-    /// document is kept in Printed and added to the shift's tape, {PathToBackup}\KKM\{Number}\{shift}.txt.
+    /// document is kept in Printed and added to the shift's tape, {PathToBackup}\KKM\{Number}\{shift}.txt;
+    /// beside it state.txt keeps the shift's state (open, opened on, sales, refunds, cash) for the next instance.
     /// Codes: 0 done, 1 wrong state, 2 payment below the receipt total, 3 not enough cash to pay out.
     /// </summary>
     public class RegEmul : iRegister
@@ -34,7 +36,16 @@ namespace Equipment
         public RegEmul(CashRegisterVm register)
         {
             RegVM = register;
+            if (!File.Exists(Path.Combine(Folder, "state.txt")))
+                return;
+            var state = File.ReadAllText(Path.Combine(Folder, "state.txt")).Split(' ');
+            IsShiftOpen = bool.Parse(state[0]);
+            _shiftOpenedOn = DateTime.Parse(state[1], CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
+            var sums = state.Skip(2).Select(x => decimal.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+            (_sales, _refunds, _cash) = (sums[0], sums[1], sums[2]);
         }
+
+        private string Folder => Path.Combine(Settings.Default.PathToBackup, "KKM", Misc.ValidateFileName(RegVM.Number ?? "0"));
 
         public List<string> Printed { get; } = new List<string>();
 
@@ -99,9 +110,9 @@ namespace Equipment
         {
             if (!IsShiftOpen || IsOpenReceipt)
                 return Result(1, "Смена не открыта или открыт чек");
+            IsShiftOpen = false;
             Print("ЗАКРЫТИЕ СМЕНЫ " + SessionNumber, $"Чеков: {ReceiptNumber - 1}", $"Продажи: {_sales:N2}",
                 $"Возвраты: {_refunds:N2}", $"Наличные в кассе: {_cash:N2}");
-            IsShiftOpen = false;
             RegVM.CurrentShift++;
             RegVM.CurrentCheque = 1;
             Save();
@@ -237,9 +248,9 @@ namespace Equipment
             var text = _document.ToString();
             _document = null;
             Printed.Add(text);
-            var folder = Path.Combine(Settings.Default.PathToBackup, "KKM", Misc.ValidateFileName(RegVM.Number ?? "0"));
-            Directory.CreateDirectory(folder);
-            File.AppendAllText(Path.Combine(folder, SessionNumber + ".txt"), text + Environment.NewLine);
+            Directory.CreateDirectory(Folder);
+            File.AppendAllText(Path.Combine(Folder, SessionNumber + ".txt"), text + Environment.NewLine);
+            File.WriteAllText(Path.Combine(Folder, "state.txt"), FormattableString.Invariant($"{IsShiftOpen} {_shiftOpenedOn:o} {_sales} {_refunds} {_cash}"));
         }
 
         private void Print(params string[] lines)
