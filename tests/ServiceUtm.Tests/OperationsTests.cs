@@ -365,6 +365,10 @@ namespace ServiceUtm.Tests
             Assert.Equal("Ticket", Assert.Single(_svc.GetDocumentList(0, 10, company.Id)).DocumentType);
             Assert.True(_svc.GetDocumentListCount() >= 1);
             Assert.Contains("<A>1</A>", _svc.GetOriginalDocument(doc.Id));
+
+            var other = Company("030000000113");
+            _svc.AssignDocToCompany(doc.Id, other.Id);
+            Assert.Equal((0, 1), (_svc.GetDocumentListCountByCompany(company.Id), _svc.GetDocumentListCountByCompany(other.Id)));
         }
 
         [Fact]

@@ -565,7 +565,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                 // This builds a stub entity that carries the current company key, so the
                 // relationship Entity Framework tracks matches the stored row. The change to the
                 // new company is then saved as a relationship update rather than an insert.
-                var doc = new Document {Id = docId, Company = existingCompanyId == null ? null : new CompanyInfo {Id = existingCompanyId.Value}};
+                var doc = new Document {Id = docId, Company_Id = existingCompanyId, Company = existingCompanyId == null ? null : new CompanyInfo {Id = existingCompanyId.Value}};
                 repo.Documents.Attach(doc);
                 repo.Entry(doc).State = System.Data.Entity.EntityState.Unchanged;
 
