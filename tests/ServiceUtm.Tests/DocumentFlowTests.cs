@@ -78,6 +78,7 @@ namespace ServiceUtm.Tests
             Assert.Contains(_service.GetInvoiceList(0, 1000, companyId), x => x.Id == id && x.Number == "ВС-000128" && x.MarksCount == 5);
             var invoice = _service.GetInvoice(id);
             Assert.Equal("TTN-000000" + _n, invoice.WbRegId);
+            Assert.Equal("РОССИЯ,125040,МОСКВА Г,,,ЛЕНИНГРАДСКИЙ ПР-КТ,Д 15,СТР 2,", invoice.ContractorAddress);
             Assert.Equal(new[] { "15.02.2023", "04.11.2022" }, invoice.Positions.Select(x => x.BottlingDate));
             Assert.Contains("<wb:NUMBER>ВС-000128</wb:NUMBER>", _service.GetOriginalDocument(id));
             Assert.Contains(_service.GetDocumentListByParams(DateTime.Today, DateTime.Today.AddDays(1), "WayBillType_v3", "", companyId), x => x.Id == id);

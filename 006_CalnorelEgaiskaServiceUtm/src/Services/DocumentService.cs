@@ -246,6 +246,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                     CreatedOn = res.x.CreatedOn ?? DateTime.MinValue,
                     ShippedOn = res.x.ShippedOn,
                     Contractor = res.x.ShipperName,
+                    ContractorAddress = wb.ShipperAddress,
                     Status = res.x.Status.ToDocumentStatus(),
                     ConfirmStatus = res.x.ConfirmationStatus.ToInvoiceConfirmStatus(),
                     Error = res.x.Error,                    

@@ -28,6 +28,8 @@ namespace Calnorel.Egaiska.ServiceUtm.Utm
 
         public string ShipperClientRegId => Header.Shipper.ClientRegId;
 
+        public string ShipperAddress => Header.Shipper.address?.description;
+
         public override bool Dispatch() => Dispatcher.Dispatch(this);
         public override bool IsAlreadyLoaded() => Dispatcher.IsAlreadyLoaded(this);
 
