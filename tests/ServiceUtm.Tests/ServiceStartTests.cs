@@ -20,6 +20,7 @@ namespace ServiceUtm.Tests
         [OperationContract] string GetUtmAddress();
         [OperationContract] bool DataBaseConnection();
         [OperationContract] List<CompanyVm> GetCompanies();
+        [OperationContract] void CancelInventory(int companyId);
     }
 
     [System.Runtime.Serialization.DataContract(Name = "CompanyInfoVm", Namespace = "http://schemas.datacontract.org/2004/07/Calnorel.Egaiska.ServiceUtm.ViewModel")]
@@ -27,6 +28,23 @@ namespace ServiceUtm.Tests
     {
         [System.Runtime.Serialization.DataMember] public string FsrarId { get; set; }
         [System.Runtime.Serialization.DataMember] public string CompanyName { get; set; }
+    }
+
+    /// <summary>
+    /// The service hosted in an AppDomain of its own under the program's own config.
+    /// </summary>
+    public sealed class ProgramHost : MarshalByRefObject
+    {
+        private ServiceHost _host;
+
+        public void Open(string folder)
+        {
+            AppDomain.CurrentDomain.SetData("DataDirectory", folder);
+            DataService.Misc.Logger.LogPath = Path.Combine(folder, "EgaiskaService.log");
+            _host = Service.InitServiceHost();
+        }
+
+        public void Close() => _host.Close();
     }
 
     [Collection("Service")]
@@ -56,6 +74,31 @@ namespace ServiceUtm.Tests
                 Assert.True(client.DataBaseConnection());
                 Assert.Contains(client.GetCompanies(), x => x.FsrarId == "030000000009" && x.CompanyName == "Ромашка");
                 factory.Close();
+            }
+            finally
+            {
+                host.Close();
+            }
+        }
+
+        /// <summary>
+        /// The program's config, its endpoint moved to a free port: the caller gets the service's own message.
+        /// </summary>
+        [Fact]
+        public void ServiceMessageReachesTheCaller()
+        {
+            var url = $"http://localhost:{UtmStandIn.FreePort()}/ServiceUtm";
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "svc-" + Guid.NewGuid().ToString("N"))).FullName;
+            var setup = AppDomain.CurrentDomain.SetupInformation;
+            setup.ConfigurationFile = Path.Combine(folder, "service.config");
+            File.WriteAllText(setup.ConfigurationFile, File.ReadAllText(Path.Combine(setup.ApplicationBase, "Calnorel.Egaiska.ServiceUtm.exe.config")).Replace("http://localhost:8701/ServiceUtm", url));
+            var host = (ProgramHost)AppDomain.CreateDomain("program", null, setup).CreateInstanceAndUnwrap(typeof(ProgramHost).Assembly.FullName, typeof(ProgramHost).FullName);
+            host.Open(folder);
+            try
+            {
+                var client = new ChannelFactory<IServiceUtm>(new BasicHttpBinding(), url).CreateChannel();
+                var fault = Assert.ThrowsAny<FaultException>(() => client.CancelInventory(999999));
+                Assert.Equal("Организация с идентификатором 999999 в базе данных не обнаружена", fault.Message);
             }
             finally
             {
