@@ -177,6 +177,21 @@ namespace ServiceUtm.Tests
         }
 
         [Fact]
+        public void ProductSavedWithoutBarcodeGetsOneAndItsLabel()
+        {
+            var bread = _svc.CreateProduct(new ProductVm { FullName = "Хлеб", IsAlcohol = false, Price = 40 });
+            var juice = _svc.CreateProduct(new ProductVm { FullName = "Сок", IsAlcohol = false, Barcode = "4600000000309" });
+            Assert.Matches("^2[0-9]{12}$", bread.Barcode);
+            Assert.Equal(bread.Id, Assert.Single(_svc.GetProductsByBarcode(bread.Barcode)).Id);
+            Assert.Contains(_svc.GetProductsWithGeneratedBarcode(), x => x.Id == bread.Id && x.Barcode == bread.Barcode);
+            Assert.Equal(("4600000000309", false), (juice.Barcode, juice.IsGeneratedBarcode));
+
+            juice.Barcode = "";
+            _svc.UpdateProduct(juice);
+            Assert.Matches("^2[0-9]{12}$", Assert.Single(_svc.GetProductsWithGeneratedBarcode(), x => x.Id == juice.Id).Barcode);
+        }
+
+        [Fact]
         public async Task ProductQueriesGoToTheUtmAndRepliesFillTheHandbook()
         {
             using (var utm = Utm())

@@ -30,6 +30,8 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Products
                 var product = Map(productVm, new Product());
                 repo.Products.Add(product);
                 repo.SaveChanges();
+                GenerateBarcode(product);
+                repo.SaveChanges();
                 return product;
             }
         }
@@ -41,7 +43,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Products
         {
             using (var repo = new Repository())
             {
-                Map(productVm, repo.Products.Single(x => x.Id == productVm.Id));
+                GenerateBarcode(Map(productVm, repo.Products.Single(x => x.Id == productVm.Id)));
                 repo.SaveChanges();
             }
         }
@@ -53,6 +55,19 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Products
                 repo.Products.Remove(repo.Products.Single(x => x.Id == id));
                 repo.SaveChanges();
             }
+        }
+
+        /// <summary>
+        /// A product saved without a barcode gets one from the program: an in-store EAN-13 (prefix 2)
+        /// of its id, marked as generated so that its label is printed.
+        /// </summary>
+        private static void GenerateBarcode(Product product)
+        {
+            if (!string.IsNullOrWhiteSpace(product.Barcode))
+                return;
+            var code = "2" + product.Id.ToString("D11");
+            product.Barcode = code + (10 - code.Select((c, i) => (c - '0') * (i % 2 == 0 ? 1 : 3)).Sum() % 10) % 10;
+            product.IsGeneratedBarcode = true;
         }
 
         internal static void UpdateProductPriceByAlcCode(string alcCode, decimal price)
