@@ -1,11 +1,15 @@
 /*
  * Stand-in for the native part of System.Data.SQLite (SQLite.Interop.dll), whose package ships it for
  * x64 only: the "_interop" entry points the managed dll calls, over the system's libsqlite3, and the SQL
- * functions the EF6 provider's SQL uses (last_rows_affected, CHARINDEX, Reverse). The standard sqlite3_*
+ * functions the EF6 provider's SQL uses (last_rows_affected, CHARINDEX, Reverse, and LOWER and UPPER, which,
+ * like CHARINDEX, know the case of every letter, as SQL Server Compact's default collation does; SQLite's
+ * own fold ASCII only). The standard sqlite3_*
  * calls resolve to libsqlite3 itself (see build.sh, which maps the dll's hashed entry points).
  */
 #include <sqlite3.h>
 #include <string.h>
+#include <wctype.h>
+#include <locale.h>
 
 static int len16(const void *p)
 {
@@ -32,25 +36,68 @@ static int utf8_chars(const unsigned char *s, int n)
     return c;
 }
 
+/* Letter case: the text (n bytes) mapped character by character into out (room for 2n bytes). */
+static locale_t utf8;
+
+static int utf8_case(const unsigned char *s, int n, unsigned char *out, wint_t (*map)(wint_t, locale_t))
+{
+    int o = 0;
+    for (int i = 0; i < n;)
+    {
+        int k = s[i] < 0xC0 ? 1 : s[i] < 0xE0 ? 2 : s[i] < 0xF0 ? 3 : 4;
+        if (i + k > n) k = n - i;
+        unsigned c = k == 1 ? s[i] : s[i] & (0x7F >> k);
+        for (int j = 1; j < k; j++) c = c << 6 | (s[i + j] & 0x3F);
+        c = utf8 ? map(c, utf8) : c;
+        if (c < 0x80) out[o++] = c;
+        else if (c < 0x800) { out[o++] = 0xC0 | c >> 6; out[o++] = 0x80 | (c & 0x3F); }
+        else if (c < 0x10000) { out[o++] = 0xE0 | c >> 12; out[o++] = 0x80 | (c >> 6 & 0x3F); out[o++] = 0x80 | (c & 0x3F); }
+        else { out[o++] = 0xF0 | c >> 18; out[o++] = 0x80 | (c >> 12 & 0x3F); out[o++] = 0x80 | (c >> 6 & 0x3F); out[o++] = 0x80 | (c & 0x3F); }
+        i += k;
+    }
+    return o;
+}
+
+static void text_case(sqlite3_context *ctx, sqlite3_value *v, wint_t (*map)(wint_t, locale_t))
+{
+    const unsigned char *s = sqlite3_value_text(v);
+    if (!s) { sqlite3_result_null(ctx); return; }
+    int n = sqlite3_value_bytes(v);
+    unsigned char *r = sqlite3_malloc(2 * n + 1);
+    if (!r) { sqlite3_result_error_nomem(ctx); return; }
+    sqlite3_result_text(ctx, (char *)r, utf8_case(s, n, r, map), sqlite3_free);
+}
+
+static void lower(sqlite3_context *ctx, int argc, sqlite3_value **argv) { text_case(ctx, argv[0], towlower_l); }
+static void upper(sqlite3_context *ctx, int argc, sqlite3_value **argv) { text_case(ctx, argv[0], towupper_l); }
+
 static void last_rows_affected(sqlite3_context *ctx, int argc, sqlite3_value **argv)
 {
     sqlite3_result_int(ctx, sqlite3_changes(sqlite3_context_db_handle(ctx)));
 }
 
-/* CHARINDEX(needle, haystack [, start]): 1-based character position of needle, 0 when absent. */
+/* CHARINDEX(needle, haystack [, start]): 1-based character position of needle, 0 when absent; letter case
+ * is ignored. */
 static void charindex(sqlite3_context *ctx, int argc, sqlite3_value **argv)
 {
     const unsigned char *needle = sqlite3_value_text(argv[0]), *hay = sqlite3_value_text(argv[1]);
     if (!needle || !hay) { sqlite3_result_null(ctx); return; }
     int nn = sqlite3_value_bytes(argv[0]), nh = sqlite3_value_bytes(argv[1]);
-    int start = argc > 2 ? sqlite3_value_int(argv[2]) : 1, pos = 1;
+    unsigned char *folded = sqlite3_malloc(2 * (nn + nh) + 1);
+    if (!folded) { sqlite3_result_error_nomem(ctx); return; }
+    nn = utf8_case(needle, nn, folded, towlower_l);
+    nh = utf8_case(hay, nh, folded + nn, towlower_l);
+    needle = folded;
+    hay = folded + nn;
+    int start = argc > 2 ? sqlite3_value_int(argv[2]) : 1, pos = 1, found = 0;
     for (int i = 0; i + nn <= nh; i++)
     {
         if ((hay[i] & 0xC0) == 0x80) continue;
-        if (pos >= start && memcmp(hay + i, needle, nn) == 0) { sqlite3_result_int(ctx, pos); return; }
+        if (pos >= start && memcmp(hay + i, needle, nn) == 0) { found = pos; break; }
         pos++;
     }
-    sqlite3_result_int(ctx, 0);
+    sqlite3_free(folded);
+    sqlite3_result_int(ctx, found);
 }
 
 static void reverse(sqlite3_context *ctx, int argc, sqlite3_value **argv)
@@ -75,6 +122,9 @@ static int open_common(int rc, sqlite3 *db, int extFuncs)
 {
     if (rc == SQLITE_OK && extFuncs)
     {
+        if (!utf8) utf8 = newlocale(LC_CTYPE_MASK, "C.UTF-8", 0);
+        if (utf8) sqlite3_create_function(db, "lower", 1, SQLITE_UTF8 | SQLITE_DETERMINISTIC, 0, lower, 0, 0);
+        if (utf8) sqlite3_create_function(db, "upper", 1, SQLITE_UTF8 | SQLITE_DETERMINISTIC, 0, upper, 0, 0);
         sqlite3_create_function(db, "last_rows_affected", 0, SQLITE_UTF8, 0, last_rows_affected, 0, 0);
         sqlite3_create_function(db, "charindex", 2, SQLITE_UTF8, 0, charindex, 0, 0);
         sqlite3_create_function(db, "charindex", 3, SQLITE_UTF8, 0, charindex, 0, 0);

@@ -145,6 +145,18 @@ namespace ServiceUtm.Tests
         }
 
         [Fact]
+        public void SearchesFindCyrillicNamesTypedInAnyCase()
+        {
+            var company = Company("030000000104");
+            var product = _svc.CreateProduct(new ProductVm { FullName = "Коньяк Арарат", AlcCode = "0000000000000000104", ProductVCode = "229", Capacity = "0.5", AlcVolume = 40, Price = 900 });
+            var day = new DateTime(2021, 3, 6);
+            _svc.CreateJournalEntry(new JournalEntryVm { CompanyId = company.Id, CreatedOn = day, Product = product, Quantity = 1 });
+
+            Assert.Equal(1, _svc.GetJournalEntriesCount(day, day.AddDays(1), "Коньяк", company.Id));
+            Assert.Equal(1, _svc.GetProductListCount("коньяк арарат"));
+        }
+
+        [Fact]
         public void ProductHandbookFindsSortsAndEdits()
         {
             var a = Product("0000000000000000201", "261", "4600000000201");
