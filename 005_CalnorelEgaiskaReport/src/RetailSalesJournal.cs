@@ -315,8 +315,8 @@ namespace Calnorel.Egaiska.Report
     private static ICollection<IJournalDto> GetNextPortion(ICollection<IJournalDto> generalColl, DateTime lastDate)
     {
       var minDate = lastDate.Date;
-      // 86399 seconds is 23:59:59, so the window covers one whole calendar day.
-      var maxDate = minDate.Date.AddSeconds(86399); // 23 * 60 * 60 + 59 * 60 + 59 все секунды к началу дня плюс конец дня = конец суток
+      // The window runs from midnight up to, not including, the next midnight: one whole calendar day.
+      var maxDate = minDate.Date.AddDays(1); // начало следующих суток
 
       // Steps one day at a time up to the last entry's date, skipping empty days; returns null
       // once past it, which ends the caller's loop.
@@ -325,7 +325,7 @@ namespace Calnorel.Egaiska.Report
         minDate = minDate.AddDays(1);
         maxDate = maxDate.AddDays(1);
         var partColl =
-            generalColl.Where(x => x.CreatedOn >= minDate && x.CreatedOn <= maxDate).ToList();
+            generalColl.Where(x => x.CreatedOn >= minDate && x.CreatedOn < maxDate).ToList();
         if (partColl.Count <= 0) continue;
         return partColl;
       }

@@ -157,6 +157,20 @@ namespace Report.Tests
 		}
 
 		[Fact]
+		public void RetailSalesJournal_DayRunsUpToMidnight()
+		{
+			var late = new JournalEntryDto { CreatedOn = new DateTime(2020, 3, 1, 23, 59, 59, 500), Barcode = "46400", ProductName = "Вино", ProductVCode = "400", Quantity = 1 };
+			var path = Out("late");
+			new RetailSalesJournal(Journal("770101001", Alc(1, 10, "Вино", "400", 2), late), Path.Combine(Templates, "RetailSalesJournal.xlsx"), path).ExportToExcel();
+			using (var book = new XLWorkbook(path))
+			{
+				var sheet = book.Worksheet("Лист1");
+				Assert.Equal(new object[] { 2d, "Вино", 1d }, Values(sheet, 8, 1, 4, 7));
+				Assert.Equal(new object[] { "Итого количество, шт.", 3d }, Values(sheet, 11, 1, 7));
+			}
+		}
+
+		[Fact]
 		public void RetailSalesJournal_WithoutEntriesAndKppKeepsHeaderOnly()
 		{
 			using (var stream = new MemoryStream())
