@@ -14,6 +14,9 @@ namespace SpreadsheetLight
 
 		private readonly XLWorkbook _book;
 		private IXLWorksheet _sheet;
+		// The current worksheet's cells that hold a value, kept as SpreadsheetLight keeps its cells: read from
+		// the worksheet once, then kept in step by the writes, row inserts and merges made here.
+		private Dictionary<SLCellPoint, SLCell> _cells;
 
 		public SLDocument()
 		{
@@ -42,6 +45,7 @@ namespace SpreadsheetLight
 		{
 			if (_book.TryGetWorksheet(name, out _)) return false;
 			_sheet = _book.AddWorksheet(name);
+			_cells = null;
 			return true;
 		}
 
@@ -49,6 +53,7 @@ namespace SpreadsheetLight
 		{
 			if (!_book.TryGetWorksheet(name, out var sheet)) return false;
 			_sheet = sheet;
+			_cells = null;
 			return true;
 		}
 
@@ -78,21 +83,34 @@ namespace SpreadsheetLight
 		public bool SetCellValue(int row, int column, DateTime value, string format)
 		{
 			_sheet.Cell(row, column).SetValue(value).Style.NumberFormat.Format = format;
+			Written(row, column);
 			return true;
 		}
 
 		private bool Set<T>(int row, int column, T value)
 		{
 			_sheet.Cell(row, column).SetValue(value);
+			Written(row, column);
 			return true;
 		}
 
 		public string GetCellValueAsString(int row, int column) => _sheet.Cell(row, column).GetString();
 
-		/// <summary>Cells of the current worksheet that hold a value, row by row.</summary>
+		/// <summary>
+		/// Cells of the current worksheet that hold a value: row by row as read from the worksheet, then in the
+		/// order they came to hold one. The document's own dictionary, not a copy, so a call costs nothing: read it only.
+		/// </summary>
 		public Dictionary<SLCellPoint, SLCell> GetCells() =>
-			_sheet.CellsUsed().OrderBy(c => c.Address.RowNumber).ThenBy(c => c.Address.ColumnNumber)
+			_cells = _cells ?? _sheet.CellsUsed().OrderBy(c => c.Address.RowNumber).ThenBy(c => c.Address.ColumnNumber)
 				.ToDictionary(c => new SLCellPoint(c.Address.RowNumber, c.Address.ColumnNumber), c => new SLCell());
+
+		private void Written(int row, int column)
+		{
+			if (_cells == null) return;
+			var point = new SLCellPoint(row, column);
+			if (_sheet.Cell(row, column).IsEmpty()) _cells.Remove(point);
+			else if (!_cells.ContainsKey(point)) _cells.Add(point, new SLCell());
+		}
 
 		public SLStyle CreateStyle() => new SLStyle();
 
@@ -116,12 +134,16 @@ namespace SpreadsheetLight
 		public bool InsertRow(int startRow, int count)
 		{
 			_sheet.Row(startRow).InsertRowsAbove(count);
+			var moved = _cells?.Keys.Where(k => k.RowIndex >= startRow).ToList();
+			moved?.ForEach(k => _cells.Remove(k));
+			moved?.ForEach(k => _cells.Add(new SLCellPoint(k.RowIndex + count, k.ColumnIndex), new SLCell()));
 			return true;
 		}
 
 		public bool DeleteRow(int startRow, int count)
 		{
 			_sheet.Rows(startRow, startRow + count - 1).Delete();
+			_cells = null;
 			return true;
 		}
 
@@ -130,12 +152,15 @@ namespace SpreadsheetLight
 		{
 			if (!_book.TryGetWorksheet(sheetName, out var sheet)) return false;
 			_sheet.Cell(anchorRow, anchorColumn).CopyFrom(sheet.Cell(row, column));
+			Written(anchorRow, anchorColumn);
 			return true;
 		}
 
 		public bool MergeWorksheetCells(int startRow, int startColumn, int endRow, int endColumn, SLBorder border)
 		{
 			_sheet.Range(startRow, startColumn, endRow, endColumn).Merge();
+			for (var r = startRow; r <= endRow; r++)
+				for (var c = startColumn; c <= endColumn; c++) Written(r, c);
 			return true;
 		}
 

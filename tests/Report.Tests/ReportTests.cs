@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using Calnorel.Egaiska.Dto;
 using Calnorel.Egaiska.Dto.Journals;
 using Calnorel.Egaiska.Report;
 using ClosedXML.Excel;
+using SpreadsheetLight;
 using Xunit;
 
 namespace Report.Tests
@@ -167,6 +169,24 @@ namespace Report.Tests
 				var sheet = book.Worksheet("Лист1");
 				Assert.Equal(new object[] { 2d, "Вино", 1d }, Values(sheet, 8, 1, 4, 7));
 				Assert.Equal(new object[] { "Итого количество, шт.", 3d }, Values(sheet, 11, 1, 7));
+			}
+		}
+
+		[Fact]
+		public void FindAndReplace_BelowThousandsOfFilledRowsStaysQuick()
+		{
+			using (var template = File.OpenRead(Path.Combine(Templates, "RetailSalesJournal.xlsx")))
+			using (var doc = new SLDocument(template))
+			{
+				for (var row = 11; row < 5011; row++)
+					for (var column = 1; column <= 7; column++) doc.SetCellValue(row, column, row);
+				var watch = Stopwatch.StartNew();
+				for (var row = 5011; row < 5211; row++)
+				{
+					doc.SetCellValue(row, 7, "{{ИтогоПоКоду}}");
+					Assert.True(SLDocumentUtilites.FindAndReplace(doc, "{{ИтогоПоКоду}}", 1m, row));
+				}
+				Assert.InRange(watch.Elapsed.TotalSeconds, 0, 5);
 			}
 		}
 
