@@ -50,12 +50,26 @@ namespace Client.Tests
             (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
         /// <summary>
-        /// Runs a job that awaits inside the window's message loop, as a click does.
+        /// Runs a job that awaits inside the window's message loop, as a click does. Mono's window context
+        /// posts to the thread of the first window ever made, which may be an earlier test's, so the job's
+        /// awaits come back through this window instead.
         /// </summary>
         private static void RunInLoop(Form form, Func<Task> job)
         {
-            form.Shown += async (s, e) => { try { await job(); } finally { form.Close(); } };
-            form.ShowDialog();
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            form.Shown += async (s, e) =>
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowContext(form));
+                try { await job(); } finally { form.Close(); }
+            };
+            try { form.ShowDialog(); } finally { WindowsFormsSynchronizationContext.AutoInstall = true; }
+        }
+
+        private sealed class WindowContext : System.Threading.SynchronizationContext
+        {
+            private readonly Control _window;
+            public WindowContext(Control window) => _window = window;
+            public override void Post(System.Threading.SendOrPostCallback d, object state) => _window.BeginInvoke(d, state);
         }
 
         /// <summary>
