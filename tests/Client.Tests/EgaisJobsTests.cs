@@ -135,15 +135,14 @@ namespace Client.Tests
             var view = new InventoryView(_egais.Company);
             using (Shown(view))
             {
-                var enter = typeof(DataGridView).GetMethod("ProcessEnterKey", BindingFlags.NonPublic | BindingFlags.Instance);
-                foreach (var (page, code) in new[] { ("tabPageAlco", "0012345678901230001"), ("tabPageBeer", "0012345678901230002"), ("tabPageBeer", "0012345678901230003") })
+                foreach (var (page, code, key) in new[] { ("tabPageAlco", "0012345678901230001", "ProcessEnterKey"), ("tabPageBeer", "0012345678901230002", "ProcessTabKey"), ("tabPageBeer", "0012345678901230003", "ProcessEnterKey") })
                 {
                     Field<TabControl>(view, "tabControl").SelectedTab = Field<TabPage>(view, page);
                     var grid = Field<TabPage>(view, page).Controls.OfType<InventoryGridView>().Single().GridView;
                     grid.CurrentCell = grid[0, grid.NewRowIndex];
                     grid.BeginEdit(true);
                     grid.EditingControl.Text = code;
-                    enter.Invoke(grid, new object[] { Keys.Enter });
+                    typeof(DataGridView).GetMethod(key, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { Keys.None });
                     Application.DoEvents();
                 }
                 var items = Field<List<InventoryGridItem>>(view, "_items");
