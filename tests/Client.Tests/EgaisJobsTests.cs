@@ -130,23 +130,47 @@ namespace Client.Tests
         }
 
         [Fact]
-        public void AlcocodesTypedIntoBothInventoryGridsEnterTheList()
+        public void AlcocodesTypedAndRowsDeletedInEitherInventoryGridKeepBothWorking()
         {
             var view = new InventoryView(_egais.Company);
             using (Shown(view))
             {
-                foreach (var (page, code, key) in new[] { ("tabPageAlco", "0012345678901230001", "ProcessEnterKey"), ("tabPageBeer", "0012345678901230002", "ProcessTabKey"), ("tabPageBeer", "0012345678901230003", "ProcessEnterKey") })
+                DataGridView Open(string page)
                 {
                     Field<TabControl>(view, "tabControl").SelectedTab = Field<TabPage>(view, page);
-                    var grid = Field<TabPage>(view, page).Controls.OfType<InventoryGridView>().Single().GridView;
+                    Application.DoEvents();
+                    return Field<TabPage>(view, page).Controls.OfType<InventoryGridView>().Single().GridView;
+                }
+                void Key(DataGridView grid, string method, object key) =>
+                    typeof(DataGridView).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new[] { key });
+                void Type(DataGridView grid, string code, string key = "ProcessEnterKey")
+                {
                     grid.CurrentCell = grid[0, grid.NewRowIndex];
                     grid.BeginEdit(true);
                     grid.EditingControl.Text = code;
-                    typeof(DataGridView).GetMethod(key, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { Keys.None });
+                    Key(grid, key, Keys.None);
                     Application.DoEvents();
                 }
-                var items = Field<List<InventoryGridItem>>(view, "_items");
-                Assert.Equal(new[] { "0012345678901230001", "0012345678901230002", "0012345678901230003" }, items.Select(x => x.AlcCode));
+                void DeleteLast(DataGridView grid)
+                {
+                    grid.ClearSelection();
+                    grid.Rows[grid.NewRowIndex - 1].Selected = true;
+                    Key(grid, "ProcessDataGridViewKey", new KeyEventArgs(Keys.Delete));
+                    Application.DoEvents();
+                }
+                // Unknown codes show in both grids.
+                var alco = Open("tabPageAlco");
+                Type(alco, "12345");
+                DeleteLast(alco);
+                var beer = Open("tabPageBeer"); // its first opening, after the delete
+                Type(beer, "0012345678901230004");
+                Type(Open("tabPageAlco"), "0012345678901230005");
+                Type(Open("tabPageBeer"), "67890");
+                // The deleted item is the last one under Alco's current new-row line.
+                Open("tabPageAlco").CurrentCell = alco[0, alco.NewRowIndex];
+                DeleteLast(Open("tabPageBeer"));
+                Type(Open("tabPageAlco"), "0012345678901230006", "ProcessTabKey");
+                Assert.Equal(new[] { "0012345678901230004", "0012345678901230005", "0012345678901230006" }, Field<List<InventoryGridItem>>(view, "_items").Select(x => x.AlcCode));
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Calnorel.Egaiska.Client.Attributes;
@@ -32,11 +33,14 @@ namespace Calnorel.Egaiska.Client.Inventory
         /// <summary>
         /// Mono's grid throws when an empty list under its new-row line gets items, so the line is off while the bindings reset.
         /// The reset moves the current cell to the binding position, so it is put back where it was.
+        /// The other grid may have removed items under this one, so the current cell is let go first;
+        /// moving it off a removed row would set a binding position past the list's end, which Mono refuses.
         /// </summary>
         public void ResetBindings()
         {
             var canAdd = dataGridView.AllowUserToAddRows;
             var current = dataGridView.CurrentCellAddress;
+            dataGridView.CurrentCell = null;
             dataGridView.AllowUserToAddRows = false;
             bindingSource.ResetBindings(false);
             dataGridView.AllowUserToAddRows = canAdd;
@@ -135,6 +139,20 @@ namespace Calnorel.Egaiska.Client.Inventory
                 if (moved && newRow && CurrentCellAddress.Y != NewRowIndex)
                     base.SetCurrentCellAddressCore(columnIndex, NewRowIndex, setAnchorCellAddress, validateCurrentCell, false);
                 return moved;
+            }
+
+            /// <summary>
+            /// Mono's grid removes the selected rows on Delete without raising UserDeletedRow, so the
+            /// other grid over the same items never heard of the removal; it is raised here, as on .NET.
+            /// </summary>
+            protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+            {
+                var rows = SelectedRows.Cast<DataGridViewRow>().ToList();
+                var processed = base.ProcessDataGridViewKey(e);
+                if (processed && e.KeyCode == Keys.Delete)
+                    foreach (var row in rows.Where(x => x.DataGridView == null))
+                        OnUserDeletedRow(new DataGridViewRowEventArgs(row));
+                return processed;
             }
 
             protected override void OnUserAddedRow(DataGridViewRowEventArgs e)
