@@ -175,6 +175,21 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void ACompanyThatAppearsLaterGetsItsNodeAndIsOfferedToMoveTo()
+        {
+            var update = typeof(MainForm).GetMethod("UpdateNavigator", BindingFlags.NonPublic | BindingFlags.Instance);
+            update.Invoke(Program.MainForm, new object[] { Program.Utm.GetCompanies(), false, null });
+            Program.Utm.Create(new CompanyInfoVm { FsrarId = "030000000002", CompanyName = "Лютик", Inn = "7701234568", Kpp = "770101001" });
+            update.Invoke(Program.MainForm, new object[] { Program.Utm.GetCompanies(), false, null });
+
+            var tree = Field<Calnorel.Egaiska.Client.Controls.TreeViewSectionNavigator>(Program.MainForm, "treeViewSectionNavigator");
+            Assert.Equal(6, tree.Nodes.Cast<TreeNode>().Single(x => x.Text == "Лютик").Nodes.Count);
+            var docs = new DocListView(_egais.Company);
+            typeof(DocListView).GetMethod("contextMenuStrip_Opening", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(docs, new object[] { null, new System.ComponentModel.CancelEventArgs() });
+            Assert.Contains("Лютик", Field<ToolStripMenuItem>(docs, "moveToToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Select(x => x.Text));
+        }
+
+        [Fact]
         public void JournalRowIsSavedOnceTheCurrentCellLeavesIt()
         {
             var vodka = Program.Utm.CreateProduct(new ProductVm { FullName = "Водка 0,7", AlcCode = "0012345678901234568", ProductVCode = "200", Capacity = "0.7", IsAlcohol = true });

@@ -114,8 +114,9 @@ namespace Calnorel.Egaiska.Client.Controls
             var tree = BuildCompanyNode(section);
 
             tree.ExpandAll();
-            // New companies go before the ProductsNode entry, so it stays below them.
-            Nodes.Insert(Nodes.IndexOfKey(ProductsNode), tree);
+            // New companies go before the ProductsNode entry, so it stays below them; without it they go last.
+            var index = Nodes.IndexOfKey(ProductsNode);
+            Nodes.Insert(index < 0 ? Nodes.Count : index, tree);
         }
 
         internal void ResetCurrentCompany()
