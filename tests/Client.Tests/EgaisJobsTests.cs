@@ -12,6 +12,7 @@ using Calnorel.Egaiska.Client.Journals;
 using Calnorel.Egaiska.Client.Journals.JournalEntriesProductAlc;
 using Calnorel.Egaiska.Client.ServiceUtm;
 using Calnorel.Egaiska.Client.WayBills;
+using Calnorel.Egaiska.Client.WriteOff;
 using Calnorel.Egaiska.Dto.Journals;
 using ClosedXML.Excel;
 using ServiceUtm.Tests;
@@ -39,16 +40,17 @@ namespace Client.Tests
 
             public UtmStandIn Utm { get; } = new UtmStandIn();
             public CompanyInfoVm Company { get; }
+            public Poller Poller { get; }
 
             public Egais()
             {
                 _service = (ServiceDomain)_domain.CreateInstanceAndUnwrap(typeof(ServiceDomain).Assembly.FullName, typeof(ServiceDomain).FullName);
                 _service.Open(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "egais-" + Guid.NewGuid().ToString("N"))).FullName, Utm.Url);
-                var poller = (Poller)_domain.CreateInstanceAndUnwrap(typeof(Poller).Assembly.FullName, typeof(Poller).FullName);
-                poller.Poll();
+                Poller = (Poller)_domain.CreateInstanceAndUnwrap(typeof(Poller).Assembly.FullName, typeof(Poller).FullName);
+                Poller.Poll();
                 Utm.Drop("WayBill_v3.xml", File.ReadAllText("Samples/WayBill_v3.xml"));
                 Utm.Drop("FORM2REGINFO.xml", File.ReadAllText("Samples/FORM2REGINFO.xml"));
-                poller.Poll();
+                Poller.Poll();
                 Program.Utm = new ServiceUtmClient();
                 Program.MainForm = new MainForm();
                 Company = Program.Utm.GetCompanies().Single(x => x.FsrarId == "030000000001");
@@ -171,6 +173,39 @@ namespace Client.Tests
                 DeleteLast(Open("tabPageBeer"));
                 Type(Open("tabPageAlco"), "0012345678901230006", "ProcessTabKey");
                 Assert.Equal(new[] { "0012345678901230004", "0012345678901230005", "0012345678901230006" }, Field<List<InventoryGridItem>>(view, "_items").Select(x => x.AlcCode));
+            }
+        }
+
+        [Fact]
+        public void ALineDeletedFromThePieceWriteOffLeavesTheServiceAndStartFollows()
+        {
+            _egais.Utm.Drop("ReplyAP_v2.xml", UtmStandIn.ReplyAp("0000000000000000302", "Водка Полярная"));
+            _egais.Poller.Poll();
+            Program.Utm.SaveCateringWriteOffItems(_egais.Company.Id, new[]
+            {
+                new CateringWriteOffItemVm { AlcCode = "0000000000000000302", Quantity = 1, Marks = new[] { "22NUJZDE8GXD6NCF10EPF91DHODZDOC9IS0J8HT9LGMXG9EDN581U33XTPLPFT75V2SE" } },
+                new CateringWriteOffItemVm { AlcCode = "0012345678901239999", Quantity = 1, Marks = new[] { "22N000000000000000000000000000000000000000000000000000000000000000" } }
+            });
+            var view = new CateringWriteOffView(_egais.Company);
+            using (Shown(view))
+            {
+                view.OnSelected();
+                var lines = Field<WriteOffGridView>(view, "writeOffGridView");
+                for (var i = 0; i < 200 && (lines.Items.Count < 2 || Field<object>(view, "_state") == null); i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+                var start = Field<RibbonButton>(Program.MainForm, "ribbonButtonWriteOffStart");
+                Assert.False(start.Enabled);
+
+                var grid = Field<DataGridView>(lines, "dataGridView");
+                grid.ClearSelection();
+                grid.Rows.Cast<DataGridViewRow>().Single(x => !((WriteOffGridItem)x.DataBoundItem).IsValid).Selected = true;
+                typeof(DataGridView).GetMethod("ProcessDataGridViewKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new KeyEventArgs(Keys.Delete) });
+                Assert.Equal("0000000000000000302", Assert.Single(Program.Utm.GetCateringWriteOffItems(_egais.Company.Id)).AlcCode);
+                Assert.True(start.Enabled);
+                view.OnDeselected();
             }
         }
 

@@ -215,7 +215,7 @@ namespace ServiceUtm.Tests
                 Assert.Contains(">0000000000000000301<", queries);
                 Assert.Contains(">7700000301<", queries);
 
-                utm.Drop("ReplyAP_v2.xml", ReplyAp("0000000000000000301", "Водка Полярная"));
+                utm.Drop("ReplyAP_v2.xml", UtmStandIn.ReplyAp("0000000000000000301", "Водка Полярная"));
                 await DocumentService.LoadIncomingDocsAsync(DocumentService.SelectSupported(await DocumentService.GetIncomingDocsAsync()));
 
                 var product = _svc.GetProductByAlcCode("0000000000000000301");
@@ -508,16 +508,5 @@ namespace ServiceUtm.Tests
                 settings.MonitoringUrl = url;
             }
         }
-
-        private static string ReplyAp(string alcCode, string name) =>
-            "<?xml version=\"1.0\" encoding=\"UTF-8\"?><ns:Documents Version=\"1.0\" xmlns:ns=\"http://fsrar.ru/WEGAIS/WB_DOC_SINGLE_01\" " +
-            "xmlns:rap=\"http://fsrar.ru/WEGAIS/ReplyAP_v2\" xmlns:pref=\"http://fsrar.ru/WEGAIS/ProductRef_v2\" xmlns:oref=\"http://fsrar.ru/WEGAIS/ClientRef_v2\">" +
-            "<ns:Owner><ns:FSRAR_ID>030000000001</ns:FSRAR_ID></ns:Owner><ns:Document><ns:ReplyAP_v2><rap:Products><rap:Product>" +
-            $"<pref:FullName>{name}</pref:FullName><pref:AlcCode>{alcCode}</pref:AlcCode><pref:Capacity>0.5000</pref:Capacity>" +
-            "<pref:UnitType>Packed</pref:UnitType><pref:AlcVolume>40.000</pref:AlcVolume><pref:ProductVCode>200</pref:ProductVCode>" +
-            "<pref:Producer><oref:UL><oref:ClientRegId>010000000301</oref:ClientRegId><oref:INN>7700000301</oref:INN><oref:KPP>770001301</oref:KPP>" +
-            "<oref:FullName>ООО Завод</oref:FullName><oref:ShortName>Завод</oref:ShortName><oref:address><oref:Country>643</oref:Country>" +
-            "<oref:RegionCode>77</oref:RegionCode><oref:description>Москва</oref:description></oref:address></oref:UL></pref:Producer>" +
-            "</rap:Product></rap:Products></ns:ReplyAP_v2></ns:Document></ns:Documents>";
     }
 }

@@ -107,7 +107,7 @@ namespace Calnorel.Egaiska.Client.Inventory
         /// line is left; a move onto the line stays there when the binding position, which cannot
         /// point at the line, pulls the current cell back to the last row. Used on Mono only.
         /// </summary>
-        private class NewRowGrid : DataGridView
+        private class NewRowGrid : DeletedRowsGrid
         {
             private bool _addingRow;
 
@@ -139,20 +139,6 @@ namespace Calnorel.Egaiska.Client.Inventory
                 if (moved && newRow && CurrentCellAddress.Y != NewRowIndex)
                     base.SetCurrentCellAddressCore(columnIndex, NewRowIndex, setAnchorCellAddress, validateCurrentCell, false);
                 return moved;
-            }
-
-            /// <summary>
-            /// Mono's grid removes the selected rows on Delete without raising UserDeletedRow, so the
-            /// other grid over the same items never heard of the removal; it is raised here, as on .NET.
-            /// </summary>
-            protected override bool ProcessDataGridViewKey(KeyEventArgs e)
-            {
-                var rows = SelectedRows.Cast<DataGridViewRow>().ToList();
-                var processed = base.ProcessDataGridViewKey(e);
-                if (processed && e.KeyCode == Keys.Delete)
-                    foreach (var row in rows.Where(x => x.DataGridView == null))
-                        OnUserDeletedRow(new DataGridViewRowEventArgs(row));
-                return processed;
             }
 
             protected override void OnUserAddedRow(DataGridViewRowEventArgs e)

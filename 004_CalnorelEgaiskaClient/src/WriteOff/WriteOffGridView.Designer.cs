@@ -18,7 +18,7 @@ namespace Calnorel.Egaiska.Client.WriteOff
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.dataGridView = new System.Windows.Forms.DataGridView();
+            this.dataGridView = System.Type.GetType("Mono.Runtime") != null ? new Calnorel.Egaiska.Client.Utils.DeletedRowsGrid() : new System.Windows.Forms.DataGridView();
             this.bindingSource = new System.Windows.Forms.BindingSource(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.bindingSource)).BeginInit();
