@@ -36,7 +36,7 @@ namespace Calnorel.UtmRouter.Core.Core.Services
             if (string.IsNullOrWhiteSpace(user?.Name)) return null;
 
             var publishedUtms = PublishedUtms
-                .Where(x => GetClientUser(x.Value.AppGuid).Name == user.Name)
+                .Where(x => GetClientUser(x.Value.AppGuid)?.Name == user.Name)
                 .Where(x => x.Value.AppGuid != appGuid)
                 .Select(x => new Utm
                 {
