@@ -118,7 +118,13 @@ namespace Calnorel.UtmRouter.Core.Core
                     // ExecuteInit itself.
                     if (_isInitializing)
                     {
-                        _initTokenSource?.Cancel();
+                        try
+                        {
+                            _initTokenSource?.Cancel();
+                        }
+                        catch (ObjectDisposedException)
+                        {
+                        }
                         Task.Delay(1000).Wait();
                     }
                     _isInitializing = true;
@@ -182,7 +188,7 @@ namespace Calnorel.UtmRouter.Core.Core
                 {
                     // Cancellation ends the retry loop. Any other failure is recorded for the
                     // status view and retried every 5 seconds with no attempt limit.
-                    if (ex.InnerException is OperationCanceledException)
+                    if (ex is OperationCanceledException || ex.InnerException is OperationCanceledException)
                         break;
 
                     ErrorMessage = ex.Message + ex.InnerException?.Message;
@@ -190,6 +196,10 @@ namespace Calnorel.UtmRouter.Core.Core
                     try
                     {
                         Task.Delay(5000, ct).Wait(ct);
+                    }
+                    catch (OperationCanceledException)
+                    {
+                        break;
                     }
                     catch (AggregateException ae)
                     {
@@ -364,22 +374,27 @@ namespace Calnorel.UtmRouter.Core.Core
                 try
                 {
                     // Each service's outcome is reported to the requesting installation
-                    // (destAppGuid) as soon as it finishes. Because this is async void, an
-                    // exception rethrown here is not observed by any caller.
+                    // (destAppGuid) as soon as it finishes. Because this is async void, a
+                    // failure here is only logged.
                     Rest.PostJsonAsync(serverUrl + $"/api/publishedutms/status/exec/{destAppGuid}/{utmId}/{srv}/{result}", CreateAuthorizationHeaders())
                         .Wait(60000);
                 }
                 catch (AggregateException ex)
                 {
-                    if (ex.InnerException != null)
-                        throw ex.InnerException;
-                    throw;
+                    Console.WriteLine(ex.InnerException?.Message ?? ex.Message);
                 }
             }
 
             // The module is re-checked only after all commands complete, so the status reflects
             // their combined effect.
-            UtmMonitor.Current.CheckUtm(utmId);
+            try
+            {
+                UtmMonitor.Current.CheckUtm(utmId);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.InnerException?.Message ?? ex.Message);
+            }
         }
 
         private void ReceiveServiceExecResult(Guid utmId, UtmServiceName serviceName, ServiceState serviceState)
@@ -421,7 +436,15 @@ namespace Calnorel.UtmRouter.Core.Core
         public void ShutDown()
         {
             if (_isInitializing)
-                _initTokenSource?.Cancel();
+            {
+                try
+                {
+                    _initTokenSource?.Cancel();
+                }
+                catch (ObjectDisposedException)
+                {
+                }
+            }
             ShutDownInternal();
         }
 
