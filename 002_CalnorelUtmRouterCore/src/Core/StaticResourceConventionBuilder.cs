@@ -14,7 +14,7 @@ namespace Calnorel.UtmRouter.Core.Core
             return (context, s) =>
             {
                 var requestPath = context.Request.Path;
-                if (!requestPath.StartsWith(requestedPath))
+                if (!requestPath.StartsWith(requestedPath + "/"))
                 {
                     // Returning null lets the next convention try the request.
                     return null;
