@@ -65,7 +65,14 @@ namespace Calnorel.UtmRouter.Core.Core
                         Console.WriteLine("Проверка состояния УТМ");
                         foreach (var utm in _utms)
                         {
-                            CheckUtm(utm);
+                            try
+                            {
+                                CheckUtm(utm);
+                            }
+                            catch (Exception e) when (!(e is OperationCanceledException))
+                            {
+                                Console.WriteLine("Ошибка проверки УТМ {0}: {1}", utm.Address, e.Message);
+                            }
                             token.ThrowIfCancellationRequested();
                         }
                         Console.WriteLine("Проверка состояния УТМ выполнена");
