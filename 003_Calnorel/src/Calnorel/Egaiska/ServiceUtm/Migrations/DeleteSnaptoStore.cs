@@ -24,8 +24,6 @@ namespace Calnorel.Egaiska.ServiceUtm.Migrations
             // index and key need the column first.
             AddColumn("dbo.Products", "Company_Id", c => c.Int());
             AddColumn("dbo.ProductsProd", "Company_Id", c => c.Int());
-            DropForeignKey("dbo.Departments", "Company_Id", "dbo.CompanyInfoes");
-            DropIndex("dbo.Departments", new[] { "Company_Id" });
             CreateIndex("dbo.Products", "Company_Id");
             CreateIndex("dbo.ProductsProd", "Company_Id");
             AddForeignKey("dbo.Products", "Company_Id", "dbo.CompanyInfoes", "Id");
