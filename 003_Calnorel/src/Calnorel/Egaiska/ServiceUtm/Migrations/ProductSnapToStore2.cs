@@ -32,6 +32,12 @@ namespace Calnorel.Egaiska.ServiceUtm.Migrations
             DropIndex("dbo.ProductsProd", new[] { "Company_Id" });
             DropColumn("dbo.Products", "Company_Id");
             DropColumn("dbo.ProductsProd", "Company_Id");
+            AddColumn("dbo.ProductsProd", "Company", c => c.Int());
+            AddColumn("dbo.Products", "Company", c => c.Int());
+            CreateIndex("dbo.ProductsProd", "Company");
+            CreateIndex("dbo.Products", "Company");
+            AddForeignKey("dbo.ProductsProd", "Company", "dbo.CompanyInfoes", "Id");
+            AddForeignKey("dbo.Products", "Company", "dbo.CompanyInfoes", "Id");
         }
     }
 }
