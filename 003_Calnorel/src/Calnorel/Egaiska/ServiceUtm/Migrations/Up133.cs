@@ -31,11 +31,13 @@ namespace Calnorel.Egaiska.ServiceUtm.Migrations
                                      From Products
                                      Where Id = {id})").ElementAt(0));
 
-                foreach (var pair in toWithProds)
+                if (toWithProds.Any())
                 {
                     Sql(string.Format(@"Update JournalEntries
-                           Set Product_Id = {0}
-                           Where Product_Id = {1}", pair.Value, pair.Key));
+                           Set Product_Id = Case Product_Id {0} End
+                           Where Product_Id in ({1})",
+                        string.Join(" ", toWithProds.Select(pair => $"When {pair.Key} Then {pair.Value}")),
+                        string.Join(",", toWithProds.Keys)));
                 }
 
                 // ProductId holds text such as '42_Alc' or '42_Prod'. The digits before the first
