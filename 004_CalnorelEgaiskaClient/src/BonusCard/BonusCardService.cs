@@ -109,13 +109,13 @@ namespace Calnorel.Egaiska.Client.BonusCard
 			}
 			else if (Settings.Default.TypeBonusCard == TypeBonusCard.OwnBonus.ToString())
 			{
-				// OwnBonus setting is "[target;percent]"; element 0 is added to Amount and also
-				// compared against Discount as the prize threshold.
+				// OwnBonus setting is "[target;percent]"; element 0 is compared against Discount
+				// as the prize threshold.
 				string[] array2 = Settings.Default.SettingsBonusCard.Replace("[", "").Replace("]", "").Split(new char[1]
 				{
 					';'
 				});
-				card.Amount += decimal.Parse(array2[0]);
+				card.Amount += amountSalesReceipt;
 				card.Discount += amountSalesReceipt / 100m * decimal.Parse(array2[1]);
 				// Reaching the threshold shows a notice and resets points to zero.
 				if (card.Discount >= decimal.Parse(array2[0]))
