@@ -937,7 +937,13 @@ namespace Calnorel.Egaiska.Client.Cashier
                 return;
             }
 
+            if (!_currentShift.IsOpen)
+            {
+                return;
+            }
+
             this.EnableControls();
+            this.buttonPayment.Enabled = ValidatePrices() && ValidateQuantity();
             CashierGridItem pos = null;
             // This handles a product that has both an alc code and a product code but is not
             // flagged as alcohol. The cashier confirms its nature, and the answer is written back
