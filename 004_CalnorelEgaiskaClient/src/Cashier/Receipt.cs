@@ -373,6 +373,7 @@ namespace Calnorel.Egaiska.Client.Cashier
 		bool RegisterReceipt(iRegister register, List<CashierGridItem> positions, bool isRefund)
 		{
 			#region Сначала регистрация И ЗАПИСЬ В ЖУРНАЛ алкогольной продукции
+			_lastUtmReply = new List<UtmReply>();
 			var tempPositions = new List<CashierGridItem>();
 			tempPositions.AddRange(positions);
 
