@@ -344,7 +344,7 @@ namespace Calnorel.Egaiska.Client.Cashier
             // Only when both registers fail does the shift count as not opened. If one fails, the
             // cashier is asked whether to work with the register that remains, and answering No
             // aborts the open.
-            if (!_resultOpenShift.SecondCorrectOpen && !_resultOpenShift.FirstCorrectOpen) return (int)ConstUtil.ResultState.Error;
+            if (!_currentShift.IsOpen) return (int)ConstUtil.ResultState.Error;
             if (!_resultOpenShift.FirstCorrectOpen)
                 dr = MessageBox.Show("ККМ " + _currentShift.Register1.RegVM.CompanyName +
                     " недоступна. Товары для данной ККМ не будут доступны к продаже. Продолжить?",

@@ -141,10 +141,9 @@ namespace Calnorel.Egaiska.Client.Cashier
                 _correctOpenShift.SecondCorrectOpen = (now == 0);
             }
 
-            // With no second register, SecondCorrectOpen keeps its default of true, so this
-            // condition holds.
-            if (_correctOpenShift.SecondCorrectOpen ||
-                _correctOpenShift.FirstCorrectOpen && Register2 != null)
+            // With no second register, only FirstCorrectOpen decides this condition.
+            if (_correctOpenShift.FirstCorrectOpen ||
+                _correctOpenShift.SecondCorrectOpen && Register2 != null)
             {
                 _isOpen = true;
             }
