@@ -164,8 +164,15 @@ namespace Calnorel.Egaiska.Client
 
         private async void Searchbutton_Click(object sender, EventArgs e)
         {
-            await GetDocumentsListAsync();
-            LoadList();
+            try
+            {
+                await GetDocumentsListAsync();
+                LoadList();
+            }
+            catch (Exception exception)
+            {
+                Notification.Error(exception);
+            }
         }
 
 
