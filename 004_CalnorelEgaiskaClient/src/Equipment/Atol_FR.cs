@@ -125,7 +125,7 @@ namespace Equipment
         {
             get
             {
-                if (IsOk || IsShiftOpen || IsShiftClose || IsShiftNeedClose || IsOpenReceipt)
+                if (IsOk || IsShiftNeedClose || IsOpenReceipt)
                     return false;
                 if (_LastCode != 0)
                     return true;
