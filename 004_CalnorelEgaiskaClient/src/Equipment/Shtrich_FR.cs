@@ -420,8 +420,8 @@ namespace Equipment
             Driver.Tax4 = Tax4;
             Driver.StringForPrinting = Title;
             int res = -1;
-            // Repeats until the register returns 0; no error code ends the loop, so a lasting
-            // error keeps retrying. Code 80 is retried without logging, 114 asks for a new paper
+            // Repeats until the register returns 0; any error other than 80, 88 or 114 ends the
+            // loop and is returned. Code 80 is retried without logging, 114 asks for a new paper
             // roll, and 88 resumes printing before the next attempt.
             while (res != 0)
             {
@@ -440,6 +440,8 @@ namespace Equipment
                         Driver.ContinuePrint();
                     }
                     LogIt();
+                    if (res != 0 && res != 114 && res != 88)
+                        break;
                 }
             }
 
@@ -458,7 +460,7 @@ namespace Equipment
         {
             int Res = -1;
             // Only sale and returnsale receipts can register an item; any other CheckType returns
-            // 1, which also keeps Sale looping.
+            // 1, which ends Sale with that code.
             if (CheckType == Register.CheckTypes.sale)
             {
                 Res = Driver.Sale();
