@@ -69,6 +69,7 @@ namespace Calnorel.Egaiska.Client.Forms.EditProduct
 		private TextBox productVCode;
 		private TextBox capacity;
 		private TextBox alcCode;
+		private bool eventsAdvised;
 		#endregion
 
 		#region Конструктор
@@ -152,6 +153,9 @@ namespace Calnorel.Egaiska.Client.Forms.EditProduct
 		/// </summary>
 		private void AdviseToControlEvents()
 		{
+			if (eventsAdvised)
+				return;
+			eventsAdvised = true;
 			alcCode.TextChanged += (o, e) => ChangeAlcCode?.Invoke();
 			alcVolume.TextChanged += (o, e) =>
 			{
