@@ -268,7 +268,11 @@ namespace Calnorel.Egaiska.Client.Forms.EditProduct
 		{
 			var code = unitOfMeasure.SelectedValue != null ? Convert.ToInt32(unitOfMeasure.SelectedValue) : 796;
 			var lookupMap = Program.Utm.MapCodeUnitsForUnitOfMeasure();
-			var unitOfMeasureValue = lookupMap[code];
+			string unitOfMeasureValue = null;
+			if (lookupMap != null)
+			{
+				lookupMap.TryGetValue(code, out unitOfMeasureValue);
+			}
 			return new ProductVm
 			{
 				DetailProduct = detailProduct.Text,
