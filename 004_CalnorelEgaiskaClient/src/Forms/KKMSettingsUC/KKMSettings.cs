@@ -64,7 +64,7 @@ namespace Calnorel.Egaiska.Client.Forms.KKMSettingsUC
         }
 
         /// <summary>
-        /// Returns 0 when there is nothing to save and also when the service call throws.
+        /// Returns 0 when there is nothing to save or the save succeeds, and 1 when the service call throws.
         /// </summary>
         private int SaveRegInfo()
         {
@@ -78,7 +78,7 @@ namespace Calnorel.Egaiska.Client.Forms.KKMSettingsUC
             }
             catch
             {
-                // ignored
+                return 1;
             }
             return 0;
         }
