@@ -442,7 +442,7 @@ namespace Calnorel.Egaiska.Client.Forms
                 Task.Run(() =>
                 {
                     serviceControllerEgais.WaitForStatus(ServiceControllerStatus.Running);
-                    UpdateServiceControl();
+                    BeginInvoke(new Action(UpdateServiceControl));
                 });
             }
             catch (InvalidOperationException)
@@ -463,7 +463,7 @@ namespace Calnorel.Egaiska.Client.Forms
                 Task.Run(() =>
                 {
                     serviceControllerEgais.WaitForStatus(ServiceControllerStatus.Stopped);
-                    UpdateServiceControl();
+                    BeginInvoke(new Action(UpdateServiceControl));
                 });
             }
             catch (InvalidOperationException)
