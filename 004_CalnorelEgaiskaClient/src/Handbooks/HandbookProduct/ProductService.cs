@@ -115,16 +115,8 @@ namespace Calnorel.Egaiska.Client.Handbooks.HandbookProduct
 
         public static void Update(ProductVm product)
         {
-            try
-            {
-                Program.Utm.UpdateProduct(product);
-            }
-            catch (System.ServiceModel.EndpointNotFoundException)
-            { }
-            catch (Exception ex)
-            {
-                System.Windows.Forms.MessageBox.Show(ex.Message, "Внимание!", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
-            }
+            // A failure reaches the caller, which reports it and keeps the edit open.
+            Program.Utm.UpdateProduct(product);
         }
 
         public static void Delete(ProductVm product)

@@ -67,9 +67,6 @@ namespace Calnorel.Egaiska.Client.Journals.JournalEntriesProductAlc
             {
                 Program.Utm.UpdateJournalEntry(product);
             }
-            catch (EndpointNotFoundException)
-            {
-            }
             catch (Exception exception)
             {
                 MessageBox.Show(exception.Message, "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
