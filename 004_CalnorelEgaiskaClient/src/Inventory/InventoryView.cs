@@ -483,20 +483,22 @@ namespace Calnorel.Egaiska.Client.Inventory
     {
       Dictionary<string, decimal> hash = new Dictionary<string, decimal>();
       FsrarMark fsrarMark = Barcode.CreateNewFsrarMark(string.Empty, 0);
+      Exception lookupError = null;
 
       foreach (string mark in marks)
       {
         fsrarMark.MarkSource = mark;
         // Only 150-character marks get their code from the service, using the KKMFirstCompany
-        // company. A failed lookup is ignored and the mark keeps whatever code parsing gave it.
+        // company. A failed lookup is reported and the mark keeps whatever code parsing gave it.
         if (fsrarMark.MarkSource.Length == 150)
         {
           try
           {
             fsrarMark.AlcCode = Program.Utm.GetAlcCodeByMark(Program.Utm.GetCompanyInfo(Settings.Default.KKMFirstCompany).Id, fsrarMark.MarkSource).ToString();
           }
-          catch
+          catch (Exception e)
           {
+            lookupError = lookupError ?? e;
           }
         }
 
@@ -511,6 +513,12 @@ namespace Calnorel.Egaiska.Client.Inventory
         // Each mark counts as one unit, so three marks with the same code become one item with
         // quantity 3.
         hash[fsrarMark.AlcCode] = qty + 1;
+      }
+
+      // A failed lookup is reported once for the whole file, not once per mark.
+      if (lookupError != null)
+      {
+        Notification.Error(lookupError);
       }
 
       return hash.Select(x => new InventoryGridItem { AlcCode = x.Key, Quantity = x.Value }).ToList();
@@ -827,18 +835,24 @@ namespace Calnorel.Egaiska.Client.Inventory
       await LoadInventoryStateAsync();
       // Validation runs on the thread pool. The awaits resume on the UI context, so the grid
       // refreshes after it run on the UI thread.
-      await Task.Run(() =>
+      string[] codes = _items.Select(x => x.AlcCode).ToArray();
+      List<InventoryGridItem> items = await Task.Run(() =>
       {
         try
         {
-          IEnumerable<InventoryGridItem> items = ValidateItems(_items.Select(x => x.AlcCode));
-          UpdateProductInfo(_items, items);
+          return ValidateItems(codes).ToList();
         }
         catch (Exception ex)
         {
           Notification.Error(ex);
+          return null;
         }
       });
+
+      if (items != null)
+      {
+        UpdateProductInfo(_items, items);
+      }
 
       RefreshAlcoList();
       RefreshBeerList();
