@@ -10,9 +10,9 @@ namespace Calnorel.Egaiska.Client.Journals
     {
         public CalendarEditingControl()
         {
-            // Lets the picker hold dates before its default minimum, so older cell values can be
-            // shown.
-            this.MinDate = DateTime.MinValue;
+            // Lets the picker hold dates down to the lowest date it supports, so older cell values
+            // can be shown.
+            this.MinDate = DateTimePicker.MinimumDateTime;
 
             this.Format = DateTimePickerFormat.Custom;
             this.CustomFormat = "dd MMMM yyyy H:mm";
