@@ -226,7 +226,7 @@ namespace Calnorel.Egaiska.Client.Journals
                         x => new JournalEntryDto
                                  {
                                      Barcode = x.Product?.Barcode,
-                                     ProductName = x.ProductName.Trim(),
+                                     ProductName = x.ProductName?.Trim(),
                                      CreatedOn = x.CreatedOn,
                                      Capacity = x.ProductCapacity,
                                      ProductVCode = x.ProductVCode,
@@ -255,7 +255,7 @@ namespace Calnorel.Egaiska.Client.Journals
             return rep.Select(
                     x =>
                         {
-                            bool preferContractor = !string.IsNullOrWhiteSpace(x.Product.ImporterName);
+                            bool preferContractor = !string.IsNullOrWhiteSpace(x.Product?.ImporterName);
                             return new SalesEntryDto
                                        {
                                            CreatedOn = x.CreatedOn,
@@ -263,9 +263,9 @@ namespace Calnorel.Egaiska.Client.Journals
                                            QuantityDal = x.Quantity * ParseNumber(x.ProductCapacity) / 10,
                                            ProductVCode = x.ProductVCode,
                                            ContractorName =
-                                               preferContractor ? x.Product.ImporterName : x.Product.ProducerName,
-                                           ContractorInn = preferContractor ? x.Product.InnImporter : x.Product.Inn,
-                                           ContractorKpp = preferContractor ? x.Product.KppImporter : x.Product.Kpp
+                                               preferContractor ? x.Product.ImporterName : x.Product?.ProducerName,
+                                           ContractorInn = preferContractor ? x.Product.InnImporter : x.Product?.Inn,
+                                           ContractorKpp = preferContractor ? x.Product.KppImporter : x.Product?.Kpp
                                        };
                         })
                 .ToList();
@@ -277,7 +277,7 @@ namespace Calnorel.Egaiska.Client.Journals
         /// </summary>
         private static decimal ParseNumber(string num)
         {
-            num = num.Trim().Replace(",", ".");
+            num = num?.Trim().Replace(",", ".");
             if (!decimal.TryParse(num, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out var numPr))
             {
                 return decimal.Zero;
