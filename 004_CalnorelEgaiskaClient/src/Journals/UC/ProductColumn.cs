@@ -111,7 +111,7 @@ namespace Calnorel.Egaiska.Client.Journals.UC
             if (e.KeyCode == Keys.Return)
             {
                 DataGridView.BeginEdit(false);
-                ((ProductEditingControl)DataGridView.EditingControl).PerformClickSelect();
+                (DataGridView.EditingControl as ProductEditingControl)?.PerformClickSelect();
             }
             else
             {
@@ -124,7 +124,7 @@ namespace Calnorel.Egaiska.Client.Journals.UC
         protected override void OnContentDoubleClick(DataGridViewCellEventArgs e)
         {
             DataGridView.BeginEdit(false);
-            ((ProductEditingControl)DataGridView.EditingControl).PerformClickSelect();
+            (DataGridView.EditingControl as ProductEditingControl)?.PerformClickSelect();
         }
     }
 }
