@@ -114,11 +114,11 @@ namespace Calnorel.Egaiska.Client.Logger
                     {
                         if (wihotSecond == Barcode.BarcodeType.Undefined)
                         {
-                            // No single or double trim parsed; the dash placeholders here are
+                            // No single or double trim parsed; the placeholders here are
                             // later handed to the Keys converter when a scanner is added.
                             barcode = "Не корректный штрихкод";
-                            _prefix = "-";
-                            _suffix = "-";
+                            _prefix = Keys.None.ToString();
+                            _suffix = Keys.None.ToString();
                         }
                         else
                         {
@@ -404,13 +404,16 @@ namespace Calnorel.Egaiska.Client.Logger
         }
         /// <summary>
         /// Unsubscribes from reader events so they no longer call into a disposed form; this runs
-        /// only when components is not null.
+        /// on every disposing call.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
                 if (_keyboardBarcodeReader != null)
                 {
                     _keyboardBarcodeReader.OnReadCustom -= OnBarcodeRead;
