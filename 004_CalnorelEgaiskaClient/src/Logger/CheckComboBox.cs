@@ -27,6 +27,12 @@ namespace Calnorel.Egaiska.Client.Logger
         /// </summary>
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
+            if (SelectedIndex == -1)
+            {
+                base.OnSelectedIndexChanged(e);
+                return;
+            }
+
             var item = (ComboboxData)SelectedItem;
             item.Checked = !item.Checked;
 
@@ -54,6 +60,7 @@ namespace Calnorel.Egaiska.Client.Logger
             // The sender is the toggled item, not the combo box.
             Checkchanged?.Invoke(item, e);
             base.OnSelectedIndexChanged(e);
+            SelectedIndex = -1;
         }
 
         protected override void OnKeyPress(KeyPressEventArgs e)
