@@ -79,23 +79,25 @@ namespace Calnorel.Egaiska.Client.Logger
             // forwarding overload must add one.
             var method = new StackFrame(stackFrame).GetMethod();
 
-            var log = new LogVm
-            {
-                CreatedOn = DateTime.Now,
-                TextLog = textLog,
-                LevelOfLogging = levelOfLogging.ToString(),
-                FullNameMethod = method.ReflectedType?.FullName + "." + method.Name,
-                Company = companyId.HasValue ? Program.Utm.GetCompanyInfo(companyId.Value) : null
-            };
-
             try
             {
+                var log = new LogVm
+                {
+                    CreatedOn = DateTime.Now,
+                    TextLog = textLog,
+                    LevelOfLogging = levelOfLogging.ToString(),
+                    FullNameMethod = method.ReflectedType?.FullName + "." + method.Name,
+                    Company = companyId.HasValue ? Program.Utm.GetCompanyInfo(companyId.Value) : null
+                };
+
                 Program.Utm.CreateLog(log);
             }
             catch (Exception e)
             {
-                // If sending fails, only the failure message goes to the file; the original log
-                // text is lost. The file writer's default frame names this method as the source.
+                // If sending fails, the original log text goes to the file under the caller's
+                // frame, followed by the failure message, for which the file writer's default
+                // frame names this method as the source.
+                WriteLogToFile(textLog, levelOfLogging, stackFrame + 1);
                 WriteLogToFile(e.Message, LevelOfLogging.Error);
             }
         }
