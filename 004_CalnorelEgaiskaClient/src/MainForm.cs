@@ -286,9 +286,16 @@ namespace Calnorel.Egaiska.Client
             // load.
             if (Settings.Default.IsCheckFillProduct)
             {
-                await ProductService.CheckFillProductOfDatabaseInvoiceAsync();
-                Settings.Default.IsCheckFillProduct = false;
-                Settings.Default.Save();
+                try
+                {
+                    await ProductService.CheckFillProductOfDatabaseInvoiceAsync();
+                    Settings.Default.IsCheckFillProduct = false;
+                    Settings.Default.Save();
+                }
+                catch (Exception ex)
+                {
+                    Notification.Error(ex);
+                }
             }
         }
 
@@ -794,7 +801,7 @@ namespace Calnorel.Egaiska.Client
                     // WaitForStatus without a timeout blocks this pool thread until the state is
                     // reached.
                     serviceController.WaitForStatus(ServiceControllerStatus.Running);
-                    UpdateServiceControl();
+                    BeginInvoke((Action)UpdateServiceControl);
                 });
 
             }
@@ -816,7 +823,7 @@ namespace Calnorel.Egaiska.Client
                 Task.Run(() =>
                 {
                     serviceController.WaitForStatus(ServiceControllerStatus.Stopped);
-                    UpdateServiceControl();
+                    BeginInvoke((Action)UpdateServiceControl);
                 });
             }
             catch (InvalidOperationException)
@@ -1161,7 +1168,7 @@ namespace Calnorel.Egaiska.Client
                     cnt.AddWriteOffItem(new StockItemVm
                     {
                         AlcCode = item.Key,
-                        Capacity = decimal.Parse(item.First().Product.Capacity, NumberFormatInfo.InvariantInfo),
+                        Capacity = ParseCapacity(item.First().Product.Capacity),
                         FullName = item.First().Product.FullName,
                         Quantity = item.Sum(x => x.Quantity),
                     });
@@ -1169,6 +1176,12 @@ namespace Calnorel.Egaiska.Client
 
                 cnt.ActivateShopTab();
             }
+        }
+        private static decimal ParseCapacity(string capacity)
+        {
+            decimal value;
+            decimal.TryParse(capacity, NumberStyles.Number, NumberFormatInfo.InvariantInfo, out value);
+            return value;
         }
         private void RibbonButtonRouter_Click(object sender, EventArgs e)
         {
@@ -1504,7 +1517,7 @@ namespace Calnorel.Egaiska.Client
                     RedirectStandardOutput = true
                 });
 
-                process.WaitForExit();
+                await Task.Run(() => process.WaitForExit());
                 process.StandardOutput.ReadToEnd();
                 process.StandardError.ReadToEnd();
                 process.ExitCode.ToString();
@@ -1532,7 +1545,7 @@ namespace Calnorel.Egaiska.Client
                     RedirectStandardOutput = true
                 });
 
-                process.WaitForExit();
+                await Task.Run(() => process.WaitForExit());
                 process.StandardOutput.ReadToEnd();
                 process.StandardError.ReadToEnd();
                 process.ExitCode.ToString();
@@ -1558,7 +1571,7 @@ namespace Calnorel.Egaiska.Client
                     RedirectStandardOutput = true
                 });
 
-                process.WaitForExit();
+                await Task.Run(() => process.WaitForExit());
                 process.StandardOutput.ReadToEnd();
                 process.StandardError.ReadToEnd();
                 process.ExitCode.ToString();
@@ -1583,7 +1596,7 @@ namespace Calnorel.Egaiska.Client
                     RedirectStandardOutput = true
                 });
 
-                process.WaitForExit();
+                await Task.Run(() => process.WaitForExit());
                 process.StandardOutput.ReadToEnd();
                 process.StandardError.ReadToEnd();
                 process.ExitCode.ToString();
