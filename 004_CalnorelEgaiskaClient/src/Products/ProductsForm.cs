@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Globalization;
@@ -27,6 +28,7 @@ namespace Calnorel.Egaiska.Client.Products
     {
         private Microsoft.Office.Interop.Word.Application _wordApplication;
         private Microsoft.Office.Interop.Word.Document _document;
+        private string _barcodesPath;
 
         public ProductsForm()
         {
@@ -114,12 +116,12 @@ namespace Calnorel.Egaiska.Client.Products
         private void barcodeRibbonTab_ActiveChanged(object sender, EventArgs e)
         {
             docBrowser.Visible = barcodeRibbonTab.Active; ;
-            // _wordApplication is only set once barcodes have been generated in this form's
+            // _barcodesPath is only set once barcodes have been saved in this form's
             // session. Until then, switching to this tab shows the browser without loading a
             // document.
-            if (_wordApplication != null)
+            if (_barcodesPath != null)
             {
-                docBrowser.LoadDocument(Settings.Default.PathToBarcode + "barcodes" + GetDefaultExtension(_wordApplication));
+                docBrowser.LoadDocument(_barcodesPath);
             }
         }
         /// <summary>
@@ -235,7 +237,7 @@ namespace Calnorel.Egaiska.Client.Products
                 // associated application for checking first. The dialog offers no other choice.
                 if (result == DialogResult.No)
                 {
-                    new PrintDocument { DocumentName = files[0] }.Print();
+                    Process.Start(new ProcessStartInfo(files[0]) { Verb = "print" });
                 }
                 else if (result == DialogResult.Yes)
                 {
@@ -336,10 +338,10 @@ namespace Calnorel.Egaiska.Client.Products
                     // must stay the same for them to match both .doc and .docx.
                     var name = Settings.Default.PathToBarcode + "barcodes" + GetDefaultExtension(_wordApplication);
                     _document.SaveAs(name);
+                    _barcodesPath = name;
                     _wordApplication.Application.Quit();
 
-                    docBrowser.LoadDocument(Settings.Default.PathToBarcode + "barcodes" +
-                                            GetDefaultExtension(_wordApplication));
+                    docBrowser.LoadDocument(name);
                 });
             }
             catch (Exception exception)
