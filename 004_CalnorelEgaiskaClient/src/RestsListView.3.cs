@@ -22,10 +22,10 @@ namespace Calnorel.Egaiska.Client
             var dataList = _DocList.ToList();
             //Дата начало
             dataList = dataList.Where(x => x.CreatedOn >= DateTime.MinValue).ToList();
-            // The start bound compares the full timestamp, but the end bound compares only the
+            // The start bound uses the start of the picked day, and the end bound compares only the
             // calendar date of CreatedOn. With the end picker at midnight of a day, a document
             // created at 15:30 that day becomes 00:00 and still passes.
-            dataList = dataList.Where(x => x.CreatedOn >= BegindateTimePicker.Value && new DateTime(x.CreatedOn.Year, x.CreatedOn.Month, x.CreatedOn.Day) <= EnddateTimePicker.Value).ToList();
+            dataList = dataList.Where(x => x.CreatedOn >= BegindateTimePicker.Value.Date && new DateTime(x.CreatedOn.Year, x.CreatedOn.Month, x.CreatedOn.Day) <= EnddateTimePicker.Value).ToList();
             //Статус документов
             if (DocStatusesBox.SelectedIndex != 0)
             {
