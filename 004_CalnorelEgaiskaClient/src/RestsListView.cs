@@ -100,6 +100,7 @@ namespace Calnorel.Egaiska.Client
                         // Index 0 of the write-off type list is the only type that requires a
                         // non-zero bottle price. Other types skip both the price check and the
                         // price update.
+                        dataGridViewShopWriteOff.EndEdit();
                         if (dropDownListWriteOffType.SelectedIndex == 0)
                         {
                             foreach (var item in _shopWriteOffList)
@@ -132,8 +133,8 @@ namespace Calnorel.Egaiska.Client
                         }
 
                         // EndEdit commits the cell being edited, so a DataError from that value
-                        // sets ErrorText before GridContainsErrors runs. Here it runs after the
-                        // price loop, so prices are read before the last edit is committed.
+                        // sets ErrorText before GridContainsErrors runs. It also runs before the
+                        // price loop, so prices are read after the last edit is committed.
                         dataGridViewShopWriteOff.EndEdit();
 
                         if (GridContainsErrors(dataGridViewShopWriteOff))
@@ -777,17 +778,16 @@ namespace Calnorel.Egaiska.Client
 
                 try
                 {
-                    foreach (DataGridViewRow row in dataGridViewStock.SelectedRows)
+                    foreach (var rows in dataGridViewStock.SelectedRows.Cast<DataGridViewRow>().Select(x => (StockItemVm)x.DataBoundItem).ToList())
                     {
-                        var rows = (StockItemVm)row.DataBoundItem;
                         if (Misc.IsStrongAlcohol(rows.ProductCode))
                         {
                             Program.Utm.RequestQueryRestBCodeByInformBRegId(_companyInfo.Id, rows.InformBRegId);
                             // Waits 670000 ms, about 11 minutes, after each strong-alcohol
-                            // request, on the calling thread, so the UI stays blocked while it
-                            // waits. Selecting 3 such rows blocks for about 33 minutes. Rows that
+                            // request, without blocking the calling thread while it waits.
+                            // Selecting 3 such rows takes about 33 minutes. Rows that
                             // fail Misc.IsStrongAlcohol are skipped and cause no wait.
-                            Thread.Sleep(670000);
+                            await Task.Delay(670000);
                         }
                     }
                 }
