@@ -148,9 +148,10 @@ namespace Calnorel.Egaiska.Client.RetailEquipment
 
             lock (this) read = _OnReadCustom;
 
-            read?.Invoke(this, _data);
+            read?.Invoke(this, new List<Keys>(_data));
 
             readeddata = "";
+            _data.Clear();
         }
     }
 }
