@@ -118,6 +118,7 @@ namespace Calnorel.Egaiska.Client
             {
                 // Set here rather than in the designer: Mono has no service controller and throws.
                 serviceController.ServiceName = "EgaiskaService.exe";
+                serviceController.Refresh();
                 if (serviceController.ServiceHandle.IsClosed || serviceController.ServiceHandle.IsInvalid)
                 {
                     DisableServiceControl();

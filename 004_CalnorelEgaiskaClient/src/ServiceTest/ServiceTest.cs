@@ -46,6 +46,7 @@ namespace Calnorel.Egaiska.Client.ServiceTest
         {
             try
             {
+                ServiceController.Refresh();
                 if (!ServiceController.ServiceHandle.IsClosed && !ServiceController.ServiceHandle.IsInvalid)
                 {
                     Logs.Add("Имя службы: " + ServiceController.DisplayName + "(" + ServiceController.ServiceName + ")", (int)LogStatus.Info);
