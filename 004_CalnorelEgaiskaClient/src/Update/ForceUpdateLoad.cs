@@ -65,6 +65,15 @@ namespace Calnorel.Egaiska.Client.Update
                     return;
                 }
 
+                if (e.Error != null)
+                {
+                    MessageBox.Show("Ошибка: " + e.Error.Message, "Ошибка загрузки обновления",
+                        MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    File.Delete(Settings.Default.PathToUpdateDownload + "/" + Settings.Default.PackageName);
+                    Close();
+                    return;
+                }
+
                 var updateService = new UpdateService();
                 //Копирование серверной версии в клиент
                 Settings.Default.ReleaseDataClient = Settings.Default.ReleaseDataServer;
