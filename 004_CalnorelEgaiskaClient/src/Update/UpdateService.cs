@@ -155,8 +155,8 @@ namespace Calnorel.Egaiska.Client.Update
             var databaseHandle = IntPtr.Zero;
             var viewHandle = IntPtr.Zero;
             var recordHandle = IntPtr.Zero;
-            var resultSb = new StringBuilder();
             int bufSize = 255;
+            var resultSb = new StringBuilder(bufSize);
             MsiOpenDatabase(path, IntPtr.Zero, out databaseHandle);
             recordHandle = MsiCreateRecord(1);
             MsiDatabaseOpenViewW(databaseHandle, query, out viewHandle);
