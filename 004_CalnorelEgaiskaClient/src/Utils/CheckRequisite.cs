@@ -234,7 +234,7 @@ namespace Calnorel.Egaiska.Client.Utils
 
             int control_digit = 0;
             // The first pass uses weights 1, 2, 3… If the sum mod 11 is 10, a second pass uses
-            // weights 2, 3, 4…, and a second 10 becomes 0.
+            // weights 3, 4, 5…, and a second 10 becomes 0.
             for (int x = 0; x < arr_digits.Length - 1; x++)
             {
                 control_digit += arr_digits[x] * (x + 1);
@@ -246,7 +246,7 @@ namespace Calnorel.Egaiska.Client.Utils
                 control_digit = 0;
                 for (int x = 0; x < arr_digits.Length - 1; x++)
                 {
-                    control_digit += arr_digits[x] * (x + 2);
+                    control_digit += arr_digits[x] * (x + 3);
                 }
                 control_digit %= 11;
                 if (control_digit == 10)
@@ -280,8 +280,8 @@ namespace Calnorel.Egaiska.Client.Utils
             if (!re_okpo_1.Match(Value).Success)
                 return false;
 
-            // The same two-pass check is used as for OKATO, with the last digit as the control
-            // digit.
+            // A two-pass check like the one for OKATO is used, with the second pass starting at
+            // weight 3 and the last digit as the control digit.
             var arr_digits = Value.Select(x => (int)char.GetNumericValue(x)).ToArray();
 
             int control_digit = 0;
@@ -296,7 +296,7 @@ namespace Calnorel.Egaiska.Client.Utils
                 control_digit = 0;
                 for (int x = 0; x < arr_digits.Length - 1; x++)
                 {
-                    control_digit += arr_digits[x] * (x + 2);
+                    control_digit += arr_digits[x] * (x + 3);
                 }
 
                 control_digit %= 11;
@@ -325,12 +325,7 @@ namespace Calnorel.Egaiska.Client.Utils
                 return false;
             Value = Value.Trim();
 
-            var r = new Regex(@"(\d
-|\d\d
-|\d\d.\d\
-|\d\d.\d\d
-|\d\d.\d\d.\d
-|\d\d.\d\d.\d\d)");
+            var r = new Regex(@"(\d|\d\d|\d\d.\d|\d\d.\d\d|\d\d.\d\d.\d|\d\d.\d\d.\d\d)");
 
             return r.Match(Value).Success;
         }
@@ -382,7 +377,7 @@ namespace Calnorel.Egaiska.Client.Utils
             else if (control_digit == 100 || control_digit == 101)
                 str_control = "00";
             else
-                str_control = (control_digit % 101).ToString();
+                str_control = (control_digit % 101 % 100).ToString();
 
             if (Convert.ToInt32(str_control) != Convert.ToInt32(Value.Substring(9, 2)))
                 return false;
