@@ -66,7 +66,7 @@ namespace Calnorel.Egaiska.Client.Utils
             {
                 // The top-row digit key codes equal the characters '0'–'9', and code 8 is
                 // Backspace. Any other key is suppressed.
-                e.SuppressKeyPress = !char.IsDigit((char) e.KeyValue) && (ushort) e.KeyValue != 8;
+                e.SuppressKeyPress = (!char.IsDigit((char) e.KeyValue) || e.Shift) && (ushort) e.KeyValue != 8;
             }
 
             // A bare Shift or Ctrl press is suppressed without a tooltip or sound, so holding a
