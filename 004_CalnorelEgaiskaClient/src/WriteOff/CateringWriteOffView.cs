@@ -60,12 +60,12 @@ namespace Calnorel.Egaiska.Client.WriteOff
 			// The timer stops for the whole tick so a slow reload cannot overlap the next
 			// 30-second tick; it restarts only after both loads finish.
 			timer.Stop();
-			WriteOffStatusVm currentStatus = _state.Status;
+			WriteOffStatusVm? currentStatus = _state?.Status;
 			await LoadStateAsync();
 			// Items are reloaded while some entries are invalid or missing, and once on the tick
 			// where the status first turns Ready, so the grid picks up what the service holds
 			// after a write-off ends.
-			if (writeOffGridView.NumberOfInvalidEntries > 0 || writeOffGridView.SomeItemsMissing || (currentStatus != WriteOffStatusVm.Ready && _state.Status == WriteOffStatusVm.Ready))
+			if (writeOffGridView.NumberOfInvalidEntries > 0 || writeOffGridView.SomeItemsMissing || (_state != null && currentStatus != WriteOffStatusVm.Ready && _state.Status == WriteOffStatusVm.Ready))
 			{
 				await LoadItemsAsync();
 			}
