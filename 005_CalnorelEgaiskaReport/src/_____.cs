@@ -20,9 +20,9 @@ namespace Calnorel.Egaiska.Report
 		{
 			//Предполагаем, что сумма не отрицательная и содержит не более двух знаков после запятой
 			double р = Math.Floor(сумма);
-			// Both parts are truncated to uint, so a negative amount or a double error (e.g.
-			// 0.29*100 = 28.999...) can shift the kopeck count.
-			uint к = (uint)(сумма*100) - (uint)(р*100);
+			// Kopecks are the fractional part times 100, rounded to the nearest whole number,
+			// so a double error (e.g. 0.29*100 = 28.999...) does not shift the kopeck count.
+			uint к = (uint)Math.Round((сумма - р)*100);
 			Число.Пропись(р, валюта.ОсновнаяЕдиница, result);
 			return ДобавитьКопейки(к, валюта, result);
 		}
