@@ -66,11 +66,19 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
         }
 
         /// <summary>
-        /// Throws if register is null, which happens when GetCashRegisterByNumber finds no match.
+        /// Returns null if register is null, which happens when GetCashRegisterByNumber finds no match.
         /// </summary>
         private static CashRegisterVm Map(CashRegister register, CashRegisterVm registerVm)
         {
+            if (register == null)
+                return null;
+
             registerVm.Id = register.Id;
+            registerVm.CompanyId = register.Company.Id;
+            registerVm.CompanyName = register.Company.CompanyName;
+            registerVm.CompanyAddress = register.Company.AddressPlaceBusiness;
+            registerVm.Inn = register.Company.Inn;
+            registerVm.Kpp = register.Company.Kpp;
             registerVm.Number = register.Number;
             registerVm.CurrentCheque = register.CurrentCheque;
             registerVm.CurrentShift = register.CurrentShift;
