@@ -44,9 +44,9 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.CompanyInfos
             if (companyInfoVm.Id == 0) return;
             using (var repo = new Repository())
             {
-                // Map copies only name, Inn, Kpp, address, FsrarId and Tax; marking the whole
-                // entity Modified writes every other column with the defaults of a new object.
-                var companyInfo = Map(companyInfoVm, null);
+                // Map copies only name, Inn, Kpp, address, FsrarId and Tax onto the stored
+                // record, so every other column keeps its saved value.
+                var companyInfo = Map(companyInfoVm, repo.CompanyInfos.FirstOrDefault(x => x.Id == companyInfoVm.Id));
                 companyInfo.Id = companyInfoVm.Id;
                 repo.CompanyInfos.Attach(companyInfo);
                 repo.Entry(companyInfo).State = EntityState.Modified;
