@@ -174,8 +174,14 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                     throw;
                 }
 
-                // reply can be null here, because SendConfirmTicket returns null for a reply
-                // without a Url.
+                // A reply without a Url (null from SendConfirmTicket) counts as a failed send: the
+                // placeholder row is removed and the waybill keeps its status.
+                if (reply == null)
+                {
+                    Delete(record.Id);
+                    return;
+                }
+
                 record.UtmDocId = App.UtmClient.GetOutgoingUtmDocIdAsync(reply.Url).GetAwaiter().GetResult();
 
                 record.CreatedOn = record.SentOn = DateTime.Now;
