@@ -176,16 +176,16 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                 if (!companyId.HasValue)
                 {
                     // Without companyId, only logs with no company are returned, not logs of all
-                    // companies. skip and take are not applied in either branch.
+                    // companies. skip and take are applied in memory in both branches.
                     return repo.Logs.Where(x => x.Company == null && x.CreatedOn >= start && x.CreatedOn <= end
-                    && levelOfLogging.Contains(x.LevelOfLogging)).ToList();
+                    && levelOfLogging.Contains(x.LevelOfLogging)).ToList().Skip(skip).Take(take).ToList();
                 }
                 else
                 {
                     // levelOfLogging must not be null, because Contains over the array is
                     // translated to an SQL IN list. An empty array matches nothing.
                     return repo.Logs.Where(x => x.Company.Id == companyId && x.CreatedOn >= start
-                    && x.CreatedOn <= end && levelOfLogging.Contains(x.LevelOfLogging)).ToList();
+                    && x.CreatedOn <= end && levelOfLogging.Contains(x.LevelOfLogging)).ToList().Skip(skip).Take(take).ToList();
                 }
             }
         }
@@ -357,11 +357,12 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
                 if (srcLogM.Company != null)
                 {
-                    // Only the Id is carried over to the stub, so CompanyInfoService.Map receives
-                    // a CompanyInfo whose other properties are at their defaults.
+                    // The stub carries only the Id; Reload reads the stored company so that
+                    // CompanyInfoService.Map receives all its properties.
                     var company = new CompanyInfo { Id = srcLogM.Company.Id };
                     repo.CompanyInfos.Attach(company);
                     repo.Entry(company).State = System.Data.Entity.EntityState.Unchanged;
+                    repo.Entry(company).Reload();
                     destLogVm.Company = CompanyInfoService.Map(company, new CompanyInfoVm());
                 }
 
