@@ -61,7 +61,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 				// A null result for an unknown id makes Map create a new entity, and AddOrUpdate
 				// then inserts it.
 				var departmentM = GetDepartmentById(department.Id);
-				Map(department, departmentM, repo);
+				departmentM = Map(department, departmentM, repo);
 				repo.Departments.AddOrUpdate(departmentM);
 				repo.SaveChanges();
 			}

@@ -44,7 +44,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 				// Unknown id leaves newsM null, Map then builds a new entity and AddOrUpdate
 				// inserts it.
 				var newsM = GetNewsById(news.Id);
-				Map(news, newsM, repo);
+				newsM = Map(news, newsM, repo);
 				repo.News.AddOrUpdate(newsM);
 				repo.SaveChanges();
 			}
