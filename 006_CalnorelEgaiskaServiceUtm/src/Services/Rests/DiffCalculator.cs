@@ -32,9 +32,9 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
 		{
 			var shopRests = _rests.GetShopRests();
 			var stockRests = _rests.GetStockRests()?.GroupBy(g => g.AlcCode).ToList();
-			// Because Quantity is part of the key, two stock rows with the same code, F2RegId and
-			// quantity fall into one group and are counted once below.
-			var stockRestsByF2Reg = _rests.GetStockRests()?.GroupBy(g => new {g.AlcCode, g.InformF2RegId, g.Quantity}).ToList();
+			// Stock rows are grouped by code and F2RegId; the quantities of all rows in a group
+			// are summed below.
+			var stockRestsByF2Reg = _rests.GetStockRests()?.GroupBy(g => new {g.AlcCode, g.InformF2RegId}).ToList();
 
 			return items.Select(x =>{
 				decimal shopQuantity = x.IsNewMark
@@ -42,7 +42,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
 					: shopRests?.FirstOrDefault(r => r.AlcCode == x.AlcCode)?.Quantity ?? 0;
 				
 				decimal stockQuantity = stockRests?.FirstOrDefault(r => r.Key == x.AlcCode)?.Sum(i => i.Quantity) ?? 0;
-				decimal stockQuantityByF2 = stockRestsByF2Reg?.Where(r => r.Key.AlcCode == x.AlcCode && r.Key.InformF2RegId == x.F2RegId).Sum(i => i.Key.Quantity) ?? 0;
+				decimal stockQuantityByF2 = stockRestsByF2Reg?.Where(r => r.Key.AlcCode == x.AlcCode && r.Key.InformF2RegId == x.F2RegId).Sum(i => i.Sum(q => q.Quantity)) ?? 0;
 
 				decimal writeOffShop = 0;  
 				decimal writeOff = 0;  
