@@ -39,7 +39,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
         }
 
         /// <summary>
-        /// Returns null when no CompanyInfo row has this id; the error text is then stored and
+        /// Returns null when no CompanyInfo row has this id; the error text is then logged and
         /// callers get a null inventory.
         /// </summary>
         private static Inventory GetOrCreateInventory(int companyId, Repository repo)
@@ -53,7 +53,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 repo.Entry(companyInfo).State = EntityState.Unchanged;
                 if (repo.CompanyInfos.Any(x => x.Id == companyId) == false)
                 {
-                    SetErrorResult(companyId, "Настройки компании не корректны для проведения инвентаризации. ");
+                    Logger.LogError(new Exception("Настройки компании не корректны для проведения инвентаризации. "));
                     return inventory;
                 }
 
