@@ -180,9 +180,9 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                               ? (IWayBillInformBRegType)doc.Body.FromBody<WayBillInformBRegType>()
                               : doc.Body.FromBody<WayBillInformF2RegType>();
 
-                // If no registration document has that Identity, wayBillinformB is null and this
-                // call throws.
-                var alccode = wayBillinformB.GetInformBRegIdByIdentity(result);
+                // If no registration document has that Identity, wayBillinformB is null and the
+                // result is an empty string.
+                var alccode = wayBillinformB?.GetInformBRegIdByIdentity(result);
 
                 return string.IsNullOrWhiteSpace(alccode) ? "" : alccode.ToString();
             }
