@@ -26,11 +26,12 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
             var groupedStockItems = GetStockRestsItems(companyId).GroupBy(s => s.AlcCode).ToList();
 
             // A request item whose code has no stock rows yields nothing and raises no error.
-            return items.SelectMany(x => groupedStockItems.Where(g => g.Key == getAlcCode(x)).SelectMany(g =>
+            return items.SelectMany((x, n) => groupedStockItems.Where(g => g.Key == getAlcCode(x)).SelectMany(g =>
             {
                 // The request is refused before any picking if the summed stock over all rows with
-                // this code is below the requested quantity.
-                if(g.Sum(s => s.Quantity) < getQuantity(x))
+                // this code, less what earlier request items took, is below the requested quantity.
+                var skip = items.Take(n).Where(y => getAlcCode(y) == g.Key).Sum(getQuantity);
+                if(g.Sum(s => s.Quantity) - skip < getQuantity(x))
                     throw new Exception("Количество товаров для передачи в торговый зал превышает доступное количество на складе. AlcCode: " + getAlcCode(x));
 
                 var items2 = new List<StockItemVm>();
@@ -40,9 +41,16 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 foreach (var _item in g)
                 {
                     var item = _item;
+                    var available = item.Quantity - skip;
+                    if (available <= 0)
+                    {
+                        skip -= item.Quantity;
+                        continue;
+                    }
+                    skip = 0;
                     var need = quantity;
-                    if (item.Quantity < quantity)
-                        need = item.Quantity;
+                    if (available < quantity)
+                        need = available;
 
                     // Entries merge on code, price and registration id. A non-empty F2 id from the
                     // request replaces each row's own id, so all rows then fold into one entry.
