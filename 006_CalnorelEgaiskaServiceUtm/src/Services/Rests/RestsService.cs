@@ -98,7 +98,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                         {
                             var doc = x.Body.FromBody<WayBillType_v3>();
                             marksCount = doc.Content.
-                                Sum(p => p.InformF2.MarkInfo.Sum(b => b.amclist.Count()));
+                                Sum(p => p.InformF2?.MarkInfo?.Sum(b => b.amclist?.Count() ?? 0) ?? 0);
                         }
 
                         return new InvoiceListItemVm
@@ -205,15 +205,27 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                             }
                             catch
                             {
-
+                                DiscardChanges(repository);
                             }
                         }
                         catch
                         {
-
+                            DiscardChanges(repository);
                         }
                     }
                 }
+            }
+        }
+
+        private static void DiscardChanges(Repository repository)
+        {
+            foreach (var entry in repository.ChangeTracker.Entries()
+                .Where(e => e.State != EntityState.Unchanged && e.State != EntityState.Detached).ToList())
+            {
+                if (entry.State == EntityState.Added)
+                    entry.State = EntityState.Detached;
+                else
+                    entry.Reload();
             }
         }
 
