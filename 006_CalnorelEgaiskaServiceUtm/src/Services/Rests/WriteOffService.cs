@@ -78,7 +78,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests {
             });
             return _rests.CreateWriteOffDocument_v3(items, WriteOffType, WriteOffNote);
         }
-        private ActWriteOffV3 PrepareWriteOffDocumentFromRests(IEnumerable<WriteOffDistributionItem> dist) {
+        private ActWriteOffV3 PrepareWriteOffDocumentFromRests(IEnumerable<WriteOffDistributionItem> dist, WriteOffReason reason, string note) {
             // Unlike the other builders, nothing is filtered here and quantity comes from the item
             // itself, since marks are null for write-offs from rests.
             var items = dist.Select(x => new AlcCodeItem {
@@ -88,7 +88,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests {
                 Price = x.Price,
                 F2RegId = x.F2RegId
             });
-            return _rests.CreateWriteOffDocFromRests(items, WriteOffType, WriteOffNote);
+            return _rests.CreateWriteOffDocFromRests(items, reason, note);
         }
 
         private void SendTransferDocument(TransferToShop transferDoc) {
@@ -194,9 +194,9 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests {
         /// This path sends a document without touching Status or the requested flags, so no ticket
         /// completion is tracked for it.
         /// </summary>
-        public void WriteOffFromRestsStart(IEnumerable<WriteOffDistributionItem> dist)
+        public void WriteOffFromRestsStart(IEnumerable<WriteOffDistributionItem> dist, WriteOffReason reason, string note)
         {
-          var doc = PrepareWriteOffDocumentFromRests(dist);
+          var doc = PrepareWriteOffDocumentFromRests(dist, reason, note);
           SendWriteOffDocument_v3(doc);
         }
 
@@ -423,9 +423,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests {
             F2RegId = x.InformBRegId,
             Quantity = x.Quantity
           });
-          WriteOffType = ParseWriteOffReasonVm(dist.WriteOffType);
-          WriteOffNote = dist.Note;
-          WriteOffFromRestsStart(items);
+          WriteOffFromRestsStart(items, ParseWriteOffReasonVm(dist.WriteOffType), dist.Note);
         }
 
         public WriteOffState GetState() {
