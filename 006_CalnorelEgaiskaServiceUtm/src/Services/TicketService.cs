@@ -257,8 +257,8 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
 		/// <summary>
 		/// Status is changed only while no earlier Ticket exists for this transfer's Identity, or
-		/// when OperationComment is null. In the first branch the status is set only if
-		/// OperationComment is non-null.
+		/// when OperationComment is null, and Result does not reject it. In the first branch the
+		/// status is set only if OperationComment is non-null.
 		/// </summary>
 		private static ProcessTicketResult ProcessTransferToShopTicket( TicketType tt, Repository repo )
 		{
@@ -267,11 +267,11 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 			if( tts == null )
 				return null;
 
-			if( repo.Documents
+			if( ( repo.Documents
 				  .OfType<Ticket>()
 				  .Where( x => x.Identity == tts.Identity )
 				  .FirstOrDefault() ==
-				null || tt.OperationResult?.OperationComment == null )
+				null || tt.OperationResult?.OperationComment == null ) && tt.Result?.Conclusion != ConclusionType.Rejected )
 			{
 				if( tt.OperationResult?.OperationComment != null )
 				{
@@ -301,10 +301,10 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 				tts.Status = DocumentStatus.Error;
 				tts.Error = tt.OperationResult.OperationComment;
 			}
-			else if( tt.OperationResult?.OperationResult == ConclusionType.Rejected )
+			else if( tt.Result?.Conclusion == ConclusionType.Rejected )
 			{
 				tts.Status = DocumentStatus.Error;
-				tts.Error = tt.OperationResult.OperationComment;
+				tts.Error = tt.Result.Comments;
 			}
 			else if( tt.OperationResult?.OperationName.IgnoreCaseEquals( "UnConfirm" ) == true && tt.OperationResult?.OperationResult == ConclusionType.Rejected )
 			{
