@@ -844,8 +844,13 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
                 return;
             Service.EnsureCurrentCompany(wb.Company?.FsrarId);
 
-            // CreateDiff can return null, and that null is passed on to be sent.
+            // CreateDiff can return null; then nothing is sent and the waybill is marked faulty.
             var wba = CreateDiff(wb, wayBill);
+            if (wba == null)
+            {
+                WayBillService.MarkWayBillAsFaulty(wb, "Ошибка при отправке акта в УТМ");
+                throw new InvalidOperationException();
+            }
             SendWayBillAct(wb, wba);
         }
 
