@@ -799,14 +799,10 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 				// The counterparty is taken from the consignee for outgoing waybills and from the
 				// shipper for incoming ones.
 				var info = temp.Direction == Direction.Outgoing ? wb.Header.Consignee : wb.Header.Shipper;
-				// A stub with only the Id is attached and marked modified, which lets the company
-				// link be set without loading the full row.
-				var wbdb = new WayBill
-						   {
-							   Id = id
-						   };
-				context.Documents.Attach(wbdb);
-				context.Entry(wbdb).State = EntityState.Modified;
+				// The stored row is loaded and tracked, so setting the company link writes only
+				// that change and keeps the other columns intact.
+				var wbdb = context.Documents.OfType<WayBill>()
+								  .First(x => x.Id == id);
 				wbdb.Company = CompanyInfoService.EnsureCompanyExists(new CompanyInfo(info.ShortName, info.INN, info.KPP,
 																					  info.address.description,
 																					  info.ClientRegId),
@@ -1163,7 +1159,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 														  x.Company_Id == wb.Company_Id &&
 														  x.OwnerFsrarId == wb.OwnerFsrarId &&
 														  x.Direction == wb.Direction)
-						   .Count(x => x.UtmDocId == wb.UtmDocId || x.WbRegId == wb.WbRegId) == 0)
+						   .Count(x => x.UtmDocId == wb.UtmDocId || (!string.IsNullOrEmpty(wb.WbRegId) && x.WbRegId == wb.WbRegId)) == 0)
 					context.Documents.Add(wb);
 
 				// The company is resolved after the duplicate check and is always assigned; when
@@ -1202,7 +1198,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 														  x.Company_Id == wb.Company_Id &&
 														  x.OwnerFsrarId == wb.OwnerFsrarId &&
 														  x.Direction == wb.Direction)
-						   .Count(x => x.UtmDocId == wb.UtmDocId || x.WbRegId == wb.WbRegId) == 0)
+						   .Count(x => x.UtmDocId == wb.UtmDocId || (!string.IsNullOrEmpty(wb.WbRegId) && x.WbRegId == wb.WbRegId)) == 0)
 					context.Documents.Add(wb);
 				wb.Company = CompanyInfoService.EnsureCompanyExists(new CompanyInfo(wbt2.Header.Consignee.ShortName,
 				                                                                   wbt2.Header.Consignee.INN,
@@ -1238,7 +1234,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 														  x.Company_Id == wb.Company_Id &&
 														  x.OwnerFsrarId == wb.OwnerFsrarId &&
 														  x.Direction == wb.Direction)
-						   .Count(x => x.UtmDocId == wb.UtmDocId || x.WbRegId == wb.WbRegId) == 0)
+						   .Count(x => x.UtmDocId == wb.UtmDocId || (!string.IsNullOrEmpty(wb.WbRegId) && x.WbRegId == wb.WbRegId)) == 0)
 					context.Documents.Add(wb);
 				wb.Company = CompanyInfoService.EnsureCompanyExists(new CompanyInfo(wbt3.Header.Consignee.ShortName,
 																					wbt3.Header.Consignee.INN,
@@ -1272,7 +1268,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 														  x.Company_Id == wb.Company_Id &&
 														  x.OwnerFsrarId == wb.OwnerFsrarId &&
 														  x.Direction == wb.Direction)
-						   .Count(x => x.UtmDocId == wb.UtmDocId || x.WbRegId == wb.WbRegId) == 0)
+						   .Count(x => x.UtmDocId == wb.UtmDocId || (!string.IsNullOrEmpty(wb.WbRegId) && x.WbRegId == wb.WbRegId)) == 0)
 					context.Documents.Add(wb);
 				wb.Company = CompanyInfoService.EnsureCompanyExists(new CompanyInfo(wbt4.Header.Consignee.ShortName,
 																					wbt4.Header.Consignee.INN,
@@ -1394,7 +1390,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
 		public static IEnumerable<WayBillPosition> GetWayBillPositions(WayBill wayBill)
 		{
-			// Positions are mapped only for v1, FormB and FormC bodies; FormH and other types
+			// Positions are mapped only for v1, FormB, FormC and FormH bodies; other types
 			// throw. The body is parsed before the empty check further down.
 			var pos = wayBill.DocumentType == DocumentType.WayBillType
 				? Map(DocumentService.FromBody<WayBillType>(wayBill.Body).Content, wayBill)
@@ -1402,7 +1398,9 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 					? Map(DocumentService.FromBody<WayBillType_v2>(wayBill.Body).Content, wayBill)
 					: wayBill.DocumentType == DocumentType.WayBillType_v3
 						? Map(DocumentService.FromBody<WayBillType_v3>(wayBill.Body).Content, wayBill)
-						: null;
+						: wayBill.DocumentType == DocumentType.WayBillType_v4
+							? Map(DocumentService.FromBody<WayBillType_v4>(wayBill.Body).Content, wayBill)
+							: null;
 			if (pos == null)
 			{
 				throw new ArgumentOutOfRangeException(nameof(wayBill.DocumentType));
