@@ -175,6 +175,11 @@ namespace Client.Tests
             Assert.Contains("RCPT TO:<ivanov@example.com>", dialog);
             Assert.Contains("Subject: Bonus program", dialog);
             Assert.Contains("Discount 3%", dialog);
+
+            (Settings.Default.TypeBonusCard, Settings.Default.SettingsBonusCard) = (TypeBonusCard.OwnBonus.ToString(), "[1000;5]");
+            var barcode = "BC" + Guid.NewGuid().ToString("N").Substring(0, 10);
+            BonusCardService.CalculateBonus(BonusCardService.CreateBonusCard(new BonusCardVm { Id = Guid.NewGuid(), Barcode = barcode, CompanyId = _company.Id, Type = TypeBonusCard.OwnBonus }), 200m);
+            Assert.Equal(200m, Program.Utm.FindBonusCardByBarcode(barcode).Amount);
         }
 
         /// <summary>

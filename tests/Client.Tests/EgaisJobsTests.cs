@@ -258,6 +258,15 @@ namespace Client.Tests
                 using (var stream = (Stream)send.Invoke(null, new object[] { journal, $"http://localhost:{port[1]}/journal" }))
                 using (var book = new XLWorkbook(stream))
                     Assert.Contains(book.Worksheet(1).CellsUsed(), x => x.GetString() == "Водка \"Столичная\" 0,5 л");
+
+                // Draught beer has no capacity.
+                var beer = Program.Utm.CreateProduct(new ProductVm { FullName = "Пиво разливное", AlcCode = "0012345678901234569", ProductVCode = "261", IsAlcohol = true });
+                Program.Utm.CreateJournalEntry(new JournalEntryVm { CompanyId = _egais.Company.Id, CreatedOn = new DateTime(2020, 6, 1, 12, 0, 0), Product = beer, Quantity = 30 });
+                var sales = typeof(JournalReportRequest).GetMethod("GetJournalForSalesReport", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(new JournalReportRequest(), new object[] { new DateTime(2020, 6, 1), new DateTime(2020, 6, 2), _egais.Company.Id });
+                using (var stream = (Stream)send.Invoke(null, new[] { sales, $"http://localhost:{port[1]}/sales" }))
+                using (var book = new XLWorkbook(stream))
+                    Assert.Contains(book.Worksheet(1).CellsUsed(), x => x.GetString() == "Пиво разливное");
             }
         }
     }

@@ -208,6 +208,7 @@ namespace Report.Tests
 
 		[Theory]
 		[InlineData(0, "Ноль рублей 00 копеек")]
+		[InlineData(0.29, "Ноль рублей 29 копеек")]
 		[InlineData(1.01, "Один рубль 01 копейка")]
 		[InlineData(22.02, "Двадцать два рубля 02 копейки")]
 		[InlineData(111.11, "Сто одиннадцать рублей 11 копеек")]
@@ -218,6 +219,7 @@ namespace Report.Tests
 		public void AmountInWords(double amount, string words)
 		{
 			Assert.Equal(words, Сумма.Пропись((decimal)amount, Валюта.Рубли, Заглавные.Первая));
+			Assert.Equal(words, Сумма.Пропись(amount, Валюта.Рубли, Заглавные.Первая));
 		}
 	}
 }

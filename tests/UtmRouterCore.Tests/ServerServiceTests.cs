@@ -29,6 +29,8 @@ namespace UtmRouterCore.Tests
             var own = new Utm { UniqueId = Guid.NewGuid(), Name = "own" };
             var allowed = new Utm { UniqueId = Guid.NewGuid(), Name = "allowed", IsSupportAllowed = true };
             service.PublishUtms(shopOther, new[] { own, allowed });
+            // Published over HTTP by an app whose hub connection is not registered.
+            service.PublishUtms(Guid.NewGuid(), new[] { new Utm { UniqueId = Guid.NewGuid(), Name = "unconnected" } });
 
             Assert.Equal(new[] { "allowed", "own" }, service.GetPublishedUtms(shop).Select(x => x.Name).OrderBy(x => x));
             Assert.Empty(service.GetPublishedUtms(shopOther));
