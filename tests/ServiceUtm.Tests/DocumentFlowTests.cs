@@ -86,6 +86,25 @@ namespace ServiceUtm.Tests
         }
 
         [Fact]
+        public void OldWayBillWithoutCompanyIsMatchedToItsShipperAndKept()
+        {
+            var body = Doc("WayBill", "TTNSingle", $"<d:Identity>{_n}</d:Identity><d:Header><d:NUMBER>ВС-{_n}</d:NUMBER><d:Date>2016-03-01</d:Date>" +
+                "<d:ShippingDate>2016-03-01</d:ShippingDate><d:Type>WBInvoiceFromMe</d:Type><d:Shipper xmlns:oref=\"http://fsrar.ru/WEGAIS/ClientRef\">" +
+                "<oref:ClientRegId>010000012345</oref:ClientRegId><oref:ShortName>Поставщик</oref:ShortName><oref:INN>7700000002</oref:INN>" +
+                "<oref:KPP>770001001</oref:KPP><oref:address><oref:description>Москва</oref:description></oref:address></d:Shipper></d:Header>");
+            var id = Db(r =>
+            {
+                var wb = (WayBill)r.Documents.Add(new WayBill { DocumentType = DocumentType.WayBillType, Number = "ВС-" + _n, Body = body, Status = DocumentStatus.Accepted });
+                r.SaveChanges();
+                return wb.Id;
+            });
+            WayBillService.MatchCompany(id);
+            var stored = Stored(id);
+            Assert.Equal(("ВС-" + _n, body, DocumentStatus.Accepted), (stored.Number, stored.Body, stored.Status));
+            Assert.Equal("010000012345", Db(r => r.CompanyInfos.Single(x => x.Id == stored.Company_Id).FsrarId));
+        }
+
+        [Fact]
         public void AcceptingPostsActAndItsTicketMarksWayBill()
         {
             var id = ReceiveWayBill();

@@ -335,11 +335,13 @@ namespace ServiceUtm.Tests
         {
             var count = _svc.GetCompaniesCount();
             var company = Company("030000000109");
+            CompanyInfoService.EnsureCompanyExists(new DataService.Model.CompanyInfo { FsrarId = "030000000109", Surname = "Иванов" });
             Assert.Equal(company.Id, Company("030000000109").Id);
             Assert.Equal(count + 1, _svc.GetCompaniesCount());
             company.CompanyName = "Лютик";
             _svc.SetCompanyInfo(company);
             Assert.Equal("Лютик", _svc.GetCompanyInfo(company.Id).CompanyName);
+            Assert.Equal("Иванов", CompanyInfoService.GetCompanyInfo(company.Id).Surname);
             Assert.Equal(company.Id, _svc.GetCompanyInfoByFsrarId("030000000109").Id);
             Assert.Contains(_svc.GetCompanies(), x => x.CompanyName == "Лютик");
             _svc.DeleteCompanyInfo(company.Id);
@@ -360,6 +362,7 @@ namespace ServiceUtm.Tests
             Assert.Single(_svc.GetLogsForPeriod(now.AddDays(-1), now.AddDays(1), company.Id));
             Assert.Single(_svc.GetLogsForPeriodPage(1, 10, now.AddDays(-50), now, company.Id));
             Assert.Single(_svc.GetLogsForPeriodAndLevel(0, 10, now.AddDays(-50), now, new[] { "Error" }, company.Id));
+            Assert.Single(_svc.GetLogsForPeriodAndLevel(0, 1, now.AddDays(-50), now, levels, company.Id));
             Assert.Equal(2, _svc.GetLogsForCompanyByLevelOfLogging(company.Id, levels).Count);
             Assert.Single(_svc.GetLogsForCompanyByLevelOfLoggingPage(0, 1, company.Id, levels));
             Assert.Equal(2, _svc.GetLogsCount(levels, company.Id));

@@ -191,6 +191,7 @@ namespace ServiceUtm.Tests
             var rests = new Rests(_company);
             Assert.NotNull(rests.CreateTransferDocument(new[] { new AlcCodeItem { AlcCode = Vodka, Quantity = 6 } }).Body);
             Assert.Throws<Exception>(() => rests.CreateTransferDocument(new[] { new AlcCodeItem { AlcCode = Vodka, Quantity = 7 } }));
+            Assert.Throws<Exception>(() => rests.CreateTransferDocument(new[] { new AlcCodeItem { AlcCode = Vodka, Quantity = 4 }, new AlcCodeItem { AlcCode = Vodka, Quantity = 4 } }));
         }
 
         private CateringWriteOffItemVm Bottles(int count) => new CateringWriteOffItemVm
@@ -295,6 +296,7 @@ namespace ServiceUtm.Tests
             _service.CancelInventory(_company);
             Assert.Equal(InventoryStatusVm.Ready, _service.GetInventoryState(_company).Status);
             Assert.Equal(Vodka, Assert.Single(_service.ValidateProducts(new[] { Vodka, "0000000000099999999" })).AlcCode);
+            Assert.ThrowsAny<Exception>(() => _service.GetInventoryState(999999));
         }
 
         [Fact]
