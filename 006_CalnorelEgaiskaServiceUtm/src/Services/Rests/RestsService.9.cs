@@ -1,6 +1,0 @@
-namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
-{
-    internal static partial class RestsService
-    {
-    }
-}
