@@ -539,16 +539,16 @@ namespace Calnorel.Egaiska.Client.Cashier
 				registerLoc.Title = pos.ProductName;
 				registerLoc.Quantity = pos.Quantity;
 				registerLoc.Price = pos.Price;
-				var type1 = false;
+				var withTax = false;
 				if (taxType == 1 || taxType == 2)
 				{
 					//регистрация НДС из позиции чека - По позиции
 					registerLoc.Tax = pos.Tax;
 					registerLoc.TaxDestination = 1;
-					type1 = true;
+					withTax = true;
 				}
 
-				var handle = registerLoc.Sale(type1);
+				var handle = registerLoc.Sale(withTax);
 
 				if (handle != 0)
 				{

@@ -37,7 +37,7 @@ namespace Equipment
         /// Maps CheckType to the value given to ECR.CheckType: sale 1, returnsale 2, buy 4,
         /// returnbuy 5. Any other type is logged and yields 11.
         /// </summary>
-        private int factChecktype()
+        private int GetCheckTypeCode()
         {
             int res = 0;
             switch (CheckType)
@@ -80,7 +80,7 @@ namespace Equipment
             // call. For those three, a successful NewDocument ends this method with 0.
             if (CheckType != Register.CheckTypes.returnsale && CheckType != Register.CheckTypes.buy && CheckType != Register.CheckTypes.returnbuy)
             {
-                ECR.CheckType = factChecktype();
+                ECR.CheckType = GetCheckTypeCode();
                 _LastCode = ECR.OpenCheck();
 
                 if (LastCode != 0)

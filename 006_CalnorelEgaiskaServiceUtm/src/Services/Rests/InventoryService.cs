@@ -378,8 +378,8 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
         /// </summary>
         private static IEnumerable<InventoryItemVm> GetRestsToTransfer(IEnumerable<ShopPositionType> shopRests, IEnumerable<InventoryItemVm> diff)
         {
-            var def1 = new ShopPositionType();
-            var def2 = new InventoryItemVm();
+            var defaultShopRest = new ShopPositionType();
+            var defaultDiff = new InventoryItemVm();
             // The default objects on both sides make missing quantities count as 0 and keep s and
             // d non-null in the filter.
             return shopRests.FullOuterJoin(diff, s => s.Product.AlcCode, d => d.AlcCode,
@@ -389,7 +389,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                     s,
                     d,
                     q = -((s?.Quantity ?? 0) + (d?.Quantity ?? 0))
-                }, def1, def2)
+                }, defaultShopRest, defaultDiff)
                 .Where(x => x.d.Quantity < 0 && x.q > 0)
                 .Select(x => new InventoryItemVm
                 {

@@ -143,29 +143,29 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
                 if (listDocs.Count == 0)
                     return "";
 
-                var listDocs2 = listDocs
+                var wayBillBodies = listDocs
                                 .Select(x => x.Body.FromBody<WayBillType_v3>())
                                 .ToList();
 
-                if (listDocs2.Count == 0)
+                if (wayBillBodies.Count == 0)
                     return "";
 
-                var listDocs3 = listDocs2
+                var wayBillsWithMark = wayBillBodies
                                 .Where(x => x.Content.Any(y => y.InformF2.MarkInfo.Where(b => b.amclist.Contains(Barcode)).Sum(b => b.amclist.Count()) != 0))
                                 .ToList();
 
-                if (listDocs3.Count == 0)
+                if (wayBillsWithMark.Count == 0)
                     return "";
 
 
                 // Identity of the oldest matching waybill, given the newest-first order. It is
                 // used as the key of the registration document below, which is assumed to share
                 // that Identity.
-                var lastdocs4 = listDocs3
+                var wayBillIdentity = wayBillsWithMark
                                 .Select(y => y.Identity)
                                 .LastOrDefault().ToString();
 
-                var result = listDocs3
+                var result = wayBillsWithMark
                                 .Select(x => x.Content.Where(y => y.InformF2.MarkInfo.Where(b => b.amclist.Contains(Barcode)).Sum(b => b.amclist.Count()) != 0)
                                                       .Select(y => y.Identity)
                                                       .LastOrDefault()).LastOrDefault().ToString();
@@ -173,7 +173,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
 
                 // The stored document type decides which body schema is parsed. Both parsed forms
                 // expose the lookup through IWayBillInformBRegType.
-                var doc = repo.Documents.OfType<WayBillInformBReg>().FirstOrDefault(x => x.Identity == lastdocs4);
+                var doc = repo.Documents.OfType<WayBillInformBReg>().FirstOrDefault(x => x.Identity == wayBillIdentity);
                 IWayBillInformBRegType wayBillinformB = doc is null
                             ? null
                             : doc.DocumentType == DataService.Model.DocumentType.WayBillInformBRegType
