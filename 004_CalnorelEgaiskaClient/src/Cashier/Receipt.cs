@@ -514,12 +514,11 @@ namespace Calnorel.Egaiska.Client.Cashier
 		/// </summary>
 		public int PrintReceipt(iRegister register, List<CashierGridItem> positionsCashierGridItems, Equipment.Register.CheckTypes currenttype)
 		{
-			var registerLoc = register;
-			registerLoc.CheckType = currenttype;
+			register.CheckType = currenttype;
 
-			if (registerLoc.OpenCheck() != 0)
+			if (register.OpenCheck() != 0)
 			{
-				Notification.Error(registerLoc.LastMessage);
+				Notification.Error(register.LastMessage);
 				return 11;
 			}
 
@@ -529,26 +528,26 @@ namespace Calnorel.Egaiska.Client.Cashier
 			if (taxType == 0)
 			{
 				//регистрация НДС из УТМ - Вся касса
-				var info = Program.Utm.GetCompanyInfo(registerLoc.RegVM.CompanyId);
-				registerLoc.Tax = info.Tax;
-				registerLoc.TaxDestination = 0;
-				registerLoc.SummTax();
+				var info = Program.Utm.GetCompanyInfo(register.RegVM.CompanyId);
+				register.Tax = info.Tax;
+				register.TaxDestination = 0;
+				register.SummTax();
 			}
 			foreach (var pos in positionsCashierGridItems)
 			{
-				registerLoc.Title = pos.ProductName;
-				registerLoc.Quantity = pos.Quantity;
-				registerLoc.Price = pos.Price;
+				register.Title = pos.ProductName;
+				register.Quantity = pos.Quantity;
+				register.Price = pos.Price;
 				var withTax = false;
 				if (taxType == 1 || taxType == 2)
 				{
 					//регистрация НДС из позиции чека - По позиции
-					registerLoc.Tax = pos.Tax;
-					registerLoc.TaxDestination = 1;
+					register.Tax = pos.Tax;
+					register.TaxDestination = 1;
 					withTax = true;
 				}
 
-				var handle = registerLoc.Sale(withTax);
+				var handle = register.Sale(withTax);
 
 				if (handle != 0)
 				{

@@ -31,8 +31,7 @@ namespace Equipment
                 // 0, as if the shift had closed.
                 if (result == -11)
                 {
-                    var sb = "устройство не включено, смена на нем не может быть закрыта";
-                    MessageBox.Show(sb);
+                    MessageBox.Show("устройство не включено, смена на нем не может быть закрыта");
                     return 0;
                 }
                 else

@@ -125,8 +125,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
             using (var repo = new Repository())
             {
                 var inventory = GetOrCreateInventory(companyId, repo);
-                var inv = inventory;
-                repo.InventoryStockItems.RemoveRange(repo.InventoryStockItems.Where(x => x.Inventory.Id == inv.Id));
+                repo.InventoryStockItems.RemoveRange(repo.InventoryStockItems.Where(x => x.Inventory.Id == inventory.Id));
                 foreach (var i in items)
                 {
                     repo.InventoryStockItems.Add(new InventoryStockItem
@@ -306,16 +305,14 @@ namespace Calnorel.Egaiska.ServiceUtm.Services.Rests
         private static IEnumerable<ShopPositionType> GetShopRests(Inventory inventory)
         {
             var sr = DocumentService.FromBody<ReplyRestsShop_v2>(inventory.ShopRests.Body);
-            var result = sr.Products;
-            return result;
+            return sr.Products;
         }
 
         private static IEnumerable<StockPositionType1> GetStockRests(Inventory inventory)
         {
             var sr = DocumentService.FromBody<ReplyRests_v2>(inventory.StockRests.Body);
 
-            var result = sr.Products;
-            return result;
+            return sr.Products;
         }
 
         private static IEnumerable<InventoryItemVm> GetTransferItems(Inventory inventory)
