@@ -581,7 +581,7 @@ namespace Calnorel.Egaiska.Client.Cashier
 				// comes from RegisterReceipt, which must run before printing.
 				foreach (var item in _lastUtmReply)
 				{
-					if (register.RegVM.Type == "Эмулятор")
+					if (register.RegVM.Type == KKMType.Emul)
 						(register as RegEmul).utmreply = item;
 					var status = true;
 					do
