@@ -1,4 +1,4 @@
-// Stand-in for the maker's outside servers that the client (004) and the service (006) call: the update
+// Stand-in for the maker's outside servers that the client and the service call: the update
 // server, the report server, the registration (sign-in) SOAP service and the monitoring web API. It is not
 // the maker's server and passes no licence or subscription check; every answer is computed from what was
 // sent and from the files in its state folder. One command starts all parts:

@@ -1,6 +1,6 @@
 // Stand-in for the maker's registration (sign-in) SOAP service "EGAISka", namespace http://localhost/EGAIS:
-// the server side of two contracts, told apart by operation name. The service's EGAISkaPortType (006
-// CalnorelUserRegistration) gets <op>Response/<op>Result, the client's (004 Calnorel1C) <op>Response/return,
+// the server side of two contracts, told apart by operation name. The service's EGAISkaPortType
+// (CalnorelUserRegistration) gets <op>Response/<op>Result, the client's (Calnorel1C) <op>Response/return,
 // in the SOAP version it was asked in. Each call is appended to <state>/registration.log as one JSON line
 // (operation, parameters, answer); answers are worked out from that log and from news.json. It is no
 // licence or subscription server: СashierAvailable always answers IsAvailable false.

@@ -1,6 +1,6 @@
 // Stand-in for the maker's report server, as the client's JournalReportRequest calls it: POST /journal
 // takes the JournalDto JSON and answers the retail sales journal made by the project's own report code
-// (005 RetailSalesJournal with its template); POST /sales takes the SalesEntryDto list and answers a
+// (the reports' RetailSalesJournal with its template); POST /sales takes the SalesEntryDto list and answers a
 // sheet of it. Errors answer 400 with {"Message": ".."}, which the client shows.
 using System;
 using System.Collections.Generic;

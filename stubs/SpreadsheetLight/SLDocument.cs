@@ -1,4 +1,4 @@
-// Stand-in for SpreadsheetLight, which is not served: the members the reports (005) call, handing on
+// Stand-in for SpreadsheetLight, which is not served: the members the reports call, handing on
 // to ClosedXML. Rows and columns are 1-based; one worksheet is the current one, and cell calls act on it.
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,7 @@ namespace Calnorel.Egaiska.ServiceUtm.CalnorelUserRegistration
 {
     /// <summary>
     /// Contract of the maker's user and key registration server (SOAP web service "EGAISka", endpoint
-    /// "EGAISkaSoap"), in the form of the client's contract of the same server (004 Calnorel1C).
+    /// "EGAISkaSoap"), in the form of the client's contract of the same server (Calnorel1C).
     /// </summary>
     [ServiceContract(Namespace = "http://localhost/EGAIS", ConfigurationName = "CalnorelUserRegistration.EGAISkaPortType")]
     [XmlSerializerFormat]
