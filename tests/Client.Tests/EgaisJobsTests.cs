@@ -189,14 +189,20 @@ namespace Client.Tests
             var view = new CateringWriteOffView(_egais.Company);
             using (Shown(view))
             {
-                view.OnSelected();
                 var lines = Field<WriteOffGridView>(view, "writeOffGridView");
-                for (var i = 0; i < 200 && (lines.Items.Count < 2 || Field<object>(view, "_state") == null); i++)
+                for (var i = 0; i < 200 && lines.Items.Count < 2; i++)
                 {
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(50);
                 }
+                // Selected once the lines are in, so the state's reload sees them, and checked once the panel follows.
+                view.OnSelected();
                 var start = Field<RibbonButton>(Program.MainForm, "ribbonButtonWriteOffStart");
+                for (var i = 0; i < 200 && (Field<object>(view, "_state") == null || start.Enabled); i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
                 Assert.False(start.Enabled);
 
                 var grid = Field<DataGridView>(lines, "dataGridView");
