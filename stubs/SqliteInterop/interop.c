@@ -135,7 +135,8 @@ static int open_common(int rc, sqlite3 *db, int extFuncs)
 
 int sqlite3_open_interop(const char *filename, const char *vfs, int flags, int extFuncs, sqlite3 **ppdb)
 {
-    return open_common(sqlite3_open_v2(filename, ppdb, flags, vfs), *ppdb, extFuncs);
+    int rc = sqlite3_open_v2(filename, ppdb, flags, vfs);
+    return open_common(rc, *ppdb, extFuncs);
 }
 
 int sqlite3_open16_interop(const char *filename, const char *vfs, int flags, int extFuncs, sqlite3 **ppdb)
