@@ -99,6 +99,7 @@ namespace Nancy
     {
         OK = 200,
         Unauthorized = 401,
+        Forbidden = 403,
         NotFound = 404,
         RequestTimeout = 408,
         InternalServerError = 500,

@@ -73,6 +73,14 @@ namespace UtmRouterCore.Tests
 
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
             Assert.Equal("[]", await response.Content.ReadAsStringAsync());
+
+            // Another user may not publish a list for this user's app; its own user may.
+            foreach (var (name, status) in new[] { ("other", HttpStatusCode.Forbidden), ("web", HttpStatusCode.OK) })
+            {
+                var post = new HttpRequestMessage(HttpMethod.Post, $"api/publishedutms/{appGuid}") { Content = new StringContent("[]", Encoding.UTF8, "application/json") };
+                post.Headers.Authorization = new AuthenticationHeaderValue("Bearer", JwtManager.IssueToken(name, new string[0]));
+                Assert.Equal(status, (await _client.SendAsync(post)).StatusCode);
+            }
         }
 
         [Fact]

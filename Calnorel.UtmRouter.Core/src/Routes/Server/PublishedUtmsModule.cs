@@ -29,6 +29,9 @@ namespace Calnorel.UtmRouter.Core.Routes.Server
 
             Post["/{appGuid}"] = args =>
             {
+                // Only the user whose client registered the app publishes its list.
+                if (service.GetClientUser(Guid.Parse(args.appGuid))?.Name != Context.CurrentUser.UserName)
+                    return HttpStatusCode.Forbidden;
                 List<Utm> vm = this.Bind<List<Utm>>();
                 service.PublishUtms(Guid.Parse(args.appGuid), vm);
                 return HttpStatusCode.OK;
