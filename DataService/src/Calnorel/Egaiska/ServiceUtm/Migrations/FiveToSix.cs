@@ -7,9 +7,9 @@ namespace Calnorel.Egaiska.ServiceUtm.Migrations
     {
         public override void Up()
         {
-            // BonusCard passes through a non-nullable int here and is only turned into text of up
-            // to 4000 characters as the last step of Up.
-            AlterColumn("dbo.SalesReceipts", "BonusCard", c => c.Int(nullable: false));
+            // BonusCard is text already (EditSalesReceipt1) and stays text of up to 4000
+            // characters, so card numbers, empty cards and leading zeros are kept.
+            AlterColumn("dbo.SalesReceipts", "BonusCard", c => c.String(maxLength: 4000));
             // Each column dropped here is added back below under the same name, so values held
             // before the migration are not carried over.
             DropColumn("dbo.SalesReceiptPositions", "FsrarMark");
@@ -58,7 +58,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Migrations
         /// </summary>
         public override void Down()
         {
-            AlterColumn("dbo.SalesReceipts", "BonusCard", c => c.Int(nullable: false));
+            AlterColumn("dbo.SalesReceipts", "BonusCard", c => c.String(maxLength: 4000));
             DropColumn("dbo.SalesReceiptPositions", "FsrarMark");
             DropColumn("dbo.Producers", "CreatedOnRecord");
             DropColumn("dbo.JournalEntries", "FsrarMark");
