@@ -69,7 +69,9 @@ namespace Calnorel.Egaiska.ServiceUtm.Migrations
                         CisCode = c.String(maxLength: 4000),
                         FromINN = c.String(maxLength: 4000),
                         ToINN = c.String(maxLength: 4000),
-                        WbRegId = c.String(maxLength: 4000),
+                        // Named apart from WbRegID above, which differs only by case and would
+                        // be the same column under a case-insensitive collation.
+                        WbRegId1 = c.String(maxLength: 4000),
                         CorrectMark = c.String(maxLength: 4000),
                         Type_Id = c.Int(nullable: false),
                         Company_Id = c.Int(),
