@@ -142,6 +142,15 @@ namespace ServiceUtm.Tests
             _svc.DeleteJournalProductProdEntry(prod.Id);
             Assert.Equal(0, _svc.GetJournalEntriesCount(DateTime.MinValue, DateTime.MinValue, null, company.Id));
             Assert.Equal(0, _svc.GetJournalProductProdEntriesCount(DateTime.MinValue, DateTime.MinValue, null, company.Id));
+
+            // CompanyId 0 is no company: such entries are listed under 0, and MatchCompany binds a
+            // produced-goods entry to its company.
+            var loose = _svc.CreateJournalEntry(new JournalEntryVm { CreatedOn = day, Product = product, Quantity = 1 });
+            var looseProd = _svc.CreateJournalProductProdEntry(new JournalProductProdEntryVm { CreatedOn = day, Product = product, Quantity = 1 });
+            Assert.Contains(_svc.GetJournalEntries(day, day, null, 0, 100, 0), x => x.Id == loose.Id);
+            Assert.Contains(_svc.GetJournalProductProdEntries(day, day, null, 0, 100, 0), x => x.Id == looseProd.Id);
+            JournalEntryProductProdService.MatchCompany(looseProd.Id, company.Id);
+            Assert.Equal(looseProd.Id, Assert.Single(_svc.GetJournalProductProdEntries(day, day, null, 0, 10, company.Id)).Id);
         }
 
         [Fact]
@@ -399,6 +408,10 @@ namespace ServiceUtm.Tests
             var other = Company("030000000113");
             _svc.AssignDocToCompany(doc.Id, other.Id);
             Assert.Equal((0, 1), (_svc.GetDocumentListCountByCompany(company.Id), _svc.GetDocumentListCountByCompany(other.Id)));
+
+            // A body that does not parse is shown as empty text.
+            var broken = DocumentService.Store(new Document { Company_Id = other.Id, UtmDocId = 112, ReceivedOn = received, DocumentType = DocumentType.Ticket, Body = "<A>" });
+            Assert.Equal("", _svc.GetOriginalDocument(broken.Id));
         }
 
         [Fact]

@@ -210,13 +210,15 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             }
             journalEntry.Quantity = journalProductProdEntryVm.Quantity;
 
-            // CompanyId 0 attaches a company with Id 0 rather than leaving the entry without a
-            // company.
-            var company = new CompanyInfo() { Id = journalProductProdEntryVm.CompanyId };
-            repo.CompanyInfos.Attach(company);
-            repo.Entry(company).State = EntityState.Unchanged;
+            // CompanyId 0 means no company and leaves the entry without one.
+            if (journalProductProdEntryVm.CompanyId != 0)
+            {
+                var company = new CompanyInfo() { Id = journalProductProdEntryVm.CompanyId };
+                repo.CompanyInfos.Attach(company);
+                repo.Entry(company).State = EntityState.Unchanged;
 
-            journalEntry.Company = company;
+                journalEntry.Company = company;
+            }
 
             return journalEntry;
         }
@@ -265,11 +267,11 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
         {
             using (var repo = new Repository())
             {
-                var journalProductProdEntry = new JournalEntry()
+                var journalProductProdEntry = new JournalEntryProductProd()
                 {
                     Id = journalEntryId
                 };
-                repo.JournalEntries.Attach(journalProductProdEntry);
+                repo.JournalEntriesProductProd.Attach(journalProductProdEntry);
                 repo.Entry(journalProductProdEntry).State = EntityState.Unchanged;
 
                 var company = new CompanyInfo() { Id = companyId };

@@ -151,13 +151,16 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
 
             journalEntry.FsrarMark = journalEntryVm.FsrarMark;
 
-            // The company is linked by key as an Unchanged stub; a CompanyId of 0 links to key 0
-            // rather than clearing the company.
-            var company = new DataService.Model.CompanyInfo { Id = journalEntryVm.CompanyId };
-            repo.CompanyInfos.Attach(company);
-            repo.Entry(company).State = System.Data.Entity.EntityState.Unchanged;
+            // The company is linked by key as an Unchanged stub; a CompanyId of 0 means no company
+            // and links none.
+            if (journalEntryVm.CompanyId != 0)
+            {
+                var company = new DataService.Model.CompanyInfo { Id = journalEntryVm.CompanyId };
+                repo.CompanyInfos.Attach(company);
+                repo.Entry(company).State = System.Data.Entity.EntityState.Unchanged;
 
-            journalEntry.Company = company;
+                journalEntry.Company = company;
+            }
 
             return journalEntry;
         }
