@@ -98,8 +98,7 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
         }
         internal static void SendDocsTomarketForAllCompany()
         {
-            // Nothing is sent at 8:59 or earlier. At 9:xx the "already sent today" check below is
-            // bypassed, so every poll in that hour sends again.
+            // Nothing is sent at 8:59 or earlier.
             if (DateTime.Now.Hour <= 8)
             {
                 return;
@@ -108,19 +107,19 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             if (DateTime.Now.Hour > 22)
             {
                 // After 22:59 each poll moves the stored date back one day, so the next day's
-                // check after 10:00 sees an earlier date.
+                // check sees an earlier date.
                 _LastSendDocsTomarketDate = _LastSendDocsTomarketDate.AddDays(-1);
                 return;
             }
 
-            if (DateTime.Now.Hour >= 10)
+            if (DateTime.Now.Hour >= 9)
             {
                 if (_LastSendDocsTomarketDate.Year == DateTime.Now.Year)
                 {
-                    // The stored date is set to today's midnight after a send, so "<= today" ends
-                    // up true after the send. Example: a send at 10:15 stores 00:00 today, and the
-                    // 10:20 poll returns here.
-                    if (_LastSendDocsTomarketDate <= new DateTime(
+                    // The stored date is set to today's midnight after a send, so a send today
+                    // makes every later poll of the day return here. Example: a send at 9:15
+                    // stores 00:00 today, and the 9:20 poll returns here.
+                    if (_LastSendDocsTomarketDate >= new DateTime(
                             DateTime.Now.Year,
                             DateTime.Now.Month,
                             DateTime.Now.Day))
