@@ -52,9 +52,10 @@ namespace Calnorel.Egaiska.ServiceUtm.Services
             }
 
             // Reached after parse failures too, since only XmlException is caught; other
-            // exceptions skip these closes.
-            mStream.Close();
+            // exceptions skip these closes. The writer is closed first, as its last flush still
+            // writes to the stream.
             writer.Close();
+            mStream.Close();
 
             return formatted;
         }
