@@ -238,6 +238,11 @@ namespace ServiceUtm.Tests
         public void UtmInfoAndSettingsAreReadAndKept()
         {
             Assert.Equal("7700000000", _service.GetUtmRegInfo().Inn);
+            // The certificate pads a company's INN to twelve digits with "00"; a region code that
+            // starts with zero stays.
+            var ini = Path.Combine(_utm.Folder, "utm.ini");
+            File.WriteAllText(ini, File.ReadAllText(ini).Replace("Inn=7700000000", "Inn=000105012345"));
+            Assert.Equal("0105012345", App.UtmClient.GetUtmRegInfo().Inn);
             Assert.InRange(_service.GetUtmBufferAge(), DateTimeOffset.Now.AddMinutes(-1), DateTimeOffset.Now.AddMinutes(1));
             var settings = _service.GetUtmSettings();
             settings.DeleteProcessedDocs = false;

@@ -874,17 +874,16 @@ namespace Calnorel.Egaiska.ServiceUtm.Utm
         /// </summary>
         private static string ParseHexToString(string inn)
         {
-            // Only values starting with '#' are hex-decoded; others pass through. A purely numeric
-            // result then loses leading zeros, so "0012" becomes "12". A result that does not fit
-            // in a long is returned unchanged.
+            // Only values starting with '#' are hex-decoded; others pass through. A twelve-digit
+            // result then loses the "00" that pads a company's ten-digit INN.
             return StripLeadingZeros(inn.StartsWith("#") ? HexStringToString(inn) : inn);
         }
 
         private static string StripLeadingZeros(string number)
         {
-            // long.TryParse rejects anything with non-digit text. In that case the value is kept
-            // exactly as it was rather than being normalized.
-            if (long.TryParse(number, out var intNum)) return intNum.ToString();
+            // Only that padding goes, so an INN whose region code starts with zero keeps its zero.
+            // Any other value, non-digit text included, is kept exactly as it was.
+            if (number.Length == 12 && number.StartsWith("00") && long.TryParse(number, out _)) return number.Substring(2);
             return number;
         }
 
