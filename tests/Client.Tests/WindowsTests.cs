@@ -23,6 +23,16 @@ namespace Client.Tests
             (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
         [Fact]
+        public void ScannerTestWindowStopsItsReadersWhenClosed()
+        {
+            var filters = (System.Collections.IList)typeof(Application).GetField("message_filters", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var before = filters.Count;
+            using (new Calnorel.Egaiska.Client.Logger.BarcodeReaderTest())
+                Assert.Equal(before + 1, filters.Count);
+            Assert.Equal(before, filters.Count);
+        }
+
+        [Fact]
         public void JournalProductCellIsEditedThroughTheProductBox()
         {
             using (var form = new Form())

@@ -403,8 +403,9 @@ namespace Calnorel.Egaiska.Client.Logger
             addScannerButton.Enabled = false;
         }
         /// <summary>
-        /// Unsubscribes from reader events so they no longer call into a disposed form; this runs
-        /// on every disposing call.
+        /// Unsubscribes from reader events so they no longer call into a disposed form, and stops
+        /// the readers, so their ports and the keyboard filter are released; this runs on every
+        /// disposing call.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -417,17 +418,20 @@ namespace Calnorel.Egaiska.Client.Logger
                 if (_keyboardBarcodeReader != null)
                 {
                     _keyboardBarcodeReader.OnReadCustom -= OnBarcodeRead;
+                    _keyboardBarcodeReader.StopRead();
                 }
                 if (_comReaders != null)
                 {
                     foreach (var reader in _comReaders)
                     {
                         reader.OnReadCustom -= OnBarcodeRead;
+                        reader.StopRead();
                     }
                 }
                 if (_hidBarcodeReader != null)
                 {
                     _hidBarcodeReader.OnReadCustom -= OnBarcodeRead;
+                    _hidBarcodeReader.StopRead();
                 }
             }
             base.Dispose(disposing);
