@@ -117,6 +117,12 @@ namespace Client.Tests
             Assert.Contains($"Возвраты: {500m:N2}", printed.Last());
             var register = Program.Utm.GetCashRegistersList(_company.Id).Single();
             Assert.Equal((2, 1), (register.CurrentShift, register.CurrentCheque));
+
+            // A piece product scanned again grows by the quantity entered.
+            var receipt = new Receipt(shift);
+            receipt.AddProductProd(bread, bread.Barcode, 1);
+            receipt.AddProductProd(bread, bread.Barcode, 3);
+            Assert.Equal(4, Assert.Single(receipt.Positions).Quantity);
         }
 
         [Fact]

@@ -91,11 +91,11 @@ namespace Calnorel.Egaiska.Client.Cashier
 			if (product == null)
 				return null;
 			// Weighed goods are never merged, so each weighing becomes its own line. Merged piece
-			// goods always grow by 1, regardless of the quantity argument.
+			// goods grow by the quantity entered.
 			if (Positions.Any(x => x.ProductId == product.Id && x.ProductName == product.FullName && !IsWeighingProduct(x.CodeUnits)))
 			{
 				var item = Positions.Where(x => x.ProductId == product.Id).ElementAt(0);
-				item.Quantity++;
+				item.Quantity += quantity;
 				return item;
 			}
 			int tax = 0;
