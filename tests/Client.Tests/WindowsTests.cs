@@ -27,8 +27,13 @@ namespace Client.Tests
         {
             var filters = (System.Collections.IList)typeof(Application).GetField("message_filters", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             var before = filters.Count;
-            using (new Calnorel.Egaiska.Client.Logger.BarcodeReaderTest())
+            using (var test = new Calnorel.Egaiska.Client.Logger.BarcodeReaderTest())
+            {
                 Assert.Equal(before + 1, filters.Count);
+                // A test finished before any scan offers nothing to add.
+                typeof(Calnorel.Egaiska.Client.Logger.BarcodeReaderTest).GetMethod("finishTestButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(test, new object[] { null, System.EventArgs.Empty });
+                Assert.False(Field<Button>(test, "addScannerButton").Enabled);
+            }
             Assert.Equal(before, filters.Count);
         }
 

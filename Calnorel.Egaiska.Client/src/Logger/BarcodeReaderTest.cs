@@ -344,7 +344,8 @@ namespace Calnorel.Egaiska.Client.Logger
                 prefixLabel.Text = _prefix;
                 suffixLabel.Text = _suffix;
                 _clickers.Clear();
-                addScannerButton.Enabled = true;
+                // A scanner is offered for adding only once a scan has given its prefix.
+                addScannerButton.Enabled = _prefix != null;
 
             }
             catch (Exception ex)
